@@ -1,0 +1,42 @@
+using System;
+using RevitMiddle;
+
+namespace RevitData
+{
+    public class Hi_GlobeVar
+    {
+        public static string GetApplicationDataPath()
+        {
+            return RevitMiddle.Hi_GlobeVariable.GetApplicationDataPath();
+        }
+        public static void SwichRibbon(string strRibbon)
+        {
+            Hi_LoadYjkProjectFile.SwichRibbon(strRibbon);
+        }
+        public static void RunCommand(string strCommand)
+        {
+            Hi_LoadYjkProjectFile.RunCommand(strCommand);
+        }
+        /// <summary>
+        /// Temporarily switches the process working directory to the project folder for the export
+        /// command, then restores it. If an exception occurs before the restore, the directory
+        /// stays changed and the project stays open.
+        /// </summary>
+        public static void CreateModelYDB(string path)
+        {
+            Hi_CadProject yjkProject = new Hi_CadProject();
+            yjkProject.OpenProject(path, true);
+            string sPah = System.IO.Directory.GetCurrentDirectory();
+            // The path must contain a backslash, because a result of -1 from LastIndexOf makes
+            // Substring throw.
+            System.IO.Directory.SetCurrentDirectory(path.Substring(0, path.LastIndexOf('\\')));
+            RunCommand("yjk_exportydbdefault");
+            System.IO.Directory.SetCurrentDirectory(sPah);
+            yjkProject.CloseProject();
+        }
+        public static void CreateJCData(string path)
+        {
+            Hi_LoadYjkProjectFile.CreateJCData(path);
+        }
+    }
+}
