@@ -35,8 +35,9 @@ namespace RevitData
             }
             if (nMethod == 1 || nMethod == 2)
             {
-                cstSlabDwy.CreateSlabPosRebarLn(cstDwy);//创建板正筋（线型）
+                cstSlabDwy.CreateSlabPosRebarLn(cstDwy, nMethod == 2);//创建板正筋（线型）
             }
+            cstSlabDwy.m_BaseMap.LoadInfo();
             return cstSlabDwy;
         }
         /// <summary>
@@ -77,7 +78,7 @@ namespace RevitData
             }
             if (nMethod == 1 || nMethod == 2)
             {
-                cstSlabDwy.CreateSlabPosRebarLn(cstDwy);//创建板正筋（线型）
+                cstSlabDwy.CreateSlabPosRebarLn(cstDwy, nMethod == 2);//创建板正筋（线型）
             }
             return cstSlabDwy;
         }
@@ -538,10 +539,10 @@ namespace RevitData
         }
         /// <summary>
         /// Builds line-style bottom bars per marker from the bar polyline, the bar text, the
-        /// eccentric "(" text, the number text and the number curve. In mode 1 this runs after
-        /// CreateSlabPosRebar, so strip labels and column-strip outlines are added a second time.
+        /// eccentric "(" text, the number text and the number curve. Strip labels and column-strip
+        /// outlines are collected only when bStrips is set, as CreateSlabPosRebar has them in mode 1.
         /// </summary>
-        private void CreateSlabPosRebarLn(Hi_CstDwyInfo cstDwy)
+        private void CreateSlabPosRebarLn(Hi_CstDwyInfo cstDwy, bool bStrips)
         {
             List<int> AllIdxs = new List<int>();
             Dictionary<int, Hi_DrawText> gViTexts = new Dictionary<int, Hi_DrawText>();
@@ -555,7 +556,7 @@ namespace RevitData
             while (eTextEnumor.MoveNext())
             {
                 string strlayerName = Hi_ReadFromDwy.ReturnLayerNameByID(eTextEnumor.Current.nObjID);
-                if (strlayerName == "柱上板带标注")
+                if (bStrips && strlayerName == "柱上板带标注")
                 {
                     Hi_SlabCstPosBoarding info = new Hi_SlabCstPosBoarding();
                     info.Text = eTextEnumor.Current;
@@ -584,14 +585,12 @@ namespace RevitData
                             gViTexts.Add(nXdataSlabDrawing, eTextEnumor.Current);
                         }
                     }
-                    // Sits outside the -10000 check, so unmarked entities on this layer still add
-                    // -10000 as a marker with no parts.
-                    if (!AllIdxs.Contains(nXdataSlabDrawing))
+                    if (nXdataSlabDrawing != -10000 && !AllIdxs.Contains(nXdataSlabDrawing))
                     {
                         AllIdxs.Add(nXdataSlabDrawing);
                     }
                 }
-                else if (strlayerName == "柱上板带标注")
+                else if (bStrips && strlayerName == "柱上板带标注")
                 {
                     Hi_SlabCstPosBoarding info = new Hi_SlabCstPosBoarding();
                     info.Text = eTextEnumor.Current;
@@ -613,7 +612,7 @@ namespace RevitData
                         // throw.
                         gViLines.Add(nXdataSlabDrawing, ePolyCvrEnumor.Current);
                     }
-                    if (!AllIdxs.Contains(nXdataSlabDrawing))
+                    if (nXdataSlabDrawing != -10000 && !AllIdxs.Contains(nXdataSlabDrawing))
                     {
                         AllIdxs.Add(nXdataSlabDrawing);
                     }
@@ -633,7 +632,7 @@ namespace RevitData
                         // repeat makes Add throw.
                         gViNoText.Add(nXdataSlabDrawing, eTextEnumor.Current);
                     }
-                    if (!AllIdxs.Contains(nXdataSlabDrawing))
+                    if (nXdataSlabDrawing != -10000 && !AllIdxs.Contains(nXdataSlabDrawing))
                     {
                         AllIdxs.Add(nXdataSlabDrawing);
                     }
@@ -651,13 +650,13 @@ namespace RevitData
                     {
                         gViNoArc.Add(nXdataSlabDrawing, eCurvEnumor.Current);
                     }
-                    if (!AllIdxs.Contains(nXdataSlabDrawing))
+                    if (nXdataSlabDrawing != -10000 && !AllIdxs.Contains(nXdataSlabDrawing))
                     {
                         AllIdxs.Add(nXdataSlabDrawing);
                     }
                 }
                 // Only column-strip outlines are collected in this pass, not middle-strip ones.
-                if (strlayerName == "柱上板带范围")
+                if (bStrips && strlayerName == "柱上板带范围")
                 {
                     Hi_SlabBoardingLine pt1 = new Hi_SlabBoardingLine();
                     pt1.Curve = eCurvEnumor.Current;
@@ -832,7 +831,7 @@ namespace RevitData
         }
 
         /// <summary>
-        /// Always the empty default here. No method shown fills it.
+        /// Filled by LoadSlabDwyInfo; LoadSlabDwyInfoByList leaves it empty.
         /// </summary>
         private Hi_CstBaseMapInfo m_BaseMap = new Hi_CstBaseMapInfo();
 

@@ -171,7 +171,7 @@ namespace RevitData
     {
       // Table rows are keyed by row number, so several rows can carry the same component name.
       var repEdgeExcel = from edgeExcel in m_dEdgeMTable.Values
-                         where edgeExcel.Name.strValue.Equals(strName)
+                         where edgeExcel.Name.strValue == strName
                          select edgeExcel;
       if (repEdgeExcel.Count() == 0)
       {
