@@ -153,9 +153,6 @@ namespace RevitData{
                             List<int> Lst = new List<int> { 0, 0, 0 };
                             hiLoadDesign.m_WallColumnJmToSpreNo.Add(nWallColumnONO, Lst);
                         }
-                        // The position is used as a 0-based index here, while GetSpreNo takes one
-                        // off any positive position, so the two lookups can fill different slots
-                        // for the same data.
                         hiLoadDesign.m_WallColumnJmToSpreNo[nWallColumnONO][nWallColumnIDPos] = nWallColumnID;
                     }
                 }
@@ -279,12 +276,6 @@ namespace RevitData{
                         int nWallColumnIDPos = pnWallColumnIDPos[j];
                         if (nModelNo == nWallColumnONO)
                         {
-                            // A positive position is taken down by one before use, so positions 1
-                            // and 2 both land in slot 0 or 1, and position 0 stays at slot 0.
-                            if (nWallColumnIDPos > 0)
-                            {
-                                nWallColumnIDPos = nWallColumnIDPos - 1;
-                            }
                             nSpreNo[nWallColumnIDPos] = nWallColumnID;
                         }
                     }
@@ -321,8 +312,7 @@ namespace RevitData{
 	    }
 
 	    /// <summary>
-	    /// Whatever enType is, the section ID always comes from the beam map, so this only finds
-	    /// elements loaded as beams. It returns false when the model number is absent.
+	    /// The section ID comes from the map of enType. It returns false when the model number is absent.
 	    /// </summary>
 	    public bool dsnComNeedDesign(En_DesElemType enType, int nElemID){
 		    //判断是否需要设计
@@ -347,12 +337,13 @@ namespace RevitData{
 			    nPJTp=1;
 			    break;
 		    }
-		    if (!m_BeamJmToSpreNo.ContainsKey(nElemID))
+		    Dictionary<int, List<int>> map = nPJTp == 3 ? m_ColumnJmToSpreNo : nPJTp == 5 ? m_BraceJmToSpreNo : nPJTp == 6 ? m_WallBeamJmToSpreNo : nPJTp == 7 ? m_WallColumnJmToSpreNo : m_BeamJmToSpreNo;
+		    if (!map.ContainsKey(nElemID))
 		    {
 			    return false;
 		    }
 		    // Only the first section of the model element is checked.
-		    int nSpreID = m_BeamJmToSpreNo[nElemID][0];
+		    int nSpreID = map[nElemID][0];
 		    return RevitMiddle.Hi_DesginLoadData.dsnComNeedDesign(m_nCurFlr, nPJTp, nSpreID) == 1;
 	    }
 
