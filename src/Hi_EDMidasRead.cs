@@ -68,16 +68,16 @@ namespace RevitData
                     continue;
                 }
 
+                // Rows holding ';' are comments.
+                if (lsLine.Contains(";"))
+                {
+                    continue;
+                }
                 List<string> strs = DividString(lsLine);
                 // The checks use Contains on the full header, so their order decides which branch
                 // takes headers matching several names.
                 if (lsType.Contains("NODE"))
                 {
-                    // Rows holding ';' are skipped in this table only.
-                    if (lsLine.Contains(";"))
-                    {
-                        continue;
-                    }
                     MIDAS_NODE node = new MIDAS_NODE();
                     node.No = Convert.ToInt32(strs[0]);
                     node.X = Convert.ToDouble(strs[1]);
@@ -94,11 +94,11 @@ namespace RevitData
                     ent.Section = Convert.ToInt32(strs[3]);
 
                     ent.ptList = new List<int>();
-                    // Node IDs start at column 4. Columns 0..3 are checked for non-empty, not the
-                    // node columns themselves. BEAM stops after two nodes.
+                    // Node IDs start at column 4; an empty or 0 node slot is unused. BEAM stops
+                    // after two nodes.
                     for (int ii = 0; ii < 4; ii++)
                     {
-                        if (!strs[ii].Replace(" ", "").Equals(""))
+                        if (strs[4 + ii] != "" && strs[4 + ii] != "0")
                         {
                             if (ent.Type == "BEAM" && ii == 2)
                             {

@@ -542,6 +542,7 @@ namespace RevitData
         /// </summary>
         List<string> m_tableList=new List<string>{
 "FRAME SECTION PROPERTIES",
+"SECTION DESIGNER PROPERTIES",
 "AREA SECTION PROPERTIES",
 "JOINT COORDINATES",
 "CONNECTIVITY - FRAME",
