@@ -43,10 +43,10 @@ namespace RevitData
                     //添加项目信息
                     CreatePrjParaInfo(command, pd);
 
-                    //添加楼层参数信息
-                    CreateFlrParaInfo(command, pd);
                     //添加楼层信息
                     CreateFlrInfo(command, pd);
+                    //添加楼层参数信息
+                    CreateFlrParaInfo(command, pd);
                     //网格信息- 节点，轴线，网格等统一添加
                     CreateGridInfo(command, pd);
                     //添加截面信息
