@@ -31,9 +31,7 @@ namespace RevitData
         {
             if (!cv.IsArc)
             {
-                // Passes a fixed tolerance of 50. The MergeLen passed to the constructor is never
-                // used here.
-                RevitMiddle.Hi_CreateYJKGrid.chkwg(cv.EndPoint1.X, cv.EndPoint1.Y, cv.EndPoint2.X, cv.EndPoint2.Y, 50);
+                RevitMiddle.Hi_CreateYJKGrid.chkwg(cv.EndPoint1.X, cv.EndPoint1.Y, cv.EndPoint2.X, cv.EndPoint2.Y, m_MergeLen);
             }
             else
             {
@@ -56,7 +54,7 @@ namespace RevitData
 
                 }
                 ang1 *= RevitGeo.Mi_Angle.RTA; ang2 *= RevitGeo.Mi_Angle.RTA;
-                RevitMiddle.Hi_CreateYJKGrid.chkyh(arc.EndPointC.X, arc.EndPointC.Y, arc.Radius, ang1, ang2, 50);
+                RevitMiddle.Hi_CreateYJKGrid.chkyh(arc.EndPointC.X, arc.EndPointC.Y, arc.Radius, ang1, ang2, m_MergeLen);
             }
         }
         public void AddCurves(List<RevitGeo.Mi_Curve> cvs)
@@ -68,7 +66,7 @@ namespace RevitData
         {
             int nIdx = 0;
             int nID = 0;
-            RevitMiddle.Hi_CreateYJKGrid.chkjd(pt.X, pt.Y, 50, ref nIdx, ref nID);
+            RevitMiddle.Hi_CreateYJKGrid.chkjd(pt.X, pt.Y, m_MergeLen, ref nIdx, ref nID);
         }
         public void AddPoints(List<RevitGeo.Mi_XYZ> pts)
         {

@@ -61,6 +61,7 @@ namespace RevitData
         }
 
         public Hi_DbCstPcSlabData ReturnData() { return m_Ds; }
+        public override Hi_DbCstPcSlabData ReturnDtlRcPcSlab() { return m_Ds; }
 
         /// <summary>
         /// Reads slab type definitions. The columns before the try block are required, and a
