@@ -167,7 +167,11 @@ namespace RevitMiddle
                 int j1 = m_JtID[jts[k - 1]], j2 = m_JtID[jts[k]];
                 bool bHave = false;
                 for (int g = 0; g < m_GdID.Count; g++)
-                    bHave |= (m_GdJt1[g] == j1 && m_GdJt2[g] == j2) || (m_GdJt1[g] == j2 && m_GdJt2[g] == j1 && pc[6] == 0);
+                {
+                    double[] q = Piece(g);
+                    bool bSameCurve = q[4] == pc[4] && q[5] == pc[5] && q[6] == pc[6];
+                    bHave |= bSameCurve && ((m_GdJt1[g] == j1 && m_GdJt2[g] == j2) || (m_GdJt1[g] == j2 && m_GdJt2[g] == j1 && pc[6] == 0));
+                }
                 if (!bHave)
                     AddGrid(nAxID, j1, j2);
             }

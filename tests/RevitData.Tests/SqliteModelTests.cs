@@ -246,20 +246,19 @@ namespace RevitData.Tests
             }
 
             axis = new Hi_CreateAxisSystem(1);
-            axis.AddCurve(new Mi_Arc(new Mi_XYZ(1000, 0, 0), new Mi_XYZ(0, 1000, 0), new Mi_XYZ(0, 0, 0)));
-            axis.AddCurve(new Mi_Line(new Mi_XYZ(0, 0, 0), new Mi_XYZ(2000, 2000, 0)));
+            axis.AddCurve(new Mi_Arc(new Mi_XYZ(1000, 0, 0), new Mi_XYZ(-1000, 0, 0), new Mi_XYZ(0, 0, 0)));
+            axis.AddCurve(new Mi_Line(new Mi_XYZ(-2000, 500, 0), new Mi_XYZ(2000, 500, 0)));
             List<Mi_Curve> cvs = new List<Mi_Curve>();
             List<Mi_XYZ> pts = new List<Mi_XYZ>();
             axis.GetCurvePt(ref cvs, ref pts);
             Mdl_Axis arcAxis = axis.GetAxis().Find(a => a.Jt1ID < 0);
             Mdl_Joint ctr = axis.GetJoint().Find(j => j.ID == -arcAxis.Jt1ID);
-            Assert.Equal(0, ctr.X);
-            Assert.Equal(0, ctr.Y);
-            Assert.Equal(5, pts.Count);
-            Assert.Equal(2, cvs.Count(c => c.IsArc));
-            Mi_Arc half = (Mi_Arc)cvs.First(c => c.IsArc);
-            Assert.Equal(1000, half.Radius, 3);
-            Assert.Equal(1000 * Math.PI / 4, half.Length(), 3);
+            Assert.Equal((0f, 0f), (ctr.X, ctr.Y));
+            Assert.Equal(7, pts.Count);
+            Assert.Equal(3, cvs.Count(c => c.IsArc));
+            Assert.Equal(3, cvs.Count(c => !c.IsArc));
+            Assert.Contains(cvs, c => c.IsArc && Math.Abs(c.Length() - 1000 * Math.PI * 2 / 3) < 1);
+            Assert.Contains(cvs, c => !c.IsArc && Math.Abs(c.Length() - 1000 * Math.Sqrt(3)) < 1);
         }
 
         [Fact]
