@@ -40,6 +40,7 @@ namespace RevitData
 
             hSec.m_bHaveSteel = RevitMiddle.Hi_LoadBarSec.HaveSteel();
             hSec.m_nMaterial = RevitMiddle.Hi_LoadBarSec.Material();
+            hSec.m_strName = RevitMiddle.Hi_LoadBarSec.Name();
 
             int nTSec = RevitMiddle.Hi_LoadBarSec.SecSizeNum();
             // The loader fills a caller-sized buffer, so the size must come from SecSizeNum before
@@ -100,11 +101,9 @@ namespace RevitData
         {
             get
             {
-                // Kind 26 and kinds above 300 take their name from the loader's current section at
-                // the moment of reading, not from this object's stored data.
+                // Kind 26 and kinds above 300 keep the name the loader gave when the section was read.
                 if (this.m_nSecKind == 26 || this.m_nSecKind > 300)
                 {
-                    m_strName = RevitMiddle.Hi_LoadBarSec.Name();
                     return m_strName;
                 }
                 m_strName = "";
