@@ -10,6 +10,9 @@ namespace RevitMiddle
             Hi_LoadFloor.m_Cur = null;
             Hi_LoadFloor.m_nCur = -1;
             Hi_LoadBarSec.m_Cur = null;
+            Hi_LoadWallThick.m_Cur = null;
+            Hi_LoadWallHoleDef.m_Cur = null;
+            Hi_LoadSlabHoleDef.m_Cur = null;
             Hi_LoadAxisSeg.m_Cur = null;
             Hi_LoadBeamSeg.m_Cur = null;
             Hi_LoadColumnSeg.m_Cur = null;
