@@ -5,19 +5,17 @@ using Newtonsoft.Json.Linq;
 
 namespace RevitMiddle
 {
-    /// <summary>precast beam group; RcPcBeamNum selects the floor</summary>
+    /// <summary>precast beam group; RcPcBeamNum selects the floor (the beam floor shared with the beam groups)</summary>
     public class Hi_DtlRcPcBeam : Dtl2Rec<Hi_DtlRcPcBeam>
     {
-        private static Dtl2PcFloor m_Flr = new Dtl2PcFloor();
-
         public static int RcPcBeamNum(int nFlr)
         {
-            m_Flr = PcFlr(nFlr);
-            return m_Flr.beamGroups.Count;
+            Hi_DtlSection.Get().BeamFlr = nFlr;
+            return PcFlr(nFlr).BeamGroups.Count;
         }
-        public static void LoadRcPcBeam(int nIdx) { Pick(m_Flr.beamGroups, nIdx); }
+        public static void LoadRcPcBeam(int nIdx) { Pick(PcFlr(Hi_DtlSection.Get().BeamFlr).BeamGroups, nIdx); }
         public static double B() { return D(); }
-        public static int ID() { return I("id"); }
+        public static int ID() { return I("Id"); }
         public static string Name() { return S(); }
         public static int NumPcBeam() { return N("PcBeamIDs"); }
         public static void PcBeamIDs(int[] nIDs) { Fill("PcBeamIDs", nIDs); }
@@ -28,7 +26,7 @@ namespace RevitMiddle
     /// <summary>precast beam, by (floor, id); the per-end values are [start, end] pairs</summary>
     public class Hi_DtlPcBeam : Dtl2Rec<Hi_DtlPcBeam>
     {
-        public static void LoadPcBeam(int nFlr, int nID) { m_Cur = ById(PcFlr(nFlr).pcBeams, nID); }
+        public static void LoadPcBeam(int nFlr, int nID) { m_Cur = ById(PcFlr(nFlr).PcBeams, nID); }
         public static int BeamSpanIdx() { return I(); }
         public static int CntBeamID() { return I(); }
         public static int HasTopGroove() { return I(); }
@@ -73,9 +71,9 @@ namespace RevitMiddle
         public static int NumRcPcCol(int nFlr)
         {
             m_Flr = PcFlr(nFlr);
-            return m_Flr.colGroups.Count;
+            return m_Flr.ColGroups.Count;
         }
-        public static void LoadRcPcColumn(int nIdx) { Pick(m_Flr.colGroups, nIdx); }
+        public static void LoadRcPcColumn(int nIdx) { Pick(m_Flr.ColGroups, nIdx); }
         public static string Name() { return S(); }
         public static int NumPcColumn() { return N("PcColumnIDs"); }
         public static void PcColumnIDs(int[] nIDs) { Fill("PcColumnIDs", nIDs); }
@@ -92,7 +90,7 @@ namespace RevitMiddle
     /// <summary>precast column, by (floor, id)</summary>
     public class Hi_DtlPcColumn : Dtl2Rec<Hi_DtlPcColumn>
     {
-        public static void LoadPcColumn(int nFlr, int nID) { m_Cur = ById(PcFlr(nFlr).pcCols, nID); }
+        public static void LoadPcColumn(int nFlr, int nID) { m_Cur = ById(PcFlr(nFlr).PcCols, nID); }
         public static int ColSpanIdx() { return I(); }
         public static int CntColID() { return I(); }
         public static int CrossColNum() { return N("CrossColID"); }
@@ -112,9 +110,9 @@ namespace RevitMiddle
         public static int RcPcWallNum(int nFlr)
         {
             m_Flr = PcFlr(nFlr);
-            return m_Flr.wallGroups.Count;
+            return m_Flr.WallGroups.Count;
         }
-        public static void LoadRcPcWall(int nIdx) { Pick(m_Flr.wallGroups, nIdx); }
+        public static void LoadRcPcWall(int nIdx) { Pick(m_Flr.WallGroups, nIdx); }
         public static double B() { return D(); }
         public static string Name() { return S(); }
         public static int ExtStyle() { return I(); }
@@ -158,7 +156,7 @@ namespace RevitMiddle
     /// <summary>precast wall, by (floor, id)</summary>
     public class Hi_DtlPcWall : Dtl2Rec<Hi_DtlPcWall>
     {
-        public static void LoadPcWall(int nFlr, int nID) { m_Cur = ById(PcFlr(nFlr).pcWalls, nID); }
+        public static void LoadPcWall(int nFlr, int nID) { m_Cur = ById(PcFlr(nFlr).PcWalls, nID); }
         /// <summary>Curve: [sx, sy, tx, ty, cx, cy]; cx = cy = -10000 for a line</summary>
         public static void Curve(ref int sx, ref int sy, ref int tx, ref int ty, ref int cx, ref int cy)
         {
@@ -216,12 +214,12 @@ namespace RevitMiddle
         protected static int Select(int nFlr, int nWallIdx, string strKey)
         {
             Dtl2PcFloor flr = PcFlr(nFlr);
-            m_Items = nWallIdx < flr.wallGroups.Count ? flr.wallGroups[nWallIdx][strKey] as JArray ?? new JArray() : new JArray();
+            m_Items = nWallIdx < flr.WallGroups.Count ? flr.WallGroups[nWallIdx][strKey] as JArray ?? new JArray() : new JArray();
             return m_Items.Count;
         }
         protected static void Load(int i) { m_Cur = (JObject)m_Items[i]; }
 
-        public static int ID() { return I("id"); }
+        public static int ID() { return I("Id"); }
         public static double StartDis() { return D(); }
         public static double EndDis() { return D(); }
         public static double HiddfB() { return D(); }

@@ -1,8 +1,9 @@
-// STAND-IN for the host program's detailing data (walls, precast members): the wall and precast part of the
-// "detailing" section of the host-project JSON, and the select-then-get plumbing the Hi_Dtl* wall and precast
-// classes share. Each member record is a JSON object whose keys are the names of the getters that read it.
+// STAND-IN for the host program's wall and precast detailing data: this part of the "detailing" section holds the
+// walls and precast members per floor, and the select-then-get plumbing of the Hi_Dtl* wall and precast classes.
+// A member record is a JSON object whose keys (any case) are the names of the getters that read it; "Calc",
+// "Audit" and "Rebar3d" in it have the shapes of Hi_DtlCalcText, Hi_DtlFinding and Hi_DtlBar3D.
+using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json.Linq;
 
@@ -10,77 +11,68 @@ namespace RevitMiddle
 {
     public partial class Hi_DtlSection
     {
-        /// <summary>wall detailing per floor index</summary>
-        public List<Dtl2WallFloor> walls = new List<Dtl2WallFloor>();
-
-        /// <summary>precast detailing per floor index</summary>
-        public List<Dtl2PcFloor> precast = new List<Dtl2PcFloor>();
-
+        /// <summary>wall detailing per zero-based floor</summary>
+        public List<Dtl2WallFloor> Walls = new List<Dtl2WallFloor>();
+        /// <summary>precast detailing per zero-based floor</summary>
+        public List<Dtl2PcFloor> Precast = new List<Dtl2PcFloor>();
         /// <summary>flags set by Hi_LoadProject.SetCstPara / SetUsePrecastModule</summary>
-        public int cstPara;
-        public int usePrecastModule;
-
-        /// <summary>the wall floor selected last by any wall class (edge members, wall bodies, wall beams, BKZ)</summary>
-        internal static Dtl2WallFloor CurWallFlr = new Dtl2WallFloor();
+        public int CstPara, UsePrecastModule;
     }
 
-    /// <summary>one floor's wall detailing: groups and members</summary>
+    /// <summary>one floor's wall detailing: edge-member, wall-body and wall-beam groups and members</summary>
     public class Dtl2WallFloor
     {
-        public List<JObject> edgeGroups = new List<JObject>();
-        public List<JObject> edgeMembers = new List<JObject>();
-        public List<JObject> bodyGroups = new List<JObject>();
-        public List<JObject> bodies = new List<JObject>();
-        public List<JObject> beamGroups = new List<JObject>();
-        public List<JObject> beams = new List<JObject>();
+        public List<JObject> EdgeGroups = new List<JObject>(), EdgeMembers = new List<JObject>();
+        public List<JObject> BodyGroups = new List<JObject>(), Bodies = new List<JObject>();
+        public List<JObject> BeamGroups = new List<JObject>(), Beams = new List<JObject>();
     }
 
-    /// <summary>one floor's precast detailing: groups (wall groups hold their BandE, LL and Cxq items) and members</summary>
+    /// <summary>one floor's precast detailing; a wall group holds its BandE, LL and Cxq items</summary>
     public class Dtl2PcFloor
     {
-        public List<JObject> beamGroups = new List<JObject>();
-        public List<JObject> pcBeams = new List<JObject>();
-        public List<JObject> colGroups = new List<JObject>();
-        public List<JObject> pcCols = new List<JObject>();
-        public List<JObject> wallGroups = new List<JObject>();
-        public List<JObject> pcWalls = new List<JObject>();
+        public List<JObject> BeamGroups = new List<JObject>(), PcBeams = new List<JObject>();
+        public List<JObject> ColGroups = new List<JObject>(), PcCols = new List<JObject>();
+        public List<JObject> WallGroups = new List<JObject>(), PcWalls = new List<JObject>();
+    }
+
+    /// <summary>the wall and precast floors and the lookups in their records</summary>
+    public class Dtl2Data
+    {
+        internal static Dtl2WallFloor WallFlr(int nFlr) { return Hi_DtlSection.At(Hi_DtlSection.Get().Walls, nFlr); }
+        internal static Dtl2PcFloor PcFlr(int nFlr) { return Hi_DtlSection.At(Hi_DtlSection.Get().Precast, nFlr); }
+        /// <summary>the wall floor selected last by any wall class</summary>
+        internal static Dtl2WallFloor CurWallFlr() { return WallFlr(Hi_DtlSection.Get().WallFlr); }
+
+        /// <summary>the record with key Id == nID (an empty one when there is none)</summary>
+        internal static JObject ById(List<JObject> list, int nID)
+        {
+            return list.Find(o => (int?)Key(o, "Id") == nID) ?? new JObject();
+        }
+
+        /// <summary>the value under key k (any case)</summary>
+        internal static JToken Key(JObject o, string k) { return o.GetValue(k, StringComparison.OrdinalIgnoreCase); }
+
+        /// <summary>the part k of record o as the shared record type V (a new V when absent)</summary>
+        internal static V Part<V>(JObject o, string k) where V : new()
+        {
+            JToken t = Key(o, k);
+            return t == null ? new V() : t.ToObject<V>();
+        }
     }
 
     /// <summary>
     /// The current record of one host class (T) and its getters: I/D/S read the key named as the calling getter.
     /// </summary>
-    public class Dtl2Rec<T>
+    public class Dtl2Rec<T> : Dtl2Data
     {
-        protected static JObject m_Cur;
+        protected static JObject m_Cur = new JObject();
 
-        internal static Hi_DtlSection Sec { get { return Hi_HostStore.Section<Hi_DtlSection>("detailing"); } }
+        protected static void Pick(List<JObject> list, int nIdx) { m_Cur = list[nIdx]; }
 
-        /// <summary>the wall detailing of floor nFlr (empty when the floor has none)</summary>
-        internal static Dtl2WallFloor WallFlr(int nFlr)
-        {
-            return nFlr >= 0 && nFlr < Sec.walls.Count ? Sec.walls[nFlr] ?? new Dtl2WallFloor() : new Dtl2WallFloor();
-        }
-
-        internal static Dtl2PcFloor PcFlr(int nFlr)
-        {
-            return nFlr >= 0 && nFlr < Sec.precast.Count ? Sec.precast[nFlr] ?? new Dtl2PcFloor() : new Dtl2PcFloor();
-        }
-
-        internal static JObject ById(List<JObject> list, int nID)
-        {
-            return list.FirstOrDefault(o => (int?)o["id"] == nID);
-        }
-
-        /// <summary>selects the idx-th record of list</summary>
-        protected static void Pick(List<JObject> list, int nIdx)
-        {
-            m_Cur = list[nIdx];
-        }
-
-        protected static int I([CallerMemberName] string k = null) { return (int?)m_Cur?[k] ?? 0; }
-        protected static double D([CallerMemberName] string k = null) { return (double?)m_Cur?[k] ?? 0; }
-        protected static string S([CallerMemberName] string k = null) { return (string)m_Cur?[k]; }
-        protected static JArray A(string k) { return m_Cur?[k] as JArray ?? new JArray(); }
+        protected static int I([CallerMemberName] string k = null) { return (int?)Key(m_Cur, k) ?? 0; }
+        protected static double D([CallerMemberName] string k = null) { return (double?)Key(m_Cur, k) ?? 0; }
+        protected static string S([CallerMemberName] string k = null) { return (string)Key(m_Cur, k); }
+        protected static JArray A(string k) { return Key(m_Cur, k) as JArray ?? new JArray(); }
         protected static int N(string k) { return A(k).Count; }
         protected static JToken At(string k, int i) { return A(k)[i]; }
 
@@ -122,14 +114,18 @@ namespace RevitMiddle
             {
                 st[i] = (double)s[1 + i];
                 ed[i] = (double)s[4 + i];
-                c[i] = s.Count() > 7 ? (double)s[7 + i] : 0;
+                c[i] = ((JArray)s).Count > 7 ? (double)s[7 + i] : 0;
             }
         }
 
-        /// <summary>writes a label text into the current record</summary>
+        /// <summary>writes a label into the current record</summary>
         protected static int Set(string k, JToken value)
         {
-            m_Cur[k] = value;
+            JProperty p = m_Cur.Property(k, StringComparison.OrdinalIgnoreCase);
+            if (p != null)
+                p.Value = value;
+            else
+                m_Cur[k] = value;
             return 0;
         }
     }

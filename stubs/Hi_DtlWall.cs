@@ -2,6 +2,7 @@
 // wall-body and wall-beam groups (Hi_DtlRcWallBody, Hi_DtlRcWallBeam) and members (Hi_DtlRcCntWallBody,
 // Hi_DtlRcCntWallBeam), and the wall audits (rMid_AudiWall), served from "detailing".walls[floor].
 // The ...Num(flr) calls select the one wall floor all these classes share.
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json.Linq;
 
@@ -12,10 +13,10 @@ namespace RevitMiddle
     {
         public static int RcCntEdgeMNum(int nFlr)
         {
-            Hi_DtlSection.CurWallFlr = WallFlr(nFlr);
-            return Hi_DtlSection.CurWallFlr.edgeGroups.Count;
+            Hi_DtlSection.Get().WallFlr = nFlr;
+            return CurWallFlr().EdgeGroups.Count;
         }
-        public static void LoadRcCntEdgeM(int nIdx) { Pick(Hi_DtlSection.CurWallFlr.edgeGroups, nIdx); }
+        public static void LoadRcCntEdgeM(int nIdx) { Pick(CurWallFlr().EdgeGroups, nIdx); }
         public static string RcCntEdgeMName() { return S("Name"); }
         public static string FormatMainBar() { return S(); }
         public static string FormatLsHoopBar() { return S(); }
@@ -36,7 +37,7 @@ namespace RevitMiddle
     /// <summary>edge member, by (floor, id)</summary>
     public class Hi_DtlRcEdgeM : Dtl2Rec<Hi_DtlRcEdgeM>
     {
-        public static void LoadEdgeMember(int nFlr, int nID) { m_Cur = ById(WallFlr(nFlr).edgeMembers, nID); }
+        public static void LoadEdgeMember(int nFlr, int nID) { m_Cur = ById(WallFlr(nFlr).EdgeMembers, nID); }
         public static string Name() { return S(); }
         /// <summary>BoundaryPlan: segments (see Seg)</summary>
         public static int BoundaryPlanNum() { return N("BoundaryPlan"); }
@@ -93,10 +94,10 @@ namespace RevitMiddle
     {
         public static int RcWallBodyNum(int nFlr)
         {
-            Hi_DtlSection.CurWallFlr = WallFlr(nFlr);
-            return Hi_DtlSection.CurWallFlr.bodyGroups.Count;
+            Hi_DtlSection.Get().WallFlr = nFlr;
+            return CurWallFlr().BodyGroups.Count;
         }
-        public static void LoadRcWallBody(int nIdx) { Pick(Hi_DtlSection.CurWallFlr.bodyGroups, nIdx); }
+        public static void LoadRcWallBody(int nIdx) { Pick(CurWallFlr().BodyGroups, nIdx); }
         public static string Name() { return S(); }
         public static int NumWallBody() { return N("WallBodyIDs"); }
         public static void WallBodyIDs(int[] nIDs) { Fill("WallBodyIDs", nIDs); }
@@ -132,10 +133,10 @@ namespace RevitMiddle
     {
         public static int RcWallBeamNum(int nFlr)
         {
-            Hi_DtlSection.CurWallFlr = WallFlr(nFlr);
-            return Hi_DtlSection.CurWallFlr.beamGroups.Count;
+            Hi_DtlSection.Get().WallFlr = nFlr;
+            return CurWallFlr().BeamGroups.Count;
         }
-        public static void LoadRcWallBeam(int nIdx) { Pick(Hi_DtlSection.CurWallFlr.beamGroups, nIdx); }
+        public static void LoadRcWallBeam(int nIdx) { Pick(CurWallFlr().BeamGroups, nIdx); }
         public static int NumWallBeam() { return N("WallBeamIDs"); }
         public static int WallBeamAt(int i) { return (int)At("WallBeamIDs", i); }
         public static int DelegateBeamID() { return I(); }
@@ -162,7 +163,7 @@ namespace RevitMiddle
     /// <summary>wall beam member, by (floor, id)</summary>
     public class Hi_DtlRcCntWallBeam : Dtl2WallSeg<Hi_DtlRcCntWallBeam>
     {
-        public static void LoadWallBeam(int nFlr, int nID) { m_Cur = ById(WallFlr(nFlr).beams, nID); }
+        public static void LoadWallBeam(int nFlr, int nID) { m_Cur = ById(WallFlr(nFlr).Beams, nID); }
         public static int IsDelegateBeam() { return I(); }
         public static int WallSeg() { return I(); }
         public static int IsBeamSegs() { return I(); }
@@ -175,7 +176,7 @@ namespace RevitMiddle
     /// <summary>wall body member, by (floor, id)</summary>
     public class Hi_DtlRcCntWallBody : Dtl2WallSeg<Hi_DtlRcCntWallBody>
     {
-        public static void LoadWallBody(int nFlr, int nID) { m_Cur = ById(WallFlr(nFlr).bodies, nID); }
+        public static void LoadWallBody(int nFlr, int nID) { m_Cur = ById(WallFlr(nFlr).Bodies, nID); }
         public static int SegDelegate() { return I(); }
         public static int IsDelegateBody() { return I(); }
         public static int Cover() { return I(); }
@@ -196,24 +197,25 @@ namespace RevitMiddle
         }
     }
 
-    /// <summary>wall audits: a check makes member.audit[check] ([[detail, level, code]]) the current findings</summary>
+    /// <summary>wall audits: a check makes the member's "Audit" findings under the check's name current</summary>
     public class rMid_AudiWall : Dtl2Rec<rMid_AudiWall>
     {
-        private static JArray m_Found = new JArray();
+        private static Hi_DtlFindings m_Rst = new Hi_DtlFindings();
 
-        public static void WBe_LoadData(int nFlr, int nID) { m_Cur = ById(WallFlr(nFlr).beams, nID); }
-        public static void WBdy_LoadData(int nFlr, int nID) { m_Cur = ById(WallFlr(nFlr).bodies, nID); }
-        public static void WEdgeM_LoadData(int nFlr, int nID) { m_Cur = ById(WallFlr(nFlr).edgeMembers, nID); }
-        public static int ResultNum() { return m_Found.Count; }
-        public static string DetailInfo(int i) { return (string)m_Found[i][0]; }
-        public static string ReasonLevel(int i) { return (string)m_Found[i][1]; }
-        public static string ReasonCode(int i) { return (string)m_Found[i][2]; }
+        public static void WBe_LoadData(int nFlr, int nID) { Load(WallFlr(nFlr).Beams, nID); }
+        public static void WBdy_LoadData(int nFlr, int nID) { Load(WallFlr(nFlr).Bodies, nID); }
+        public static void WEdgeM_LoadData(int nFlr, int nID) { Load(WallFlr(nFlr).EdgeMembers, nID); }
+        public static int ResultNum() { return m_Rst.ResultNum(); }
+        public static string DetailInfo(int i) { return m_Rst.Detail(i); }
+        public static string ReasonLevel(int i) { return m_Rst.Level(i); }
+        public static string ReasonCode(int i) { return m_Rst.Code(i); }
 
-        private static void Check([CallerMemberName] string strCheck = null)
+        private static void Load(List<JObject> members, int nID)
         {
-            m_Found = m_Cur?["audit"]?[strCheck] as JArray ?? new JArray();
+            m_Rst.Load(Part<Dictionary<string, List<Hi_DtlFinding>>>(ById(members, nID), "Audit"));
         }
 
+        private static void Check([CallerMemberName] string strCheck = null) { m_Rst.Run(strCheck); }
         public static void WBdy_VerDia() { Check(); }
         public static void WBdy_HorDia() { Check(); }
         public static void WBdy_HorRatio() { Check(); }

@@ -1,31 +1,32 @@
 // STAND-IN for the host program's project facade: the wall and precast detailing loads and the detailing flags
-// (served from the "detailing" section).
+// (the "detailing" section, Hi_DtlSection).
 namespace RevitMiddle
 {
     public static partial class Hi_LoadProject
     {
-        private static Hi_DtlSection DtlSec { get { return Hi_HostStore.Section<Hi_DtlSection>("detailing"); } }
-
-        /// <summary>0 when floor nFlr (zero-based) has wall detailing</summary>
-        public static int LoadWallCstData(int nFlr)
+        /// <summary>0 when floor flr (zero-based) has wall detailing; the floor becomes the current wall floor</summary>
+        public static int LoadWallCstData(int flr)
         {
-            return nFlr >= 0 && nFlr < DtlSec.walls.Count ? 0 : 1;
+            Hi_DtlSection sec = Hi_DtlSection.Get();
+            sec.WallFlr = flr;
+            return flr >= 0 && flr < sec.Walls.Count ? 0 : 1;
         }
 
-        /// <summary>0 when floor nFlr (zero-based) has precast detailing</summary>
-        public static int LoadRcPcColumnData(int nFlr)
+        /// <summary>0 when floor flr (zero-based) has precast detailing</summary>
+        public static int LoadRcPcColumnData(int flr)
         {
-            return nFlr >= 0 && nFlr < DtlSec.precast.Count ? 0 : 1;
+            Hi_DtlSection sec = Hi_DtlSection.Get();
+            return flr >= 0 && flr < sec.Precast.Count ? 0 : 1;
         }
 
         public static void SetCstPara()
         {
-            DtlSec.cstPara = 1;
+            Hi_DtlSection.Get().CstPara = 1;
         }
 
         public static void SetUsePrecastModule(int nUsed)
         {
-            DtlSec.usePrecastModule = nUsed;
+            Hi_DtlSection.Get().UsePrecastModule = nUsed;
         }
     }
 }
