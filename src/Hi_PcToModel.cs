@@ -89,7 +89,7 @@ namespace RevitData
                 {
                     for (int nRcWall = 0; nRcWall < flrRcData.NumRcPcWall(); nRcWall++)
                     {
-                        Hi_RcPcWallEntity rcPcWall = flrRcData.ReturnRcPcWall(nRcWall);
+                        Hi_RcPcWall rcPcWall = flrRcData.ReturnRcPcWall(nRcWall);
                         foreach (Hi_PcWall pcWall in rcPcWall.PcWalls())
                         {
                             var wallIds = pcWall.CrossWallIDs();

@@ -122,10 +122,9 @@ namespace RevitData {
             m_ZJPosNum                      = RevitMiddle.Hi_DtlPcWallBandE.ZJPosNum();
             m_ZJPos                         = new List<Mi_XYZ>();
 
-            // These arrays are never passed to the detailing layer, so each position is built from
-            // zeroed ints and the stored positions all sit at the origin.
             int[]               pos_X       = new int[m_ZJPosNum];
             int[]               pos_Y       = new int[m_ZJPosNum];
+            RevitMiddle.Hi_DtlPcWallBandE.ZJPos( pos_X, pos_Y );
 
             for( int i = 0; i < m_ZJPosNum; ++i )
             {
@@ -155,15 +154,14 @@ namespace RevitData {
                 m_ExtEmZJPosNum                     = RevitMiddle.Hi_DtlPcWallBandE.ExtEmZJPosNum();
 
 
-                // These arrays are not filled from the detailing layer either, so every extension
-                // position gets zero coordinates.
                 int[]               extZJ_X       = new int[m_ExtEmZJPosNum];
                 int[]               extZJ_Y       = new int[m_ExtEmZJPosNum];
+                RevitMiddle.Hi_DtlPcWallBandE.ExtEmZJPos( extZJ_X, extZJ_Y );
 
                 m_ExtEmZJPos            = new List<Mi_XYZ>();
                 for( int i = 0; i < m_ExtEmZJPosNum; ++i )
                 {
-                    Mi_XYZ                 tmp = new Mi_XYZ(extZJ_X[i], extZJ_X[i], 0);
+                    Mi_XYZ                 tmp = new Mi_XYZ(extZJ_X[i], extZJ_Y[i], 0);
                     m_ExtEmZJPos.Add( tmp );
                 }
             }

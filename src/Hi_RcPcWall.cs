@@ -166,9 +166,7 @@ namespace RevitData
             int num4 = Hi_DtlPcWallCxq.CXQNum(m_FlrNo - 1, m_Index);
             for (int i = 0; i < num4; i++)
             {
-                // Unlike the other child loads, this passes m_FlrNo (one-based) instead of m_FlrNo
-                // - 1.
-                Hi_PcWallCxq hWall = Hi_PcWallCxq.LoadPcWallCxq(m_FlrNo, i);
+                Hi_PcWallCxq hWall = Hi_PcWallCxq.LoadPcWallCxq(m_FlrNo - 1, i);
                 hWall.SetRcPcWall(this);
                 m_PcWallCxqs.Add(hWall);
             }

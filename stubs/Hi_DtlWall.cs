@@ -46,6 +46,7 @@ namespace RevitMiddle
         public static void PointAnchor(ref double x, ref double y) { Xy(A("PointAnchor"), ref x, ref y); }
         public static void Poid(ref double x, ref double y) { Xy(A("Poid"), ref x, ref y); }
         public static double LevelTop() { return D(); }
+        public static double LevelBottom() { return D(); }
         /// <summary>LenDims: [[len, ang, x, y, alignTop]]</summary>
         public static int GetLenDimNum() { return N("LenDims"); }
         public static void GetLenDims(int i, ref double dLen, ref double dAng, ref double x, ref double y, ref int nAlignTop)
