@@ -322,12 +322,12 @@ namespace RevitData
             }
 
             int nCnt = 0;
-            int nCnt2 = 0;
             // Vertices for all kinds lie end to end in the coordinate arrays; nCnt walks through
             // them in order while nJds[i] says how many belong to kind i.
             for (int i = 0; i < nType; i++)
             {
                 int nJdNum = nJds[i];
+                int nCnt2 = 0;
                 List<Mi_XYZ> pts = new List<Mi_XYZ>();
                 List<int> bIsArcs = new List<int>();
                 List<Mi_XYZ> ptCs = new List<Mi_XYZ>();
@@ -360,13 +360,12 @@ namespace RevitData
                         }
                         else
                         {
-                            // nCnt2 counts bars across all kinds and is never reset per kind, so
-                            // it indexes the kind's list only while it stays in range.
+                            // nCnt2 counts the bars of this kind and indexes the kind's list.
                             List<double> rebarList = rebarLists[i];
                             if (nCnt2 < rebarList.Count)
                             {
                                 // Falls back to 8 for a kind with no diameters, and to the kind's
-                                // first diameter once nCnt2 passes the end of its list.
+                                // first diameter for bars beyond the end of its list.
                                 rebar.SetDia((int)rebarList[nCnt2]);
                             }
                             else if (rebarList.Count == 0)

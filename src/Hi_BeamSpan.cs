@@ -113,11 +113,11 @@ namespace RevitData
 
 
             // 统一跨梁段
+            m_BeamSegs.Clear();
             foreach (int nBeamSegIdx in dBeamSegIdxs)
             {
                 // Each segment must be loaded into the engine before Hi_BeamSeg.LoadBeamSeg reads
-                // it. The list is appended to, not cleared, so calling ReLoad again adds duplicate
-                // segments.
+                // it.
                 Hi_LoadBeamSeg.LoadBeamSeg(m_FlrNo - 1, nBeamSegIdx);
                 Hi_BeamSeg beamSeg = Hi_BeamSeg.LoadBeamSeg();
                 m_BeamSegs.Add(beamSeg);

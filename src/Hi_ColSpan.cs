@@ -591,7 +591,7 @@ namespace RevitData
             List<Hi_ColActualRebar> listResult = new List<Hi_ColActualRebar>();
 
             // The first call selects the quantity to compute. The range tests below then choose
-            // the calc or real strings. Enum values 0 and MAXKIND or above, or any kind not named
+            // the calc or real strings. Enum values 0 and KASCSUM or above, or any kind not named
             // above, yield an empty list.
             if( enumKind == ENUM_DETAILCOLKIND.KASCCALCAS || enumKind == ENUM_DETAILCOLKIND.KASCREALAS )
             {
@@ -624,7 +624,7 @@ namespace RevitData
                     listResult.Add( data );
                 }
             }
-            else if( enumKind >= ENUM_DETAILCOLKIND.KASCREALAS && enumKind < ENUM_DETAILCOLKIND.MAXKIND )
+            else if( enumKind >= ENUM_DETAILCOLKIND.KASCREALAS && enumKind < ENUM_DETAILCOLKIND.KASCSUM )
             {
                 for( int i = 0; i < RevitMiddle.Hi_MidColCalcLabel.GetRstNum(); i++ )
                 {

@@ -37,6 +37,7 @@ namespace RevitData
         
         public void ReLoad()
         {
+            RevitMiddle.Hi_DtlRcCntBeam.RcCntBeamNum( m_FlrNo - 1 );
             RevitMiddle.Hi_DtlRcCntBeam.LoadRcCntBeam( m_Index );
             m_Name = RevitMiddle.Hi_DtlRcCntBeam.RcCntBeamName();
 
@@ -159,11 +160,12 @@ namespace RevitData
         }
 
         /// <summary>
-        /// The middle layer is reloaded to this group before the write. m_LabelMass stays stale
+        /// The middle layer is reloaded to this group and its floor before the write. m_LabelMass stays stale
         /// until ReLoad runs.
         /// </summary>
         public int SetMass(ENUM_RCBEAMLABEL enRcBeam, String strText)
         {
+            RevitMiddle.Hi_DtlRcCntBeam.RcCntBeamNum(m_FlrNo - 1);
             RevitMiddle.Hi_DtlRcCntBeam.LoadRcCntBeam(m_Index);
             return RevitMiddle.Hi_DtlRcCntBeam.SetLabelMass((int)enRcBeam,strText);
         }

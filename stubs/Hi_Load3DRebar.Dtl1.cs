@@ -56,14 +56,22 @@ namespace RevitMiddle
         public static void Slab3DRebarZzFbjData() { Select(m_Slab.ZzFbj, 1, true); }
         public static void Slab3DRebarJyData() { Select(m_Slab.Jy, 1, true); }
 
-        /// <summary>the number of vertices written: each bar's points and one end marker</summary>
+        /// <summary>
+        /// The size the callers give every buffer: the vertices written (each bar's points and one end marker),
+        /// or the diameter entries (one per bar, and per kind one closing mark) when there are more of those.
+        /// </summary>
         public static int GetRebarJdNum()
         {
-            int n = 0;
+            int nV = 0, nBars = 0;
             foreach (Hi_DtlBar3D bar in m_Bars)
+            {
                 if (bar.Kind < m_nType)
-                    n += bar.Pts.Count + 1;
-            return n;
+                {
+                    nV += bar.Pts.Count + 1;
+                    nBars++;
+                }
+            }
+            return nBars == 0 || m_bPerBar ? nV : System.Math.Max(nV, nBars + m_nType);
         }
 
         public static int GetSlabRebarJdNum() { return GetRebarJdNum(); }
@@ -71,13 +79,14 @@ namespace RevitMiddle
         /// <summary>
         /// Writes the bars kind by kind: each bar's points, then a marker vertex with z below -1000000; nJds[k]
         /// is the vertex count of kind k. Per kind, dias holds the kind's bar diameters closed by -2 and grades[k]
-        /// the kind's grade; per bar, dias[b] and grades[b] follow the output order. Writes stop at the buffer ends.
+        /// the kind's grade (a member without bars gets no closing marks); per bar, dias[b] and grades[b] follow
+        /// the output order.
         /// </summary>
         public static void GetRebarData(int[] nJds, double[] dias, int[] grades, int[] xs, int[] ys, int[] zs,
             int[] arcFlags, int[] xcs, int[] ycs, int[] zcs)
         {
             int nV = 0, nD = 0;
-            for (int k = 0; k < m_nType && k < nJds.Length; k++)
+            for (int k = 0; k < m_nType; k++)
             {
                 int nStart = nV;
                 foreach (Hi_DtlBar3D bar in m_Bars)
@@ -87,11 +96,10 @@ namespace RevitMiddle
                     foreach (int[] p in bar.Pts)
                         Put(nV++, p, xs, ys, zs, arcFlags, xcs, ycs, zcs);
                     Put(nV++, new int[] { 0, 0, -1000001, 0, 0, 0, 0 }, xs, ys, zs, arcFlags, xcs, ycs, zcs);
-                    if (nD < dias.Length)
-                        dias[nD] = bar.Dia;
-                    if (m_bPerBar && nD < grades.Length)
+                    dias[nD] = bar.Dia;
+                    if (m_bPerBar)
                         grades[nD] = bar.Grade;
-                    else if (!m_bPerBar && k < grades.Length)
+                    else
                         grades[k] = bar.Grade;
                     nD++;
                 }
@@ -109,8 +117,6 @@ namespace RevitMiddle
 
         private static void Put(int i, int[] p, int[] xs, int[] ys, int[] zs, int[] arcFlags, int[] xcs, int[] ycs, int[] zcs)
         {
-            if (i >= xs.Length)
-                return;
             xs[i] = p[0];
             ys[i] = p[1];
             zs[i] = p[2];
