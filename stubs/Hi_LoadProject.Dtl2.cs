@@ -1,5 +1,5 @@
 // STAND-IN for the host program's project facade: the wall and precast detailing loads and the detailing flags
-// (the "detailing" section, Hi_DtlSection).
+// (the "detailing" section, Hi_DtlSection), and the model's data source (the "model" section's project record).
 namespace RevitMiddle
 {
     public static partial class Hi_LoadProject
@@ -28,5 +28,16 @@ namespace RevitMiddle
         {
             Hi_DtlSection.Get().UsePrecastModule = nUsed;
         }
+
+        /// <summary>0 PE, 1 Cad, 2 Geo</summary>
+        public static int GetModelInfoDataSource()
+        {
+            return Hi_ModelSection.Get().project.modelInfoDataSource;
+        }
+    }
+
+    public partial class Hi_ModelProject
+    {
+        public int modelInfoDataSource;
     }
 }
