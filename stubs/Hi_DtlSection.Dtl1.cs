@@ -16,8 +16,8 @@ namespace RevitMiddle
         public List<Hi_DtlBeamFloor> Beams = new List<Hi_DtlBeamFloor>();
         /// <summary>slab bar layers, by one-based floor number</summary>
         public Dictionary<int, Hi_DtlSlab3D> Slab3d = new Dictionary<int, Hi_DtlSlab3D>();
-        /// <summary>column detailing status codes, by kind</summary>
-        public List<int> StatColumn = new List<int>();
+        /// <summary>detailing status codes: columns by kind, beams and walls by zero-based floor</summary>
+        public List<int> StatColumn = new List<int>(), StatBeam = new List<int>(), StatWall = new List<int>();
 
         /// <summary>current beam floor (RcCntBeamNum, LoadBeamCstData), shared by the beam and precast-beam groups</summary>
         [JsonIgnore] public int BeamFlr;
@@ -152,7 +152,6 @@ namespace RevitMiddle
 
     public class Hi_DtlBeamFloor
     {
-        public int Stat;
         public List<Hi_DtlBeamGroup> Groups = new List<Hi_DtlBeamGroup>();
         public List<Hi_DtlCntBeamRec> CntBeams = new List<Hi_DtlCntBeamRec>();
 

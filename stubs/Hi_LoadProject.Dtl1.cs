@@ -38,15 +38,13 @@ namespace RevitMiddle
             return Hi_HostStore.Save() ? 0 : 1;
         }
 
-        public static int StatBeam(int flr)
-        {
-            return Hi_DtlSection.At(Hi_DtlSection.Get().Beams, flr).Stat;
-        }
+        public static int StatBeam(int flr) { return Stat(Hi_DtlSection.Get().StatBeam, flr); }
+        public static int StatWall(int flr) { return Stat(Hi_DtlSection.Get().StatWall, flr); }
+        public static int StatColumn(int n) { return Stat(Hi_DtlSection.Get().StatColumn, n); }
 
-        public static int StatColumn(int n)
+        private static int Stat(System.Collections.Generic.List<int> stats, int i)
         {
-            Hi_DtlSection sec = Hi_DtlSection.Get();
-            return n >= 0 && n < sec.StatColumn.Count ? sec.StatColumn[n] : 0;
+            return i >= 0 && i < stats.Count ? stats[i] : 0;
         }
     }
 }
