@@ -327,7 +327,7 @@ namespace RevitData
         {
             get { return m_Hiddf; }
 
-            set { Hi_LoadYJKCad.yjkSetEon(ref m_No, value); }
+            set { Hi_LoadYJKCad.yjkSetEon(ref m_No, value); m_Hiddf = value; }
         }
     }
 

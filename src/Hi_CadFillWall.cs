@@ -70,6 +70,7 @@ namespace RevitData
             Hi_LoadYJKCad.yjkGetFillWall(m_No - 1, doubleData, idWndr, ec, ez, k, b, h);
 
             m_FillDef = Convert.ToInt32(doubleData[15]);
+            m_ID = Convert.ToInt32(doubleData[12]);
 
             int nType = Hi_LoadYJKCad.isYzgj(stdFloor.ID, ID);
             // Any nonzero type counts as prefabricated.

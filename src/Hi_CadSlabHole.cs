@@ -34,7 +34,7 @@ namespace RevitData
         {
             int[] iValue = new int[7];
             Hi_LoadYJKCad.yjkGetHole(m_No - 1, iValue);
-            m_HostSlab = stdFloor.SlabByIdx(iValue[2] - 1);
+            m_HostSlab = stdFloor.SlabByNo(iValue[2]);
             if (iValue[0] == 0)
             {
                 m_HostSlab.RoomHole = true;

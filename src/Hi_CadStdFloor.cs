@@ -434,9 +434,35 @@ namespace RevitData
             }
             return null;
         }
+        /// <summary>
+        /// The first beam whose grid curve is parallel to inCurve within dDevi and overlaps at least
+        /// half of either length (the tests of Hi_BuildFloor.FindBeamByGeo, without the elevation);
+        /// null when none does.
+        /// </summary>
         public Hi_CadBeam BeamByGeo(Mi_Curve inCurve, double dDevi = 500)
         {
-            return m_Beam[0];
+            foreach (Hi_CadBeam beam in m_Beam)
+            {
+                Mi_Curve curCurve = beam.Grid.Curve;
+                if (curCurve.IsArc != inCurve.IsArc)
+                    continue;
+                inCurve.AdjustTerminal(true);
+                Mi_Devi devi = Mi_Devi.ModelDefault();
+                if (inCurve.IsArc)
+                    devi.SetA((inCurve as Mi_Arc).Radius * 0.05);
+                double dDeviation = 0;
+                if (!inCurve.IsParallelTo(curCurve, devi, ref dDeviation) || Math.Abs(dDeviation) > dDevi)
+                    continue;
+                Mi_Curve newCurve = curCurve.OffsetBy(dDeviation * (inCurve.IsArc ? 1 : -1)).Copy();
+                Mi_XYZ pt1 = new Mi_XYZ();
+                Mi_XYZ pt2 = new Mi_XYZ();
+                if (!inCurve.IsOverlapTo(newCurve, devi, ref pt1, ref pt2))
+                    continue;
+                double dDis = pt1.Distance2D(pt2);
+                if (dDis >= curCurve.Length() * 0.5 || dDis >= inCurve.Length() * 0.5)
+                    return beam;
+            }
+            return null;
         }
 
         public int SubBeamNum()
@@ -581,6 +607,13 @@ namespace RevitData
             // Because failed slabs are skipped, this position can differ from the index the slab
             // was read with.
             return m_Slab[nIdx];
+        }
+        /// <summary>
+        /// The slab read as room number nNo, or null when that room was skipped.
+        /// </summary>
+        public Hi_CadSlab SlabByNo(int nNo)
+        {
+            return m_Slab.FirstOrDefault(s => s.No == nNo);
         }
         /// <summary>
         /// The first slab with this ID, or null. Slabs rejected during loading are never found.
