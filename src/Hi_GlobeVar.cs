@@ -27,9 +27,7 @@ namespace RevitData
             Hi_CadProject yjkProject = new Hi_CadProject();
             yjkProject.OpenProject(path, true);
             string sPah = System.IO.Directory.GetCurrentDirectory();
-            // The path must contain a backslash, because a result of -1 from LastIndexOf makes
-            // Substring throw.
-            System.IO.Directory.SetCurrentDirectory(path.Substring(0, path.LastIndexOf('\\')));
+            System.IO.Directory.SetCurrentDirectory(System.IO.Path.GetDirectoryName(path));
             RunCommand("yjk_exportydbdefault");
             System.IO.Directory.SetCurrentDirectory(sPah);
             yjkProject.CloseProject();
