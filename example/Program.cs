@@ -16,7 +16,7 @@ namespace RevitDataExample
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
             if (args.Length != 2)
             {
-                Console.WriteLine("usage: <etabs|sap|midas|json> <file>");
+                Console.WriteLine("usage: <etabs|sap|midas|json|project> <file>");
                 return 2;
             }
             switch (args[0])
@@ -32,6 +32,9 @@ namespace RevitDataExample
                     break;
                 case "json":
                     PrintJson(new Hi_JsonPublic(args[1]).ReturnDataValue(), "");
+                    break;
+                case "project":
+                    PrintProject(args[1]);
                     break;
                 default:
                     Console.WriteLine("unknown kind: " + args[0]);
@@ -80,6 +83,22 @@ namespace RevitDataExample
             for (int i = 0; i < midas.SectionNum(); i++)
                 Console.WriteLine("  section {0} {1} {2} [{3}]", midas.SectionAt(i).No, midas.SectionAt(i).Name, midas.SectionAt(i).Type,
                     string.Join(",", midas.SectionAt(i).SizeList));
+        }
+
+        private static void PrintProject(string path)
+        {
+            Hi_BuildProject project = Hi_BuildProject.BdrProjectInfo(path);
+            project.LoadFloorInfoAll();
+            Console.WriteLine("{0}: floors {1}, beam sections {2}, column sections {3}, brace sections {4}, wall thicknesses {5}",
+                project.ProjectName(), project.FloorNum(), project.BeamSectNum(), project.ColumnSectNum(), project.BraceSectNum(),
+                project.WallThickNum());
+            for (int i = 0; i < project.FloorNum(); i++)
+            {
+                Hi_BuildFloor floor = project.FindBuildFloorByIdx(i);
+                Console.WriteLine("  {0} level {1}: axes {2}, beams {3}, columns {4}, braces {5}, walls {6}, slabs {7}", floor.FloorInfo().Name,
+                    floor.FloorInfo().LevelBottom, floor.AxisSegNum(), floor.BeamSegNum(), floor.ColumnSegNum(), floor.BraceSegNum(),
+                    floor.WallSegNum(), floor.SlabSegNum());
+            }
         }
 
         private static void PrintJson(Hi_JsonData data, string strIndent)
