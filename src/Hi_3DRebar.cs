@@ -365,7 +365,7 @@ namespace RevitData
                             if (nCnt2 < rebarList.Count)
                             {
                                 // Falls back to 8 for a kind with no diameters, and to the kind's
-                                // first diameter for bars beyond the end of its list.
+                                // first diameter once nCnt2 passes the end of its list.
                                 rebar.SetDia((int)rebarList[nCnt2]);
                             }
                             else if (rebarList.Count == 0)

@@ -160,7 +160,7 @@ namespace RevitData
         }
 
         /// <summary>
-        /// The middle layer is reloaded to this group and its floor before the write. m_LabelMass stays stale
+        /// The middle layer is reloaded to this group before the write. m_LabelMass stays stale
         /// until ReLoad runs.
         /// </summary>
         public int SetMass(ENUM_RCBEAMLABEL enRcBeam, String strText)
