@@ -7,7 +7,7 @@ using Xunit;
 
 namespace RevitData.Tests
 {
-    /// <summary>column and beam detailing (J24, J25, J29-J31) on data/detailing/dtl1_project.json</summary>
+    /// <summary>column and beam detailing (J24, J25, J29-J32) on data/detailing/dtl1_project.json</summary>
     [Collection("HostStore")]
     public class DetailingColBeamTests
     {
@@ -214,6 +214,21 @@ namespace RevitData.Tests
             Assert.Equal("4C28", Hi_ColSpan.LoadColSpan(0, 10).MainBarCorner());
             Assert.Equal("A10@100(2)", BeamSpan(1).FormatLabelModify(ENUM_RCBEAMLABEL.KBLBHOOP));
             Assert.Equal("3C25", Hi_RcCntBeam.LoadRcCntBeam(0, 0).LabelMass(ENUM_RCBEAMLABEL.KBLBMB_B));
+        }
+
+        [Fact]
+        public void Audits_ReturnTheFindingsOfEachCheck()
+        {
+            Open();
+            Hi_AudiColumnInfo col = new Hi_AudiColumnInfo(Hi_ColSpan.LoadColSpan(0, 10));
+            Hi_AudiInfo info = Assert.Single(col.AudiColHoopDia());
+            Assert.Equal(new[] { "hoop too thin", "B", "C1" }, new[] { info.ReasonDetail, info.ReasonLevel, info.ReasonCode });
+            Assert.Empty(col.AudiColMainRbDia());
+            Hi_AudiBeamInfo beam = new Hi_AudiBeamInfo(BeamSpan(0));
+            // line breaks are stripped from the code
+            Assert.Equal("A1", Assert.Single(beam.AudiBeamHoopDia()).ReasonCode);
+            Assert.Empty(beam.AudiBeamSR());
+            Assert.Empty(new Hi_AudiBeamInfo(BeamSpan(1)).AudiBeamHoopDia());
         }
     }
 }
