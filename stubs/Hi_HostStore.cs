@@ -20,9 +20,6 @@ namespace RevitMiddle
         /// <summary>path of the open host-project file, null when none is open</summary>
         public static string ProjectPath { get; private set; }
 
-        /// <summary>path of the open drawing file</summary>
-        public static string DrawingPath { get; private set; }
-
         /// <summary>the host commands run on the store, in order</summary>
         public static List<string> Commands { get; } = new List<string>();
 
@@ -87,7 +84,6 @@ namespace RevitMiddle
                 return false;
             m_Drawing = root;
             m_DrawingData = null;
-            DrawingPath = path;
             return true;
         }
 
