@@ -4,7 +4,7 @@ namespace RevitMiddle
 {
     public static class Hi_LoadBarSec
     {
-        internal static Hi_ModelSect m_Cur;
+        private static Hi_ModelSect m_Cur;
         private static int m_nIdx;
 
         /// <summary>selects section i of colSects (kind 1), beamSects (2) or braceSects (3)</summary>
@@ -26,7 +26,7 @@ namespace RevitMiddle
 
     public static class Hi_LoadWallThick
     {
-        internal static Hi_ModelDef m_Cur;
+        private static Hi_ModelDef m_Cur;
 
         public static void LoadWallThick(int i) { m_Cur = Hi_ModelSection.Get().wallThicks[i]; }
         public static int ID() { return m_Cur.id; }
@@ -35,7 +35,7 @@ namespace RevitMiddle
 
     public static class Hi_LoadWallHoleDef
     {
-        internal static Hi_ModelDef m_Cur;
+        private static Hi_ModelDef m_Cur;
 
         public static void LoadWaHoleSec(int i) { m_Cur = Hi_ModelSection.Get().wallHoleDefs[i]; }
         public static int ID() { return m_Cur.id; }
@@ -45,7 +45,7 @@ namespace RevitMiddle
 
     public static class Hi_LoadSlabHoleDef
     {
-        internal static Hi_ModelDef m_Cur;
+        private static Hi_ModelDef m_Cur;
 
         public static void LoadSlabHoleSec(int i) { m_Cur = Hi_ModelSection.Get().slabHoleDefs[i]; }
         public static int ID() { return m_Cur.id; }

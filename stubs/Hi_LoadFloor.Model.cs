@@ -1,11 +1,11 @@
 // STAND-IN for the host program's floor selector: LoadFloor selects floors[i] of the "model" section
-// (Hi_ModelSection) and the getters read it. Detailing calls are in other partial files.
+// (Hi_ModelSection) and the getters read it.
 namespace RevitMiddle
 {
     public static partial class Hi_LoadFloor
     {
-        internal static Hi_ModelFloor m_Cur;
-        internal static int m_nCur = -1;
+        private static Hi_ModelFloor m_Cur;
+        private static int m_nCur = -1;
 
         /// <summary>selects floor nFlrIdx (0-based); false when there is no such floor</summary>
         public static bool LoadFloor(int nFlrIdx)

@@ -6,7 +6,7 @@ namespace RevitMiddle
 {
     public static class Hi_LoadAxisSeg
     {
-        internal static Hi_ModelAxis m_Cur;
+        private static Hi_ModelAxis m_Cur;
         private static int m_nIdx;
 
         public static void LoadAxisSeg(int nFlrIdx, int i)
@@ -26,7 +26,7 @@ namespace RevitMiddle
 
     public static class Hi_LoadBeamSeg
     {
-        internal static Hi_ModelBeam m_Cur;
+        private static Hi_ModelBeam m_Cur;
         private static int m_nIdx;
 
         public static void LoadBeamSeg(int nFlrIdx, int i)
@@ -92,7 +92,7 @@ namespace RevitMiddle
 
     public static class Hi_LoadColumnSeg
     {
-        internal static Hi_ModelColumn m_Cur;
+        private static Hi_ModelColumn m_Cur;
         private static int m_nIdx;
         private static int m_nFlrId;
 
@@ -117,7 +117,7 @@ namespace RevitMiddle
 
     public static class Hi_LoadBraceSeg
     {
-        internal static Hi_ModelBrace m_Cur;
+        private static Hi_ModelBrace m_Cur;
         private static int m_nIdx;
 
         public static void LoadBraceSeg(int nFlrIdx, int i)
@@ -138,7 +138,7 @@ namespace RevitMiddle
 
     public static class Hi_LoadWallSeg
     {
-        internal static Hi_ModelWall m_Cur;
+        private static Hi_ModelWall m_Cur;
         private static int m_nIdx;
 
         public static void LoadWallSeg(int nFlrIdx, int i)
@@ -177,7 +177,7 @@ namespace RevitMiddle
 
     public static class Hi_LoadSlabSeg
     {
-        internal static Hi_ModelSlab m_Cur;
+        private static Hi_ModelSlab m_Cur;
         private static int m_nIdx;
         private static bool m_bCanti;
 

@@ -4,21 +4,9 @@ namespace RevitMiddle
 {
     public static partial class Hi_LoadProject
     {
-        /// <summary>drops every current model selection</summary>
+        /// <summary>each Load call makes its selection anew and opening a project drops the sections: nothing to clear</summary>
         public static void ClearProjectData()
         {
-            Hi_LoadFloor.m_Cur = null;
-            Hi_LoadFloor.m_nCur = -1;
-            Hi_LoadBarSec.m_Cur = null;
-            Hi_LoadWallThick.m_Cur = null;
-            Hi_LoadWallHoleDef.m_Cur = null;
-            Hi_LoadSlabHoleDef.m_Cur = null;
-            Hi_LoadAxisSeg.m_Cur = null;
-            Hi_LoadBeamSeg.m_Cur = null;
-            Hi_LoadColumnSeg.m_Cur = null;
-            Hi_LoadBraceSeg.m_Cur = null;
-            Hi_LoadWallSeg.m_Cur = null;
-            Hi_LoadSlabSeg.m_Cur = null;
         }
 
         /// <summary>true only when strPath is the open project file</summary>
