@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace RevitMiddle
 {
-    public partial class Hi_ModelSection
+    public class Hi_ModelSection
     {
         public Hi_ModelProject project = new Hi_ModelProject();
         public List<Hi_ModelSect> beamSects = new List<Hi_ModelSect>();
@@ -57,7 +57,7 @@ namespace RevitMiddle
         public double h;
     }
 
-    public partial class Hi_ModelFloor
+    public class Hi_ModelFloor
     {
         public int id;
         public string name;
