@@ -2,7 +2,6 @@
 // The one store of the host's open project: it holds the host-project JSON in memory (one top-level
 // section per facade family: "cad", "model", "detailing", "design") and the open drawing JSON.
 // Each facade reads its section through Section<T>(name); Save() writes every section back.
-using System;
 using System.Collections.Generic;
 using System.IO;
 using Newtonsoft.Json;
