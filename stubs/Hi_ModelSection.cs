@@ -18,13 +18,13 @@ namespace RevitMiddle
         public List<Hi_ModelFloor> floors = new List<Hi_ModelFloor>();
 
         /// <summary>the "model" section of the open project</summary>
-        public static Hi_ModelSection Get()
+        internal static Hi_ModelSection Get()
         {
             return Hi_HostStore.Section<Hi_ModelSection>("model");
         }
 
         /// <summary>copies src into buf, at most buf's length; nothing when src is absent</summary>
-        public static void Fill(Array src, Array buf)
+        internal static void Fill(Array src, Array buf)
         {
             if (src != null)
             {

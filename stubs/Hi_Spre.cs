@@ -38,7 +38,7 @@ namespace RevitMiddle
     }
 
     /// <summary>record lookups shared by the readers</summary>
-    public static class Hi_SpreData
+    internal static class Hi_SpreData
     {
         public static Hi_DesignSection Sec { get { return Hi_HostStore.Section<Hi_DesignSection>("design"); } }
 
