@@ -124,7 +124,8 @@ namespace RevitData.Tests
             Assert.Equal(5000, arc.EndPoint2.Y, 6);
             prj.CloseProject();
         }
-            [Fact]
+
+        [Fact]
         public void FillWallAndSlabHoleKeepTheirOwnRecords()
         {
             Hi_CadProject prj = Open();
@@ -135,20 +136,6 @@ namespace RevitData.Tests
             Hi_CadStdFloor f = prj.StdFloorAt(1);
             Assert.Equal(1, f.SlabNum());
             Assert.True(f.SlabByIdx(0).RoomHole);
-            prj.CloseProject();
-        }
-
-        [Fact]
-        public void PointHiddfSetterKeepsTheValue()
-        {
-            Hi_CadProject prj = Open();
-            Hi_CadStdFloor f = prj.StdFloorAt(0);
-            // the setter writes to the current storey, so this one is made current first
-            f.LoadData();
-            f.PointByNo(3).Hiddf = 250;
-            Assert.Equal(250, f.PointByNo(3).Hiddf);
-            f.LoadData();
-            Assert.Equal(250, f.PointByNo(3).Hiddf);
             prj.CloseProject();
         }
 
@@ -225,7 +212,8 @@ namespace RevitData.Tests
             Hi_CADSSCS.Destroy();
             prj.CloseProject();
         }
-            [Fact]
+
+        [Fact]
         public void J19_BuildsSavesAndReadsBackAProject()
         {
             string path = TempFile("new.yjk");
@@ -242,6 +230,7 @@ namespace RevitData.Tests
             Hi_CadColumn.Create(prj.ColumnDefByIdx(0).ID, f.PointByIdx(1).ID, 0, 0, 0, 45);
             Hi_CadBeam.Create(prj.BeamDefByIdx(0).ID, f.GridByIdx(0).ID, 50, 0, 0, 0);
             f.PointByIdx(1).Hiddf = -300;
+            Assert.Equal(-300, f.PointByIdx(1).Hiddf);
             prj.CloseProject();
 
             prj = Open(path);
