@@ -8,7 +8,7 @@ namespace RevitMiddle
 {
     public static partial class Hi_LoadYJKCad
     {
-        /// <summary>the storey an add call names; throws when there is none</summary>
+        /// <summary>the storey with this ID; throws when there is none</summary>
         private static CadStd Std(int nBzcId)
         {
             return Find(Cad.stdFloors, nBzcId);
@@ -30,11 +30,10 @@ namespace RevitMiddle
 
         public static void yjkAddBeam(int nBzcId, int n0, int nDefId, int nGridId, int nEcc, int nEcc1, int nEcc2, double dAng)
         {
-            CadStd std = Std(nBzcId);
-            std.beams.Add(new CadBeam
+            Std(nBzcId).beams.Add(new CadBeam
             {
-                def = Find(Cad.defs.beam, nDefId).id, grid = Find(std.grids, nGridId).id, ecc = nEcc, hiddf1 = nEcc1,
-                hiddf2 = nEcc2, rot = (int)Math.Round(dAng), id = NewId()
+                def = nDefId, grid = nGridId, ecc = nEcc, hiddf1 = nEcc1, hiddf2 = nEcc2, rot = (int)Math.Round(dAng),
+                id = NewId()
             });
         }
 
@@ -56,11 +55,9 @@ namespace RevitMiddle
 
         public static void yjkAddColm(int nBzcId, int n0, int nDefId, int nJointId, int nEccX, int nEccY, int nEccZ, double dAng)
         {
-            CadStd std = Std(nBzcId);
-            std.columns.Add(new CadColumn
+            Std(nBzcId).columns.Add(new CadColumn
             {
-                def = Find(Cad.defs.column, nDefId).id, joint = Find(std.joints, nJointId).id, eccX = nEccX, eccY = nEccY,
-                hiddf = nEccZ, rotDeg = dAng, id = NewId()
+                def = nDefId, joint = nJointId, eccX = nEccX, eccY = nEccY, hiddf = nEccZ, rotDeg = dAng, id = NewId()
             });
         }
 
@@ -97,12 +94,10 @@ namespace RevitMiddle
         public static void yjkAddBrace(int nBzcId, int n0, int nDefId, int nJ1Id, int nEx1, int nEy1, int nEz1, int nJ2Id,
             int nEx2, int nEy2, int nEz2, double dAng)
         {
-            CadStd std = Std(nBzcId);
-            std.braces.Add(new CadBrace
+            Std(nBzcId).braces.Add(new CadBrace
             {
-                def = Find(Cad.defs.brace, nDefId).id, j1 = Find(std.joints, nJ1Id).id, eccX1 = nEx1, eccY1 = nEy1,
-                hiddf1 = nEz1, j2 = Find(std.joints, nJ2Id).id, eccX2 = nEx2, eccY2 = nEy2, hiddf2 = nEz2,
-                rot = (int)Math.Round(dAng), id = NewId()
+                def = nDefId, j1 = nJ1Id, eccX1 = nEx1, eccY1 = nEy1, hiddf1 = nEz1, j2 = nJ2Id, eccX2 = nEx2,
+                eccY2 = nEy2, hiddf2 = nEz2, rot = (int)Math.Round(dAng), id = NewId()
             });
         }
 
@@ -126,12 +121,10 @@ namespace RevitMiddle
         public static void yjkAddCilg(int nBzcId, int n0, int nDefId, double x1, double y1, double z1, int nGrid1Id,
             double x2, double y2, double z2, int nGrid2Id)
         {
-            CadStd std = Std(nBzcId);
-            std.subBeams.Add(new CadSubBeam
+            Std(nBzcId).subBeams.Add(new CadSubBeam
             {
-                def = Find(Cad.defs.beam, nDefId).id, x1 = x1, y1 = y1, z1 = z1, x2 = x2, y2 = y2, z2 = z2,
-                grid1 = nGrid1Id == 0 ? 0 : Find(std.grids, nGrid1Id).id, grid2 = nGrid2Id == 0 ? 0 : Find(std.grids, nGrid2Id).id,
-                id = NewId()
+                def = nDefId, x1 = x1, y1 = y1, z1 = z1, x2 = x2, y2 = y2, z2 = z2, grid1 = nGrid1Id,
+                grid2 = nGrid2Id, id = NewId()
             });
         }
 
@@ -152,11 +145,9 @@ namespace RevitMiddle
 
         public static void yjkAddWall(int nBzcId, int n0, int nDefId, int nGridId, int nEcc, int nHiddfB, int nHiddf1, int nHiddf2)
         {
-            CadStd std = Std(nBzcId);
-            std.walls.Add(new CadWall
+            Std(nBzcId).walls.Add(new CadWall
             {
-                def = Find(Cad.defs.wall, nDefId).id, grid = Find(std.grids, nGridId).id, ecc = nEcc, hiddfB = nHiddfB,
-                hiddf1 = nHiddf1, hiddf2 = nHiddf2, id = NewId()
+                def = nDefId, grid = nGridId, ecc = nEcc, hiddfB = nHiddfB, hiddf1 = nHiddf1, hiddf2 = nHiddf2, id = NewId()
             });
         }
 
@@ -214,10 +205,9 @@ namespace RevitMiddle
 
         public static void yjkAddWndr(int nBzcId, int n0, int nDefId, int nGridId, int nEcc, int nEccZ)
         {
-            CadStd std = Std(nBzcId);
-            std.wallHoles.Add(new CadWallHole
+            Std(nBzcId).wallHoles.Add(new CadWallHole
             {
-                def = Find(Cad.defs.wallHole, nDefId).id, grid = Find(std.grids, nGridId).id, ecc = nEcc, eccZ = nEccZ, id = NewId()
+                def = nDefId, grid = nGridId, ecc = nEcc, eccZ = nEccZ, id = NewId()
             });
         }
 
@@ -305,10 +295,9 @@ namespace RevitMiddle
 
         public static void yjkAddSlab(int nBzcId, int n0, int nEdge, int[] nEdgeIds, int nThick, int nCC, int nShape, int n1)
         {
-            CadStd std = Std(nBzcId);
-            std.rooms.Add(new CadRoom
+            Std(nBzcId).rooms.Add(new CadRoom
             {
-                grids = nEdgeIds.Take(nEdge).Select(g => Find(std.grids, g).id).ToList(), thick = nThick, ecc = nCC,
+                grids = nEdgeIds.Take(nEdge).ToList(), thick = nThick, ecc = nCC,
                 shape = nShape, id = NewId()
             });
         }
@@ -353,11 +342,9 @@ namespace RevitMiddle
 
         public static void yjkAddHole(int nBzcId, int n0, int nDefId, int nHostId, int nJointId, int nEccX, int nEccY, double dAng)
         {
-            CadStd std = Std(nBzcId);
-            std.slabHoles.Add(new CadSlabHole
+            Std(nBzcId).slabHoles.Add(new CadSlabHole
             {
-                def = nDefId == 0 ? 0 : Find(Cad.defs.slabHole, nDefId).id, room = Find(std.rooms, nHostId).id,
-                joint = Find(std.joints, nJointId).id, eccX = nEccX, eccY = nEccY, rot = dAng, id = NewId()
+                def = nDefId, room = nHostId, joint = nJointId, eccX = nEccX, eccY = nEccY, rot = dAng, id = NewId()
             });
         }
 
@@ -399,11 +386,10 @@ namespace RevitMiddle
         /// <summary>the thickness is the def's T</summary>
         public static void yjkAddPlao(int nBzcId, int n0, int nDefId, int nGridId, int nEcc, int nEccZ, int nDir)
         {
-            CadStd std = Std(nBzcId);
-            CadDef d = Find(Cad.defs.cantiSlab, nDefId);
-            std.cantiSlabs.Add(new CadCanti
+            Std(nBzcId).cantiSlabs.Add(new CadCanti
             {
-                def = d.id, grid = Find(std.grids, nGridId).id, ecc = nEcc, eccZ = nEccZ, dir = nDir, thick = d.T, id = NewId()
+                def = nDefId, grid = nGridId, ecc = nEcc, eccZ = nEccZ, dir = nDir, thick = Find(Cad.defs.cantiSlab, nDefId).T,
+                id = NewId()
             });
         }
 

@@ -27,13 +27,13 @@ namespace RevitMiddle
         }
 
         /// <summary>1-based position of the record with this ID, 0 when there is none</summary>
-        private static int No<T>(List<T> list, int id) where T : CadRec
+        internal static int No<T>(List<T> list, int id) where T : CadRec
         {
             return list.FindIndex(r => r.id == id) + 1;
         }
 
         /// <summary>the record with this ID; throws when there is none</summary>
-        private static T Find<T>(List<T> list, int id) where T : CadRec
+        internal static T Find<T>(List<T> list, int id) where T : CadRec
         {
             return list.First(r => r.id == id);
         }
@@ -48,7 +48,7 @@ namespace RevitMiddle
             return nId;
         }
 
-        private static void CopyTo<T>(T[] src, T[] dst)
+        internal static void CopyTo<T>(T[] src, T[] dst)
         {
             Array.Copy(src, dst, Math.Min(src.Length, dst.Length));
         }
@@ -384,7 +384,7 @@ namespace RevitMiddle
         /// <summary>the element's precast flag (0 = not precast)</summary>
         public static int isYzgj(int nStdId, int nElemId)
         {
-            CadElem e = Find(Cad.stdFloors, nStdId).Elems().FirstOrDefault(r => r.id == nElemId);
+            CadElem e = Std(nStdId).Elems().FirstOrDefault(r => r.id == nElemId);
             return e == null ? 0 : e.precast;
         }
     }

@@ -44,7 +44,7 @@ namespace RevitMiddle
         /// <summary>the same for the beam with this ID in the current storey</summary>
         public static void yjkAddLoadById(int nId, int n, int[] nCase, int[] nIS)
         {
-            yjkAddLoad(12, Hi_LoadYJKCad.Cur.beams.FindIndex(b => b.id == nId) + 1, n, nCase, nIS);
+            yjkAddLoad(12, Hi_LoadYJKCad.No(Hi_LoadYJKCad.Cur.beams, nId), n, nCase, nIS);
         }
     }
 }
@@ -58,9 +58,9 @@ namespace YJKDatadll
         /// <summary>the cantilever def's special data; cnt 0 when it has none</summary>
         public static void Hi_yjkGetPlaoDefPara(int nDefId, ref int nCnt, int[] nData)
         {
-            CadSp sp = Hi_LoadYJKCad.Cad.defs.cantiSlab.First(d => d.id == nDefId).sp ?? new CadSp();
+            CadSp sp = Hi_LoadYJKCad.Find(Hi_LoadYJKCad.Cad.defs.cantiSlab, nDefId).sp ?? new CadSp();
             nCnt = sp.cnt;
-            sp.data.Take(nData.Length).ToArray().CopyTo(nData, 0);
+            Hi_LoadYJKCad.CopyTo(sp.data, nData);
         }
 
         public static void Hi_yjkStairDefNum(ref int n)
@@ -72,7 +72,7 @@ namespace YJKDatadll
         {
             CadStairDef d = Hi_LoadYJKCad.Cad.stairDefs[nNo - 1];
             nId = d.id;
-            d.data.Take(nData.Length).ToArray().CopyTo(nData, 0);
+            Hi_LoadYJKCad.CopyTo(d.data, nData);
         }
 
         public static void Hi_yjkStairNum(ref int n)
