@@ -1,7 +1,7 @@
 // STAND-IN for the host program's grid builder (Hi_CreateYJKGrid): joints, axes and grids built from
 // lines, arcs and points. Joints within the tolerance are merged, grids are split where curves cross
 // or a joint falls on them, an arc axis gets a centre joint. Hi_GridNet is the building core, also
-// meant for the CAD store's yjkAddGrid/yjkAddGridEx.
+// used by the CAD store's yjkAddNode, yjkAddGrid and yjkAddGridEx.
 using System;
 using System.Collections.Generic;
 
@@ -121,29 +121,29 @@ namespace RevitMiddle
         }
 
         /// <summary>直线轴线 (x1,y1)-(x2,y2)</summary>
-        public int AddLine(double x1, double y1, double x2, double y2, double tol)
+        public void AddLine(double x1, double y1, double x2, double y2, double tol)
         {
             int i1 = Joint(x1, y1, tol);
             int i2 = Joint(x2, y2, tol);
-            return AddAxis(new double[] { m_X[i1], m_Y[i1], m_X[i2], m_Y[i2], 0, 0, 0 }, m_JtID[i1], m_JtID[i2], tol);
+            AddAxis(new double[] { m_X[i1], m_Y[i1], m_X[i2], m_Y[i2], 0, 0, 0 }, m_JtID[i1], m_JtID[i2], tol);
         }
 
         /// <summary>圆弧轴线, 角度为度, 从 a1 逆时针到 a2</summary>
-        public int AddArc(double xc, double yc, double r, double a1, double a2, double tol)
+        public void AddArc(double xc, double yc, double r, double a1, double a2, double tol)
         {
             int ic = Joint(xc, yc, tol);
             a1 *= Math.PI / 180;
             a2 *= Math.PI / 180;
             int i1 = Joint(xc + r * Math.Cos(a1), yc + r * Math.Sin(a1), tol);
             int i2 = Joint(xc + r * Math.Cos(a2), yc + r * Math.Sin(a2), tol);
-            return AddAxis(new double[] { m_X[i1], m_Y[i1], m_X[i2], m_Y[i2], m_X[ic], m_Y[ic], r }, -m_JtID[ic], m_JtID[i2], tol);
+            AddAxis(new double[] { m_X[i1], m_Y[i1], m_X[i2], m_Y[i2], m_X[ic], m_Y[ic], r }, -m_JtID[ic], m_JtID[i2], tol);
         }
 
         /// <summary>
         /// Adds the axis of piece pc: joints where it crosses the grids, then one grid between each
-        /// two neighbouring joints on it. Returns the axis index.
+        /// two neighbouring joints on it.
         /// </summary>
-        private int AddAxis(double[] pc, int nJt1, int nJt2, double tol)
+        private void AddAxis(double[] pc, int nJt1, int nJt2, double tol)
         {
             List<double[]> pts = new List<double[]>();
             for (int g = 0; g < m_GdID.Count; g++)
@@ -175,7 +175,6 @@ namespace RevitMiddle
                 if (!bHave)
                     AddGrid(nAxID, j1, j2);
             }
-            return m_AxID.Count - 1;
         }
 
         private void AddGrid(int nAxID, int nJt1, int nJt2)

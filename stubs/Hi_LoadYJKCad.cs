@@ -107,8 +107,7 @@ namespace RevitMiddle
         /// project; the transfer writes that model as a new host project at strYjkPath</summary>
         public static void yjkTransJwsEx(string strJwsPath, string strYjkPath, int nOpt = 1)
         {
-            JToken model = JObject.Parse(File.ReadAllText(strJwsPath))["cad"];
-            JObject prj = new JObject(new JProperty("cad", JToken.FromObject(model.ToObject<CadData>())));
+            JObject prj = new JObject(new JProperty("cad", JObject.Parse(File.ReadAllText(strJwsPath))["cad"]));
             File.WriteAllText(strYjkPath, prj.ToString());
         }
 
