@@ -1,6 +1,7 @@
 // STAND-IN for the host program's C-style CAD exports (open/save a project, storeys, section
 // definitions, joints, axes, grids, properties). Served from the "cad" section of the one store
-// (Hi_HostStore, records in Hi_CadSection.cs). Members and loads: Hi_LoadYJKCad.Members.cs.
+// (Hi_HostStore, records in Hi_CadSection.cs). Members and loads: Hi_LoadYJKCad.Members.cs; joints and grids
+// added: Hi_LoadYJKCad.Grid.cs.
 // Getters report 1-based positions where the records hold IDs; "nothing" is kind 0, index -1, count 0.
 using System;
 using System.Collections.Generic;

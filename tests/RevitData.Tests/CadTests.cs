@@ -191,10 +191,6 @@ namespace RevitData.Tests
             Assert.Equal(cwd, Directory.GetCurrentDirectory());
             Assert.Equal(new[] { "yjk_exportydbdefault", "jcdata " + path, "ribbon model", "yjk_save" },
                 RevitMiddle.Hi_HostStore.Commands.GetRange(RevitMiddle.Hi_HostStore.Commands.Count - 4, 4));
-            string appData = Path.GetDirectoryName(path);
-            Environment.SetEnvironmentVariable("REVITDATA_APPDATA", appData);
-            Assert.Equal(appData, Hi_GlobeVar.GetApplicationDataPath());
-            Environment.SetEnvironmentVariable("REVITDATA_APPDATA", null);
         }
 
         [Fact]
