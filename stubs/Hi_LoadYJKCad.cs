@@ -1,6 +1,7 @@
 // STAND-IN for the host program's C-style CAD exports (open/save a project, storeys, section
 // definitions, joints, axes, grids, properties). Served from the "cad" section of the one store
-// (Hi_HostStore, records in Hi_CadSection.cs). Members and loads: Hi_LoadYJKCad.Members.cs.
+// (Hi_HostStore, records in Hi_CadSection.cs). Members and loads: Hi_LoadYJKCad.Members.cs; joints and grids
+// added: Hi_LoadYJKCad.Grid.cs.
 // Getters report 1-based positions where the records hold IDs; "nothing" is kind 0, index -1, count 0.
 using System;
 using System.Collections.Generic;
@@ -27,13 +28,13 @@ namespace RevitMiddle
         }
 
         /// <summary>1-based position of the record with this ID, 0 when there is none</summary>
-        private static int No<T>(List<T> list, int id) where T : CadRec
+        internal static int No<T>(List<T> list, int id) where T : CadRec
         {
             return list.FindIndex(r => r.id == id) + 1;
         }
 
         /// <summary>the record with this ID; throws when there is none</summary>
-        private static T Find<T>(List<T> list, int id) where T : CadRec
+        internal static T Find<T>(List<T> list, int id) where T : CadRec
         {
             return list.First(r => r.id == id);
         }
@@ -48,7 +49,7 @@ namespace RevitMiddle
             return nId;
         }
 
-        private static void CopyTo<T>(T[] src, T[] dst)
+        internal static void CopyTo<T>(T[] src, T[] dst)
         {
             Array.Copy(src, dst, Math.Min(src.Length, dst.Length));
         }
@@ -107,8 +108,7 @@ namespace RevitMiddle
         /// project; the transfer writes that model as a new host project at strYjkPath</summary>
         public static void yjkTransJwsEx(string strJwsPath, string strYjkPath, int nOpt = 1)
         {
-            JToken model = JObject.Parse(File.ReadAllText(strJwsPath))["cad"];
-            JObject prj = new JObject(new JProperty("cad", JToken.FromObject(model.ToObject<CadData>())));
+            JObject prj = new JObject(new JProperty("cad", JObject.Parse(File.ReadAllText(strJwsPath))["cad"]));
             File.WriteAllText(strYjkPath, prj.ToString());
         }
 
@@ -384,7 +384,7 @@ namespace RevitMiddle
         /// <summary>the element's precast flag (0 = not precast)</summary>
         public static int isYzgj(int nStdId, int nElemId)
         {
-            CadElem e = Find(Cad.stdFloors, nStdId).Elems().FirstOrDefault(r => r.id == nElemId);
+            CadElem e = Std(nStdId).Elems().FirstOrDefault(r => r.id == nElemId);
             return e == null ? 0 : e.precast;
         }
     }
