@@ -6,45 +6,38 @@ using System.Runtime.CompilerServices;
 
 namespace RevitMiddle
 {
-    /// <summary>the selected member's findings and the findings of the last check</summary>
-    public class Hi_DtlFindings
+    /// <summary>the selected member's findings and the findings of the last check, one set per audit class T</summary>
+    public class Hi_DtlFindings<T>
     {
-        private Dictionary<string, List<Hi_DtlFinding>> m_Audit = new Dictionary<string, List<Hi_DtlFinding>>();
-        private List<Hi_DtlFinding> m_Rst = new List<Hi_DtlFinding>();
+        private static Dictionary<string, List<Hi_DtlFinding>> m_Audit = new Dictionary<string, List<Hi_DtlFinding>>();
+        private static List<Hi_DtlFinding> m_Rst = new List<Hi_DtlFinding>();
 
-        public void Load(Dictionary<string, List<Hi_DtlFinding>> audit)
+        protected static void Load(Dictionary<string, List<Hi_DtlFinding>> audit)
         {
             m_Audit = audit;
             m_Rst = new List<Hi_DtlFinding>();
         }
 
-        public void Run(string strCheck)
+        protected static void Run([CallerMemberName] string strCheck = "")
         {
             if (!m_Audit.TryGetValue(strCheck, out m_Rst))
                 m_Rst = new List<Hi_DtlFinding>();
         }
 
-        public int ResultNum() { return m_Rst.Count; }
-        public string Detail(int i) { return m_Rst[i].Detail; }
-        public string Level(int i) { return m_Rst[i].Level; }
-        public string Code(int i) { return m_Rst[i].Code; }
+        protected static string Detail(int i) { return m_Rst[i].Detail; }
+        public static int ResultNum() { return m_Rst.Count; }
+        public static string ReasonLevel(int i) { return m_Rst[i].Level; }
+        public static string ReasonCode(int i) { return m_Rst[i].Code; }
     }
 
-    public static class Hi_AudiBeam
+    public class Hi_AudiBeam : Hi_DtlFindings<Hi_AudiBeam>
     {
-        private static Hi_DtlFindings m_Rst = new Hi_DtlFindings();
-
         public static void LoadBeamSpan(int flr, int spanIdx, int cntBeamID)
         {
-            m_Rst.Load(Hi_DtlSection.Get().FindBeamSpan(flr, cntBeamID, spanIdx).Audit);
+            Load(Hi_DtlSection.Get().FindBeamSpan(flr, cntBeamID, spanIdx).Audit);
         }
 
-        public static int ResultNum() { return m_Rst.ResultNum(); }
-        public static string ReasonDetail(int i) { return m_Rst.Detail(i); }
-        public static string ReasonLevel(int i) { return m_Rst.Level(i); }
-        public static string ReasonCode(int i) { return m_Rst.Code(i); }
-
-        private static void Run([CallerMemberName] string strCheck = "") { m_Rst.Run(strCheck); }
+        public static string ReasonDetail(int i) { return Detail(i); }
 
         public static void AudiBeamHoopDia() { Run(); }
         public static void AudiBeamHoopSpace() { Run(); }
@@ -81,21 +74,14 @@ namespace RevitMiddle
         public static void AudiBeamMainRbSpace() { Run(); }
     }
 
-    public static class Hi_AudiColumn
+    public class Hi_AudiColumn : Hi_DtlFindings<Hi_AudiColumn>
     {
-        private static Hi_DtlFindings m_Rst = new Hi_DtlFindings();
-
         public static void LoadColSpan(int cntColID, int spanIdx)
         {
-            m_Rst.Load(Hi_DtlSection.FindColSpan(Hi_DtlSection.Get().Columns, cntColID, spanIdx).Audit);
+            Load(Hi_DtlSection.FindColSpan(Hi_DtlSection.Get().Columns, cntColID, spanIdx).Audit);
         }
 
-        public static int ResultNum() { return m_Rst.ResultNum(); }
-        public static string ReasonDetail(int i) { return m_Rst.Detail(i); }
-        public static string ReasonLevel(int i) { return m_Rst.Level(i); }
-        public static string ReasonCode(int i) { return m_Rst.Code(i); }
-
-        private static void Run([CallerMemberName] string strCheck = "") { m_Rst.Run(strCheck); }
+        public static string ReasonDetail(int i) { return Detail(i); }
 
         public static void AudiColMainRbDia() { Run(); }
         public static void AudiColMainRbSpace() { Run(); }

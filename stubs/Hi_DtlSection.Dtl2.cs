@@ -43,6 +43,13 @@ namespace RevitMiddle
         /// <summary>the wall floor selected last by any wall class</summary>
         internal static Dtl2WallFloor CurWallFlr() { return WallFlr(Hi_DtlSection.Get().WallFlr); }
 
+        /// <summary>makes nFlr the current wall floor</summary>
+        internal static Dtl2WallFloor SelectWallFlr(int nFlr)
+        {
+            Hi_DtlSection.Get().WallFlr = nFlr;
+            return CurWallFlr();
+        }
+
         /// <summary>the record with key Id == nID (an empty one when there is none)</summary>
         internal static JObject ById(List<JObject> list, int nID)
         {

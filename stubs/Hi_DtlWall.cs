@@ -3,7 +3,6 @@
 // Hi_DtlRcCntWallBeam), and the wall audits (rMid_AudiWall), served from "detailing".walls[floor].
 // The ...Num(flr) calls select the one wall floor all these classes share.
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using Newtonsoft.Json.Linq;
 
 namespace RevitMiddle
@@ -11,11 +10,7 @@ namespace RevitMiddle
     /// <summary>edge-member group</summary>
     public class Hi_DtlRcCntEdgeM : Dtl2Rec<Hi_DtlRcCntEdgeM>
     {
-        public static int RcCntEdgeMNum(int nFlr)
-        {
-            Hi_DtlSection.Get().WallFlr = nFlr;
-            return CurWallFlr().EdgeGroups.Count;
-        }
+        public static int RcCntEdgeMNum(int nFlr) { return SelectWallFlr(nFlr).EdgeGroups.Count; }
         public static void LoadRcCntEdgeM(int nIdx) { Pick(CurWallFlr().EdgeGroups, nIdx); }
         public static string RcCntEdgeMName() { return S("Name"); }
         public static string FormatMainBar() { return S(); }
@@ -93,11 +88,7 @@ namespace RevitMiddle
     /// <summary>wall-body group</summary>
     public class Hi_DtlRcWallBody : Dtl2Rec<Hi_DtlRcWallBody>
     {
-        public static int RcWallBodyNum(int nFlr)
-        {
-            Hi_DtlSection.Get().WallFlr = nFlr;
-            return CurWallFlr().BodyGroups.Count;
-        }
+        public static int RcWallBodyNum(int nFlr) { return SelectWallFlr(nFlr).BodyGroups.Count; }
         public static void LoadRcWallBody(int nIdx) { Pick(CurWallFlr().BodyGroups, nIdx); }
         public static string Name() { return S(); }
         public static int NumWallBody() { return N("WallBodyIDs"); }
@@ -132,11 +123,7 @@ namespace RevitMiddle
     /// <summary>wall-beam group</summary>
     public class Hi_DtlRcWallBeam : Dtl2Rec<Hi_DtlRcWallBeam>
     {
-        public static int RcWallBeamNum(int nFlr)
-        {
-            Hi_DtlSection.Get().WallFlr = nFlr;
-            return CurWallFlr().BeamGroups.Count;
-        }
+        public static int RcWallBeamNum(int nFlr) { return SelectWallFlr(nFlr).BeamGroups.Count; }
         public static void LoadRcWallBeam(int nIdx) { Pick(CurWallFlr().BeamGroups, nIdx); }
         public static int NumWallBeam() { return N("WallBeamIDs"); }
         public static int WallBeamAt(int i) { return (int)At("WallBeamIDs", i); }
@@ -199,55 +186,49 @@ namespace RevitMiddle
     }
 
     /// <summary>wall audits: a check makes the member's "Audit" findings under the check's name current</summary>
-    public class rMid_AudiWall : Dtl2Rec<rMid_AudiWall>
+    public class rMid_AudiWall : Hi_DtlFindings<rMid_AudiWall>
     {
-        private static Hi_DtlFindings m_Rst = new Hi_DtlFindings();
-
-        public static void WBe_LoadData(int nFlr, int nID) { Load(WallFlr(nFlr).Beams, nID); }
-        public static void WBdy_LoadData(int nFlr, int nID) { Load(WallFlr(nFlr).Bodies, nID); }
-        public static void WEdgeM_LoadData(int nFlr, int nID) { Load(WallFlr(nFlr).EdgeMembers, nID); }
-        public static int ResultNum() { return m_Rst.ResultNum(); }
-        public static string DetailInfo(int i) { return m_Rst.Detail(i); }
-        public static string ReasonLevel(int i) { return m_Rst.Level(i); }
-        public static string ReasonCode(int i) { return m_Rst.Code(i); }
+        public static void WBe_LoadData(int nFlr, int nID) { Load(Dtl2Data.WallFlr(nFlr).Beams, nID); }
+        public static void WBdy_LoadData(int nFlr, int nID) { Load(Dtl2Data.WallFlr(nFlr).Bodies, nID); }
+        public static void WEdgeM_LoadData(int nFlr, int nID) { Load(Dtl2Data.WallFlr(nFlr).EdgeMembers, nID); }
+        public static string DetailInfo(int i) { return Detail(i); }
 
         private static void Load(List<JObject> members, int nID)
         {
-            m_Rst.Load(Part<Dictionary<string, List<Hi_DtlFinding>>>(ById(members, nID), "Audit"));
+            Load(Dtl2Data.Part<Dictionary<string, List<Hi_DtlFinding>>>(Dtl2Data.ById(members, nID), "Audit"));
         }
 
-        private static void Check([CallerMemberName] string strCheck = null) { m_Rst.Run(strCheck); }
-        public static void WBdy_VerDia() { Check(); }
-        public static void WBdy_HorDia() { Check(); }
-        public static void WBdy_HorRatio() { Check(); }
-        public static void WBdy_VerRatio() { Check(); }
-        public static void WBdy_HorRowDis() { Check(); }
-        public static void WBdy_VerRowDis() { Check(); }
-        public static void WBdy_FBRowNum() { Check(); }
-        public static void WBdy_LaDia() { Check(); }
-        public static void WBdy_LaDis() { Check(); }
-        public static void WBdy_HorJSArea() { Check(); }
-        public static void WBdy_VerJSArea() { Check(); }
-        public static void WBe_HoopDia() { Check(); }
-        public static void WBe_HoopZhiDis() { Check(); }
-        public static void WBe_HoopDis() { Check(); }
-        public static void WBe_MBDia() { Check(); }
-        public static void WBe_MBRatio() { Check(); }
-        public static void WBe_YaoDia() { Check(); }
-        public static void WBe_YaoRatio() { Check(); }
-        public static void WBe_YaoDis() { Check(); }
-        public static void WBe_CrossDia() { Check(); }
-        public static void WBe_CrossNum() { Check(); }
-        public static void WBe_JS1() { Check(); }
-        public static void WBe_JS2() { Check(); }
-        public static void WBe_JS3() { Check(); }
-        public static void WBe_JS4() { Check(); }
-        public static void WEdgM_HoopDia() { Check(); }
-        public static void WEdgM_HoopGap() { Check(); }
-        public static void WEdgM_HoopRatio() { Check(); }
-        public static void WEdgM_MBDia() { Check(); }
-        public static void WEdgM_MBNum() { Check(); }
-        public static void WEdgM_MBRatio() { Check(); }
-        public static void WEdgM_JS() { Check(); }
+        public static void WBdy_VerDia() { Run(); }
+        public static void WBdy_HorDia() { Run(); }
+        public static void WBdy_HorRatio() { Run(); }
+        public static void WBdy_VerRatio() { Run(); }
+        public static void WBdy_HorRowDis() { Run(); }
+        public static void WBdy_VerRowDis() { Run(); }
+        public static void WBdy_FBRowNum() { Run(); }
+        public static void WBdy_LaDia() { Run(); }
+        public static void WBdy_LaDis() { Run(); }
+        public static void WBdy_HorJSArea() { Run(); }
+        public static void WBdy_VerJSArea() { Run(); }
+        public static void WBe_HoopDia() { Run(); }
+        public static void WBe_HoopZhiDis() { Run(); }
+        public static void WBe_HoopDis() { Run(); }
+        public static void WBe_MBDia() { Run(); }
+        public static void WBe_MBRatio() { Run(); }
+        public static void WBe_YaoDia() { Run(); }
+        public static void WBe_YaoRatio() { Run(); }
+        public static void WBe_YaoDis() { Run(); }
+        public static void WBe_CrossDia() { Run(); }
+        public static void WBe_CrossNum() { Run(); }
+        public static void WBe_JS1() { Run(); }
+        public static void WBe_JS2() { Run(); }
+        public static void WBe_JS3() { Run(); }
+        public static void WBe_JS4() { Run(); }
+        public static void WEdgM_HoopDia() { Run(); }
+        public static void WEdgM_HoopGap() { Run(); }
+        public static void WEdgM_HoopRatio() { Run(); }
+        public static void WEdgM_MBDia() { Run(); }
+        public static void WEdgM_MBNum() { Run(); }
+        public static void WEdgM_MBRatio() { Run(); }
+        public static void WEdgM_JS() { Run(); }
     }
 }

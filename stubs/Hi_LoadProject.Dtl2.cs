@@ -7,9 +7,8 @@ namespace RevitMiddle
         /// <summary>0 when floor flr (zero-based) has wall detailing; the floor becomes the current wall floor</summary>
         public static int LoadWallCstData(int flr)
         {
-            Hi_DtlSection sec = Hi_DtlSection.Get();
-            sec.WallFlr = flr;
-            return flr >= 0 && flr < sec.Walls.Count ? 0 : 1;
+            Dtl2Data.SelectWallFlr(flr);
+            return flr >= 0 && flr < Hi_DtlSection.Get().Walls.Count ? 0 : 1;
         }
 
         /// <summary>0 when floor flr (zero-based) has precast detailing</summary>
