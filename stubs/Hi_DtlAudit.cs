@@ -20,8 +20,7 @@ namespace RevitMiddle
 
         protected static void Run([CallerMemberName] string strCheck = "")
         {
-            if (!m_Audit.TryGetValue(strCheck, out m_Rst))
-                m_Rst = new List<Hi_DtlFinding>();
+            m_Rst = m_Audit.GetValueOrDefault(strCheck) ?? new List<Hi_DtlFinding>();
         }
 
         protected static string Detail(int i) { return m_Rst[i].Detail; }

@@ -43,8 +43,7 @@ namespace RevitMiddle
 
         public static void LoadSlab3DRebar(int flrNo)
         {
-            Hi_DtlSlab3D slab;
-            m_Slab = Hi_DtlSection.Get().Slab3d.TryGetValue(flrNo, out slab) ? slab : new Hi_DtlSlab3D();
+            m_Slab = Hi_DtlSection.Get().Slab3d.GetValueOrDefault(flrNo) ?? new Hi_DtlSlab3D();
         }
 
         public static void Slab3DRebarTopData() { Select(m_Slab.Top, 1, true); }

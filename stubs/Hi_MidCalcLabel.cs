@@ -15,17 +15,8 @@ namespace RevitMiddle
             m_Rst = new List<Hi_DtlCalcRst>();
         }
 
-        public static double GetMainBarCalcArea(int kind)
-        {
-            double d;
-            return m_Calc.MainBarCalcArea.TryGetValue(kind, out d) ? d : 0;
-        }
-
-        public static double GetHoopBarCalcArea(int kind)
-        {
-            double d;
-            return m_Calc.HoopBarCalcArea.TryGetValue(kind, out d) ? d : 0;
-        }
+        public static double GetMainBarCalcArea(int kind) { return m_Calc.MainBarCalcArea.GetValueOrDefault(kind); }
+        public static double GetHoopBarCalcArea(int kind) { return m_Calc.HoopBarCalcArea.GetValueOrDefault(kind); }
 
         public static void GetColSpanMainBarArea() { m_Rst = m_Calc.Area; }
         public static void GetColSpanMainBarRatio() { m_Rst = m_Calc.Ratio; }
@@ -56,8 +47,8 @@ namespace RevitMiddle
         /// <summary>0 when there is no text at that place; otherwise it becomes the current text</summary>
         public static int FormatMbCalcContents(int kind, int pos)
         {
-            Hi_DtlCalcText[] texts;
-            return m_Calc.Mb.TryGetValue(kind, out texts) ? Pick(texts, pos) : 0;
+            Hi_DtlCalcText[] texts = m_Calc.Mb.GetValueOrDefault(kind);
+            return texts != null ? Pick(texts, pos) : 0;
         }
 
         public static int FormatRatioSrContent(int pos) { return Pick(m_Calc.RatioSr, pos); }
@@ -65,8 +56,7 @@ namespace RevitMiddle
 
         public static int FormatHbCalcContents(int kind)
         {
-            if (!m_Calc.Hb.TryGetValue(kind, out m_Text))
-                m_Text = new Hi_DtlCalcText();
+            m_Text = m_Calc.Hb.GetValueOrDefault(kind) ?? new Hi_DtlCalcText();
             return 1;
         }
 

@@ -17,11 +17,7 @@ namespace RevitMiddle
         public static void GetCalcInfoBKZ(int kind) { SelectCalc(kind); }
 
         /// <summary>the current member's calc label of this kind, an empty one when it has none</summary>
-        private static void SelectCalc(int kind)
-        {
-            if (!m_Calc.TryGetValue(kind, out m_Text))
-                m_Text = new Hi_DtlCalcText();
-        }
+        private static void SelectCalc(int kind) { m_Text = m_Calc.GetValueOrDefault(kind) ?? new Hi_DtlCalcText(); }
 
         public static string ReturnTextValue() { return m_Text.Text; }
         public static int ReturnIsExceed() { return m_Text.Exceed; }
