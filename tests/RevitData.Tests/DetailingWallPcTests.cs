@@ -48,22 +48,6 @@ namespace RevitData.Tests
         }
 
         [Fact]
-        public void ColumnsAndBeamsThroughTheProjectLoader()
-        {
-            Hi_LoadRcData rc = Hi_LoadRcData.LoadRcData(NewProject());
-            Assert.Equal(2, rc.FloorNum());
-            Assert.True(rc.LoadRcColumnData());
-            Assert.Equal(1, rc.NumRcCntCol());
-            Assert.Equal("KZ1", rc.FindColSpanByColSegGeo(new Mi_XYZ(8000, 0, 1500)).Name());
-
-            Hi_LoadFlrRcData flr = rc.FlrRcDataAt(0);
-            Assert.True(flr.LoadRcBeamData());
-            Hi_BeamSpan span = flr.FindBeamSpanBySegGeo(Line(0, 8000, 6000, 8000, 3000));
-            Assert.Equal(5, span.CntBeamID());
-            Assert.Equal(250, span.B());
-        }
-
-        [Fact]
         public void WallDetailingOfAFloor()
         {
             Hi_LoadRcData rc = Hi_LoadRcData.LoadRcData(NewProject());
@@ -268,11 +252,17 @@ namespace RevitData.Tests
         }
 
         [Fact]
-        public void FindByGeometryTolerances()
+        public void ProjectLoaderFindsMembersByGeometry()
         {
             Hi_LoadRcData rc = Hi_LoadRcData.LoadRcData(NewProject());
-            rc.LoadRcColumnData();
+            Assert.Equal(2, rc.FloorNum());
+            Assert.True(rc.LoadRcColumnData());
+            Assert.Equal(1, rc.NumRcCntCol());
+            Assert.Equal("KZ1", rc.FindColSpanByColSegGeo(new Mi_XYZ(8000, 0, 1500)).Name());
             Hi_LoadFlrRcData flr = rc.FlrRcDataAt(0);
+            Assert.True(flr.LoadRcBeamData());
+            Hi_BeamSpan span = flr.FindBeamSpanBySegGeo(Line(0, 8000, 6000, 8000, 3000));
+            Assert.Equal(new[] { 5, 250.0 }, new[] { span.CntBeamID(), span.B() });
             flr.LoadRcWallData();
             flr.LoadRcPcWallData();
             // no tolerance given: the member's width (wall body B 200; column (B + H) / 2 = 500)
