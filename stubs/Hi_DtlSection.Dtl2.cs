@@ -15,8 +15,6 @@ namespace RevitMiddle
         public List<Dtl2WallFloor> Walls = new List<Dtl2WallFloor>();
         /// <summary>precast detailing per zero-based floor</summary>
         public List<Dtl2PcFloor> Precast = new List<Dtl2PcFloor>();
-        /// <summary>flags set by Hi_LoadProject.SetCstPara / SetUsePrecastModule</summary>
-        public int CstPara, UsePrecastModule;
     }
 
     /// <summary>one floor's wall detailing: edge-member, wall-body and wall-beam groups and members</summary>

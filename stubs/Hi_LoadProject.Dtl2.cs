@@ -1,5 +1,5 @@
-// STAND-IN for the host program's project facade: the wall and precast detailing loads and the detailing flags
-// (the "detailing" section, Hi_DtlSection), and the model's data source (the "model" section's project record).
+// STAND-IN for the host program's project facade: the wall and precast detailing loads and switches (the
+// "detailing" section, Hi_DtlSection), and the model's data source (the "model" section's project record).
 namespace RevitMiddle
 {
     public static partial class Hi_LoadProject
@@ -18,15 +18,9 @@ namespace RevitMiddle
             return flr >= 0 && flr < sec.Precast.Count ? 0 : 1;
         }
 
-        public static void SetCstPara()
-        {
-            Hi_DtlSection.Get().CstPara = 1;
-        }
-
-        public static void SetUsePrecastModule(int nUsed)
-        {
-            Hi_DtlSection.Get().UsePrecastModule = nUsed;
-        }
+        /// <summary>host switches that nothing reads back: the stand-in serves every record either way</summary>
+        public static void SetCstPara() { }
+        public static void SetUsePrecastModule(int nUsed) { }
 
         /// <summary>0 PE, 1 Cad, 2 Geo</summary>
         public static int GetModelInfoDataSource()
