@@ -77,7 +77,7 @@ namespace RevitMiddle
     {
         public static void LoadColSpan(int cntColID, int spanIdx)
         {
-            Load(Hi_DtlSection.FindColSpan(Hi_DtlSection.Get().Columns, cntColID, spanIdx).Audit);
+            Load(Hi_DtlSection.Get().Columns.FindSpan(cntColID, spanIdx).Audit);
         }
 
         public static string ReasonDetail(int i) { return Detail(i); }

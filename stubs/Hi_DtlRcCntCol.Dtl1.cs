@@ -16,7 +16,7 @@ namespace RevitMiddle
         private static Hi_DtlColumns Bkz()
         {
             Hi_DtlSection sec = Hi_DtlSection.Get();
-            return Hi_DtlSection.At(sec.Bkz, sec.WallFlr);
+            return sec.BkzAt(sec.WallFlr);
         }
 
         public static int RcCntColNum() { return Columns().Groups.Count; }

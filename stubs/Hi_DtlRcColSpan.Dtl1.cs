@@ -8,12 +8,12 @@ namespace RevitMiddle
 
         public static void LoadColSpan(int spanIdx, int cntColID)
         {
-            m_Span = Hi_DtlSection.FindColSpan(Hi_DtlSection.Get().Columns, cntColID, spanIdx);
+            m_Span = Hi_DtlSection.Get().Columns.FindSpan(cntColID, spanIdx);
         }
 
         public static void LoadBKZSpan(int flr, int spanIdx, int cntColID)
         {
-            m_Span = Hi_DtlSection.FindColSpan(Hi_DtlSection.At(Hi_DtlSection.Get().Bkz, flr), cntColID, spanIdx);
+            m_Span = Hi_DtlSection.Get().BkzAt(flr).FindSpan(cntColID, spanIdx);
         }
 
         public static int FlrNo1() { return m_Span.FlrNo1; }

@@ -35,10 +35,10 @@ namespace RevitMiddle
             return list != null && i >= 0 && i < list.Count ? list[i] : new T();
         }
 
-        /// <summary>span spanIdx of continuous column cntColID in a column set</summary>
-        public static Hi_DtlColSpanRec FindColSpan(Hi_DtlColumns cols, int cntColID, int spanIdx)
+        /// <summary>the frame columns in walls of floor flr</summary>
+        public Hi_DtlColumns BkzAt(int flr)
         {
-            return At(cols.FindCntCol(cntColID).Spans, spanIdx);
+            return At(Bkz, flr);
         }
 
         /// <summary>span spanIdx of continuous beam cntBeamID on floor flr</summary>
@@ -56,6 +56,12 @@ namespace RevitMiddle
         public Hi_DtlCntColRec FindCntCol(int id)
         {
             return CntCols.Find(e => e.Id == id) ?? new Hi_DtlCntColRec();
+        }
+
+        /// <summary>span spanIdx of continuous column cntColID</summary>
+        public Hi_DtlColSpanRec FindSpan(int cntColID, int spanIdx)
+        {
+            return Hi_DtlSection.At(FindCntCol(cntColID).Spans, spanIdx);
         }
     }
 

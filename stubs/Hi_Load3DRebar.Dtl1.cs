@@ -29,14 +29,14 @@ namespace RevitMiddle
 
         public static void Column3DReBarData(int cntColID, int spanIdx)
         {
-            Select(Hi_DtlSection.FindColSpan(Hi_DtlSection.Get().Columns, cntColID, spanIdx).Rebar3d, 3, false);
+            Select(Hi_DtlSection.Get().Columns.FindSpan(cntColID, spanIdx).Rebar3d, 3, false);
         }
 
         /// <summary>a frame column in a wall has one bar set for all its spans</summary>
         public static void BKZ3DReBarData(int flrNo, int cntColID)
         {
             List<Hi_DtlBar3D> bars = new List<Hi_DtlBar3D>();
-            foreach (Hi_DtlColSpanRec span in Hi_DtlSection.At(Hi_DtlSection.Get().Bkz, flrNo - 1).FindCntCol(cntColID).Spans)
+            foreach (Hi_DtlColSpanRec span in Hi_DtlSection.Get().BkzAt(flrNo - 1).FindCntCol(cntColID).Spans)
                 bars.AddRange(span.Rebar3d);
             Select(bars, 3, false);
         }

@@ -11,7 +11,7 @@ namespace RevitMiddle
 
         public static void LoadColSpan(int spanIdx, int cntColID)
         {
-            m_Calc = Hi_DtlSection.FindColSpan(Hi_DtlSection.Get().Columns, cntColID, spanIdx).Calc;
+            m_Calc = Hi_DtlSection.Get().Columns.FindSpan(cntColID, spanIdx).Calc;
             m_Rst = new List<Hi_DtlCalcRst>();
         }
 

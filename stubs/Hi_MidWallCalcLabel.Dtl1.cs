@@ -11,7 +11,7 @@ namespace RevitMiddle
 
         public static void LoadBKZ(int flr, int spanIdx, int cntColID)
         {
-            m_Calc = Hi_DtlSection.FindColSpan(Hi_DtlSection.At(Hi_DtlSection.Get().Bkz, flr), cntColID, spanIdx).CalcEM;
+            m_Calc = Hi_DtlSection.Get().BkzAt(flr).FindSpan(cntColID, spanIdx).CalcEM;
         }
 
         public static void GetCalcInfoBKZ(int kind) { SelectCalc(kind); }
