@@ -33,17 +33,12 @@ namespace RevitMiddle
         }
 
         /// <summary>which 0: the axis curve, 1: the net curve</summary>
-        public static void StartPoint(int which, ref double x, ref double y, ref double z)
-        {
-            double[] p = m_Span.Curves[which][0];
-            x = p[0];
-            y = p[1];
-            z = p[2];
-        }
+        public static void StartPoint(int which, ref double x, ref double y, ref double z) { CurvePoint(which, 0, ref x, ref y, ref z); }
+        public static void EndPoint(int which, ref double x, ref double y, ref double z) { CurvePoint(which, 1, ref x, ref y, ref z); }
 
-        public static void EndPoint(int which, ref double x, ref double y, ref double z)
+        private static void CurvePoint(int which, int end, ref double x, ref double y, ref double z)
         {
-            double[] p = m_Span.Curves[which][1];
+            double[] p = m_Span.Curves[which][end];
             x = p[0];
             y = p[1];
             z = p[2];
