@@ -213,8 +213,7 @@ namespace RevitMiddle
 
         protected static int Select(int nFlr, int nWallIdx, string strKey)
         {
-            Dtl2PcFloor flr = PcFlr(nFlr);
-            m_Items = nWallIdx < flr.WallGroups.Count ? flr.WallGroups[nWallIdx][strKey] as JArray ?? new JArray() : new JArray();
+            m_Items = Key(Hi_DtlSection.At(PcFlr(nFlr).WallGroups, nWallIdx), strKey) as JArray ?? new JArray();
             return m_Items.Count;
         }
         protected static void Load(int i) { m_Cur = (JObject)m_Items[i]; }
