@@ -10,16 +10,14 @@ namespace RevitMiddle
     {
         private static JArray m_Sleeves = new JArray();
 
-        public static void EdgeMember3DReBarData(int flrNo, int id) { SelectWall(Dtl2Data.WallFlr(flrNo - 1).EdgeMembers, id, 2); }
-        public static void WallBeam3DReBarData(int flrNo, int id) { SelectWall(Dtl2Data.WallFlr(flrNo - 1).Beams, id, 8); }
-        public static void WallBody3DReBarData(int flrNo, int id) { SelectWall(Dtl2Data.WallFlr(flrNo - 1).Bodies, id, 7); }
-        public static void PcBeam3DReBarData(int flrNo, int id) { SelectWall(Dtl2Data.PcFlr(flrNo - 1).PcBeams, id, 12); }
+        public static void EdgeMember3DReBarData(int flrNo, int id) { SelectMember(Dtl2Data.WallFlr(flrNo - 1).EdgeMembers, id, 2); }
+        public static void WallBeam3DReBarData(int flrNo, int id) { SelectMember(Dtl2Data.WallFlr(flrNo - 1).Beams, id, 8); }
+        public static void WallBody3DReBarData(int flrNo, int id) { SelectMember(Dtl2Data.WallFlr(flrNo - 1).Bodies, id, 7); }
+        public static void PcBeam3DReBarData(int flrNo, int id) { SelectMember(Dtl2Data.PcFlr(flrNo - 1).PcBeams, id, 12); }
 
         public static void PcCol3DReBarData(int flrNo, int id)
         {
-            JObject col = Dtl2Data.ById(Dtl2Data.PcFlr(flrNo - 1).PcCols, id);
-            Select(Dtl2Data.Part<List<Hi_DtlBar3D>>(col, "Rebar3d"), 3, false);
-            m_Sleeves = Dtl2Data.Key(col, "Sleeves") as JArray ?? new JArray();
+            m_Sleeves = Dtl2Data.Key(SelectMember(Dtl2Data.PcFlr(flrNo - 1).PcCols, id, 3), "Sleeves") as JArray ?? new JArray();
         }
 
         /// <summary>a precast wall's bar sets: Rebar3d {Wq: bars, BandE / ExtBandE / LL / Cxq: bars per item}</summary>
@@ -45,9 +43,12 @@ namespace RevitMiddle
             }
         }
 
-        private static void SelectWall(List<JObject> members, int id, int nType)
+        /// <summary>makes the bar set of member id current and returns the member</summary>
+        private static JObject SelectMember(List<JObject> members, int id, int nType)
         {
-            Select(Dtl2Data.Part<List<Hi_DtlBar3D>>(Dtl2Data.ById(members, id), "Rebar3d"), nType, false);
+            JObject member = Dtl2Data.ById(members, id);
+            Select(Dtl2Data.Part<List<Hi_DtlBar3D>>(member, "Rebar3d"), nType, false);
+            return member;
         }
 
         /// <summary>one set of a precast wall, per-bar layout; i is the item index (-1: the set is not per item)</summary>
