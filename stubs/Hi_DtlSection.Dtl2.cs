@@ -15,8 +15,6 @@ namespace RevitMiddle
         public List<Dtl2WallFloor> Walls = new List<Dtl2WallFloor>();
         /// <summary>precast detailing per zero-based floor</summary>
         public List<Dtl2PcFloor> Precast = new List<Dtl2PcFloor>();
-        /// <summary>flags set by Hi_LoadProject.SetCstPara / SetUsePrecastModule</summary>
-        public int CstPara, UsePrecastModule;
     }
 
     /// <summary>one floor's wall detailing: edge-member, wall-body and wall-beam groups and members</summary>
@@ -42,6 +40,13 @@ namespace RevitMiddle
         internal static Dtl2PcFloor PcFlr(int nFlr) { return Hi_DtlSection.At(Hi_DtlSection.Get().Precast, nFlr); }
         /// <summary>the wall floor selected last by any wall class</summary>
         internal static Dtl2WallFloor CurWallFlr() { return WallFlr(Hi_DtlSection.Get().WallFlr); }
+
+        /// <summary>makes nFlr the current wall floor</summary>
+        internal static Dtl2WallFloor SelectWallFlr(int nFlr)
+        {
+            Hi_DtlSection.Get().WallFlr = nFlr;
+            return CurWallFlr();
+        }
 
         /// <summary>the record with key Id == nID (an empty one when there is none)</summary>
         internal static JObject ById(List<JObject> list, int nID)
