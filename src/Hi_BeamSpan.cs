@@ -116,8 +116,7 @@ namespace RevitData
             m_BeamSegs.Clear();
             foreach (int nBeamSegIdx in dBeamSegIdxs)
             {
-                // Each segment must be loaded into the engine before Hi_BeamSeg.LoadBeamSeg reads
-                // it.
+                // Each segment must be loaded into the engine before Hi_BeamSeg.LoadBeamSeg reads it.
                 Hi_LoadBeamSeg.LoadBeamSeg(m_FlrNo - 1, nBeamSegIdx);
                 Hi_BeamSeg beamSeg = Hi_BeamSeg.LoadBeamSeg();
                 m_BeamSegs.Add(beamSeg);

@@ -38,8 +38,7 @@ namespace RevitGeo
         /// </summary>
         private double Sweep()
         {
-            Mi_Angle ang = EndPointC.Degre2D(EndPoint2) - EndPointC.Degre2D(EndPoint1);
-            ang.UniAngle1();
+            double ang = AngleOf(EndPoint2);
             return ang <= 1e-9 ? 2.0 * Math.PI : ang;
         }
 

@@ -20,10 +20,7 @@ namespace RevitMiddle
 
         public static void LoadMainBar(string strBar)
         {
-            m_nExceed = 0;
-            m_nBarNum = m_nOneRowNum = m_nGrade = 0;
-            m_dArea = m_dWeight = m_dDiaMax = 0;
-            m_Groups = new List<string>();
+            Reset(0);
             string[] parts = (strBar ?? "").Trim().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             m_nEmpty = parts.Length == 0 ? 1 : 0;
             if (parts.Length == 0)
@@ -35,7 +32,7 @@ namespace RevitMiddle
                 double dDia;
                 if (!Hi_BgBarGroup.Parse(strGroup, out nNum, out nGrade, out dDia))
                 {
-                    Fail();
+                    Reset(1);
                     return;
                 }
                 m_Groups.Add(strGroup);
@@ -51,22 +48,23 @@ namespace RevitMiddle
             m_nOneRowNum = m_nBarNum;
             if (parts.Length > 1)
             {
+                string[] rows = parts[1].Split('/');
                 int nRow, nSum = 0;
-                foreach (string strRow in parts[1].Split('/'))
+                foreach (string strRow in rows)
                     nSum += int.TryParse(strRow, out nRow) && nRow > 0 ? nRow : m_nBarNum + 1;
                 if (parts.Length > 2 || nSum != m_nBarNum)
                 {
-                    Fail();
+                    Reset(1);
                     return;
                 }
-                m_nOneRowNum = int.Parse(parts[1].Split('/')[0]);
+                m_nOneRowNum = int.Parse(rows[0]);
             }
         }
 
-        /// <summary>an unreadable text: flagged, with no bars</summary>
-        private static void Fail()
+        /// <summary>no bars; nExceed 1 flags an unreadable text</summary>
+        private static void Reset(int nExceed)
         {
-            m_nExceed = 1;
+            m_nExceed = nExceed;
             m_nBarNum = m_nOneRowNum = m_nGrade = 0;
             m_dArea = m_dWeight = m_dDiaMax = 0;
             m_Groups = new List<string>();

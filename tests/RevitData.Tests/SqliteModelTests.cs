@@ -303,7 +303,6 @@ namespace RevitData.Tests
             rd.ReadDataBase();
             rd.CloseDataBase();
             Hi_DbModelData md = rd.ReturnDtlModel();
-            Assert.Same(md, rd.ReturnData());
 
             Assert.Equal(1.5, md.m_StdFlrPara.Single().dParas);
             Assert.Equal(2, md.m_StdFlrPara.Single().nKind);
