@@ -7,7 +7,7 @@ namespace RevitData
     /// </summary>
     public abstract class Hi_DbReadInfo
     {
-        protected SQLiteConnection m_Conn = null;
+        private SQLiteConnection m_Conn = null;
 
         protected SQLiteCommand m_Comm = null;
 
