@@ -441,19 +441,19 @@ namespace RevitData
         /// </summary>
         public Hi_CadBeam BeamByGeo(Mi_Curve inCurve, double dDevi = 500)
         {
+            inCurve.AdjustTerminal(true);
+            Mi_Devi devi = Mi_Devi.ModelDefault();
+            if (inCurve.IsArc)
+                devi.SetA((inCurve as Mi_Arc).Radius * 0.05);
             foreach (Hi_CadBeam beam in m_Beam)
             {
                 Mi_Curve curCurve = beam.Grid.Curve;
                 if (curCurve.IsArc != inCurve.IsArc)
                     continue;
-                inCurve.AdjustTerminal(true);
-                Mi_Devi devi = Mi_Devi.ModelDefault();
-                if (inCurve.IsArc)
-                    devi.SetA((inCurve as Mi_Arc).Radius * 0.05);
                 double dDeviation = 0;
                 if (!inCurve.IsParallelTo(curCurve, devi, ref dDeviation) || Math.Abs(dDeviation) > dDevi)
                     continue;
-                Mi_Curve newCurve = curCurve.OffsetBy(dDeviation * (inCurve.IsArc ? 1 : -1)).Copy();
+                Mi_Curve newCurve = curCurve.OffsetBy(dDeviation * (inCurve.IsArc ? 1 : -1));
                 Mi_XYZ pt1 = new Mi_XYZ();
                 Mi_XYZ pt2 = new Mi_XYZ();
                 if (!inCurve.IsOverlapTo(newCurve, devi, ref pt1, ref pt2))
