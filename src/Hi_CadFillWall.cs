@@ -55,6 +55,7 @@ namespace RevitData
         {
             int nID = 0;
             Hi_LoadYJKCad.yjkGetCurrentBzcID(ref nID);
+            Hi_LoadYJKCad.yjkAddFillWall(nID, x1, y1, r, x2, y2, Height, Thick, ea, ez);
         }
 
         public void bdrCadFillWall()

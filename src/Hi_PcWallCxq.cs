@@ -31,9 +31,6 @@ namespace RevitData {
 
         private int                     m_VNum;
         private int                     m_YInterval;            // Y向筋间距
-        /// <summary>
-        /// LIntvl never gets a value in ReLoad, so it always reads 0.
-        /// </summary>
         private int                     m_LIntvl;
         private double                  m_TLeftExt;
         private double                  m_TRightExt;
@@ -81,6 +78,7 @@ namespace RevitData {
 
             m_VNum               = Hi_DtlPcWallCxq.VNum();
             m_YInterval          = Hi_DtlPcWallCxq.YInterval();
+            m_LIntvl             = Hi_DtlPcWallCxq.LIntvl();
             m_TLeftExt           = Hi_DtlPcWallCxq.TLeftExt();
             m_TRightExt          = Hi_DtlPcWallCxq.TRightExt();
             m_YLeftExt           = Hi_DtlPcWallCxq.YLeftExt();

@@ -96,7 +96,7 @@ namespace RevitData
                 string strVale = item.Replace(" ", "");
                 if (strVale.Contains("(") && strVale.Contains(")"))
                 {
-                    return strVale;
+                    return strVale.Substring(strVale.IndexOf("("));
                 }
 
             }

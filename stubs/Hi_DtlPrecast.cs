@@ -306,6 +306,7 @@ namespace RevitMiddle
         public static void LoadCXQ(int i) { Load(i); }
         public static double TLeftExt() { return D(); }
         public static double TRightExt() { return D(); }
+        public static int LIntvl() { return I(); }
         /// <summary>TReinPos: [[x, y]]</summary>
         public static int TReinNum() { return N("TReinPos"); }
         public static void TReinPos(int[] xs, int[] ys) { Pts("TReinPos", xs, ys); }

@@ -190,6 +190,15 @@ namespace RevitMiddle
             }
         }
 
+        public static void yjkAddFillWall(int nBzcId, double x1, double y1, double r, double x2, double y2, int nHeight,
+            int nThick, int nEa, int nEz)
+        {
+            Std(nBzcId).fillWalls.Add(new CadFillWall
+            {
+                x1 = x1, y1 = y1, r = r, x2 = x2, y2 = y2, height = nHeight, thick = nThick, ea = nEa, ez = nEz, id = NewId()
+            });
+        }
+
         public static int yjkGetNWndr()
         {
             return Cur.wallHoles.Count;

@@ -5,7 +5,7 @@
 //   {"id":1,"type":"text","layer":"…","x":0,"y":0,"align":0,"height":300,"width":0.7,"angle":0,
 //    "boxH":300,"boxW":900,"text":"…","color":[255,0,0],"xdata":{"RcPlan":[5,1,907]}},
 //   {"id":2,"type":"mtext", …same as text…, "rows":["LB1 h=120","B:X&YC8@200"]},
-//   {"id":3,"type":"line","layer":"…","x1":0,"y1":0,"x2":6000,"y2":0,"cx":0,"cy":0,"lineWeight":0,"lineType":"Continuous"},
+//   {"id":3,"type":"line","layer":"…","x1":0,"y1":0,"x2":6000,"y2":0,"lineWeight":0,"lineType":"Continuous"},
 //   {"id":4,"type":"polyline","layer":"…","segs":[{"x1":0,"y1":0,"x2":1,"y2":0,"cx":0.5,"cy":0,"w1":10,"w2":10}]},
 //   {"id":5,"type":"hatch","layer":"…","segs":[…]},
 //   {"id":6,"type":"dim","layer":"…","x1":0,"y1":0,"x2":300,"y2":400,"tx":150,"ty":500,"scale":1,"text":"","offset":0,"module":0}]}
