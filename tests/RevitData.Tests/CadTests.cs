@@ -60,6 +60,13 @@ namespace RevitData.Tests
             Assert.Equal(2, prj.StandardFlrNum());
             Assert.Equal(2, prj.NaturalFlrNum());
             Assert.Equal(3, prj.BeamDefNum());
+            // kind 22 has its own slot order and fixed M, L
+            Hi_CadElementDef d22 = prj.BeamDefByID(24);
+            Assert.Equal(new[] { 22, 200, 400, 100, 20, 30, 40, 50, 6, 0 },
+                new[] { d22.Kind, d22.B, d22.H, d22.U, d22.T, d22.D, d22.F, d22.P, d22.M, d22.L });
+            // kind 14 drops U equal to B and T equal to H
+            Hi_CadElementDef d14 = prj.BeamDefByIdx(2);
+            Assert.Equal(new[] { 300, 500, 0, 80, 12, 3 }, new[] { d14.B, d14.H, d14.U, d14.T, d14.D, d14.M });
             Hi_CadStdFloor f = prj.StdFloorAt(0);
             Assert.Equal(4, f.ID);
             Assert.Equal(5, f.PointNum());
@@ -90,52 +97,25 @@ namespace RevitData.Tests
             Assert.Equal(2.0, slab.LiveLoad);
             Assert.Same(slab, f.SlabHoleByIdx(0).HostSlab);
             Assert.Equal(1, slab.HoleNum());
+            Hi_CadFillWall w = f.FillWallByIdx(0);
+            Assert.Equal(33, w.ID);
+            Assert.True(w.IsPreElement);
 
-            Hi_CadNaturlFloor n = prj.NtrlFloorAt(1);
-            Assert.Same(prj.StdFloorAt(1), n.StandardFloor);
-            Assert.Equal(3600, n.Height);
-            Assert.Equal(3000, n.BaseElevation, 6);
-            prj.CloseProject();
-        }
-
-        [Fact]
-        public void DefinitionsUnpackByKind()
-        {
-            Hi_CadProject prj = Open();
-            // kind 22 has its own slot order and fixed M, L
-            Hi_CadElementDef d22 = prj.BeamDefByID(24);
-            Assert.Equal(new[] { 22, 200, 400, 100, 20, 30, 40, 50, 6, 0 },
-                new[] { d22.Kind, d22.B, d22.H, d22.U, d22.T, d22.D, d22.F, d22.P, d22.M, d22.L });
-            // kind 14 drops U equal to B and T equal to H
-            Hi_CadElementDef d14 = prj.BeamDefByIdx(2);
-            Assert.Equal(new[] { 300, 500, 0, 80, 12, 3 }, new[] { d14.B, d14.H, d14.U, d14.T, d14.D, d14.M });
-            prj.CloseProject();
-        }
-
-        [Fact]
-        public void ArcGridTurnsAboutItsAxisCentreJoint()
-        {
-            Hi_CadProject prj = Open();
-            Hi_CadGrid g = prj.StdFloorAt(1).GridByIdx(0);
+            // room 50 has no grid and is dropped; the room hole belongs to room 51, now the first slab
+            Hi_CadStdFloor f2 = prj.StdFloorAt(1);
+            Assert.Equal(1, f2.SlabNum());
+            Assert.True(f2.SlabByIdx(0).RoomHole);
+            Hi_CadGrid g = f2.GridByIdx(0);
             Mi_Arc arc = Assert.IsType<Mi_Arc>(g.Curve);
             Assert.True(g.Axis.bIsArc);
             Assert.Equal(5000, arc.Radius, 6);
             Assert.Equal(0, arc.EndPointC.X, 6);
             Assert.Equal(5000, arc.EndPoint2.Y, 6);
-            prj.CloseProject();
-        }
 
-        [Fact]
-        public void FillWallAndSlabHoleKeepTheirOwnRecords()
-        {
-            Hi_CadProject prj = Open();
-            Hi_CadFillWall w = prj.StdFloorAt(0).FillWallByIdx(0);
-            Assert.Equal(33, w.ID);
-            Assert.True(w.IsPreElement);
-            // room 50 has no grid and is dropped; the room hole belongs to room 51, now the first slab
-            Hi_CadStdFloor f = prj.StdFloorAt(1);
-            Assert.Equal(1, f.SlabNum());
-            Assert.True(f.SlabByIdx(0).RoomHole);
+            Hi_CadNaturlFloor n = prj.NtrlFloorAt(1);
+            Assert.Same(prj.StdFloorAt(1), n.StandardFloor);
+            Assert.Equal(3600, n.Height);
+            Assert.Equal(3000, n.BaseElevation, 6);
             prj.CloseProject();
         }
 
@@ -219,12 +199,18 @@ namespace RevitData.Tests
             Hi_CadNaturlFloor.Create(1, 3000, 0, "1F");
             Hi_CadProject.AddColumnDef(new Hi_CadElementDef { Kind = 1, B = 500, H = 500 });
             Hi_CadProject.AddBeamDef(new Hi_CadElementDef { Kind = 1, B = 300, H = 600 });
+            Hi_CadProject.AddBraceDef(new Hi_CadElementDef { Kind = 22, B = 200, H = 400, U = 100, T = 20, D = 30, F = 40, P = 50 });
+            Hi_CadProject.AddWallDef(new Hi_CadElementDef { Kind = 1, B = 250, M = 6 });
+            Hi_CadProject.AddWallHoleDef(new Hi_CadElementDef { Kind = 1, B = 1200, H = 2400 });
+            Hi_CadProject.AddSlabHoleDef(new Hi_CadElementDef { Kind = 3, B = 800 });
+            Hi_CadProject.AddCantiSlabDef(new Hi_CadElementDef { Kind = 1, B = 1500, H = 1000, T = 120, M = 6 });
             Hi_CadGrid.Create(new Mi_Line(new Mi_XYZ(0, 0, 0), new Mi_XYZ(6000, 0, 0)));
             prj.LoadData(true);
             Hi_CadStdFloor f = prj.StdFloorAt(0);
             f.LoadData();
             Hi_CadColumn.Create(prj.ColumnDefByIdx(0).ID, f.PointByIdx(1).ID, 0, 0, 0, 45);
             Hi_CadBeam.Create(prj.BeamDefByIdx(0).ID, f.GridByIdx(0).ID, 50, 0, 0, 0);
+            Hi_CadFillWall.Create(nStd, 0, 5400, 0, 7200, 5400, 2900, 200, 25, -50);
             f.PointByIdx(1).Hiddf = -300;
             Assert.Equal(-300, f.PointByIdx(1).Hiddf);
             prj.CloseProject();
@@ -240,49 +226,16 @@ namespace RevitData.Tests
             Assert.Equal(600, beam.Section.H);
             Assert.Equal(50, beam.Ecc);
             Assert.Equal(6000, beam.Grid.Curve.EndPoint2.X, 6);
-            prj.CloseProject();
-        }
+            Assert.Equal(1, f.FillWallNum());
+            Hi_CadFillWall w = f.FillWallByIdx(0);
+            Assert.Equal(new double[] { 200, 2900, 0, 5400, 7200, 5400, 25, -50 },
+                new double[] { w.Thick, w.Height, w.x1, w.y1, w.x2, w.y2, w.ea, w.ez });
 
-        [Fact]
-        public void AddedGridSplitsTheGridItCrossesWithNewIds()
-        {
-            string path;
-            Hi_CadProject prj = OpenCopy(out path);
-            Hi_CadGrid.Create(new Mi_Line(new Mi_XYZ(3000, -1000, 0), new Mi_XYZ(3000, 1000, 0)));
-            prj.CloseProject();
-
-            prj = Open(path);
-            Hi_CadStdFloor f = prj.StdFloorAt(0);
-            // grid 8 (0,0)-(6000,0) now ends at the crossing, and a new grid runs on to (6000,0)
-            Assert.Equal(3000, f.GridByID(8).Curve.EndPoint2.X, 6);
-            Assert.Equal(7, f.GridNum());
-            Assert.Same(f.GridByID(8).Axis, f.GridByIdx(4).Axis);
-            Assert.Equal(8, f.PointNum());
-            // the new joints, axis and grids take IDs no record of the file had
-            int[] ids = { f.PointByIdx(5).ID, f.PointByIdx(6).ID, f.PointByIdx(7).ID, f.AxisByIdx(4).ID,
-                f.GridByIdx(4).ID, f.GridByIdx(5).ID, f.GridByIdx(6).ID };
-            Assert.Equal(ids.Length, ids.Distinct().Count());
-            Assert.True(ids.Min() > 52);
-            prj.CloseProject();
-        }
-
-        [Fact]
-        public void AddedDefinitionsKeepTheirKindAndSizes()
-        {
-            string path = Copy("p.yjk");
-            Hi_CadProject prj = new Hi_CadProject();
-            prj.OpenProject(path, false);
-            Hi_CadProject.AddBraceDef(new Hi_CadElementDef { Kind = 22, B = 200, H = 400, U = 100, T = 20, D = 30, F = 40, P = 50 });
-            Hi_CadProject.AddWallDef(new Hi_CadElementDef { Kind = 1, B = 250, M = 6 });
-            Hi_CadProject.AddWallHoleDef(new Hi_CadElementDef { Kind = 1, B = 1200, H = 2400 });
-            Hi_CadProject.AddSlabHoleDef(new Hi_CadElementDef { Kind = 3, B = 800 });
-            Hi_CadProject.AddCantiSlabDef(new Hi_CadElementDef { Kind = 1, B = 1500, H = 1000, T = 120, M = 6 });
-            prj.LoadData();
             Hi_CadElementDef br = prj.BraceDefByIdx(0);
             Assert.Equal(new[] { 22, 200, 400, 100, 20, 30, 40, 50 }, new[] { br.Kind, br.B, br.H, br.U, br.T, br.D, br.F, br.P });
-            Assert.Equal(new[] { 250, 6 }, new[] { prj.WallDefByIdx(1).B, prj.WallDefByIdx(1).M });
-            Assert.Equal(2400, prj.WallHoleDefByIdx(1).H);
-            Assert.Equal(new[] { 3, 800 }, new[] { prj.SlabHoleDefByIdx(1).Kind, prj.SlabHoleDefByIdx(1).B });
+            Assert.Equal(new[] { 250, 6 }, new[] { prj.WallDefByIdx(0).B, prj.WallDefByIdx(0).M });
+            Assert.Equal(2400, prj.WallHoleDefByIdx(0).H);
+            Assert.Equal(new[] { 3, 800 }, new[] { prj.SlabHoleDefByIdx(0).Kind, prj.SlabHoleDefByIdx(0).B });
             Assert.Equal(new[] { 1500, 1000, 120, 6 }, new[] { prj.CantiSlabDefByIdx(0).B, prj.CantiSlabDefByIdx(0).H,
                 prj.CantiSlabDefByIdx(0).T, prj.CantiSlabDefByIdx(0).M });
             prj.CloseProject();

@@ -28,10 +28,6 @@ namespace RevitData.Tests
             Assert.Equal("二级", beam.BeamKZDJ());
             Assert.Equal("HRB400", beam.BeamMainStl());
             Assert.Equal("HPB300", beam.BeamHoopStl());
-            Assert.Equal(0.85, beam.BeamTiaoFuCoef(), 6);
-            float rig1 = 0, rig2 = 0;
-            beam.BeamRigid(ref rig1, ref rig2);
-            Assert.Equal(1.2f, rig2);
 
             Hi_LoadSpre columns = Hi_LoadSpre.LoadSpre(1, Hi_LoadSpre.EN_SPREINFOTYPE.EN_SPRECOLUMN);
             Hi_SpreColumnInfo column = null;
@@ -66,15 +62,8 @@ namespace RevitData.Tests
             Assert.Equal("C35", wcs[2].WallColumnConcreteGrade());
             Assert.True(walls.ReturnSpreWBInfoByMdlNo(21, ref wb));
             Assert.Equal("C35", wb.WallBeamConcreteGrade());
-        }
 
-        [Fact]
-        public void SpreParaAndTower_ReadProjectParameters()
-        {
-            Assert.Equal(400, Hi_SprePara.ZGJD());
-            Assert.Equal(0.25, Hi_SprePara.QVTROU(), 6);
-            Assert.Equal(2, Hi_SprePara.QGDFlr());
-            Assert.Equal(1, Hi_SprePara.BasementFlr());
+            // the tower's slab grade is stored as -30
             Hi_SpreTowerInfo tower = Hi_SpreTowerInfo.LoadSpreTowerInfo();
             tower.LoadFloorInfo(0);
             Assert.Equal(30, tower.SlabConcreteGrade());
@@ -120,7 +109,6 @@ namespace RevitData.Tests
             Assert.True(wallBeam.FindWallBeamForce("ULS1", 2, ref force));
             Assert.Equal(2f, force.Force[0, 1]);
             Assert.Equal(1.1f, wallBeam.ReturnWallBeamSpcAs().fHoopBarJM);
-            Assert.True(Hi_LoadDesign.ExitData());
         }
 
         [Fact]

@@ -11,11 +11,18 @@ namespace RevitData.Tests
     [Collection("HostStore")]
     public class DetailingColBeamTests
     {
-        /// <summary>opens a fresh copy of the project (writes go to the copy) with the column and floor-0 beam detailing</summary>
-        private static string Open()
+        /// <summary>a fresh copy of the project (writes go to the copy)</summary>
+        private static string Copy()
         {
             string strPath = Path.Combine(Path.GetTempPath(), "dtl1_" + Guid.NewGuid().ToString("N") + ".json");
             File.Copy(Path.Combine(AppContext.BaseDirectory, "data", "detailing", "dtl1_project.json"), strPath);
+            return strPath;
+        }
+
+        /// <summary>opens a fresh copy of the project with the column and floor-0 beam detailing</summary>
+        private static string Open()
+        {
+            string strPath = Copy();
             Assert.True(Hi_LoadYJKFile.LoadPrjData(strPath, true));
             Assert.True(Hi_LoadYJKFile.LoadColCst());
             Assert.True(Hi_LoadYJKFile.LoadBeamCst(0));
@@ -30,8 +37,10 @@ namespace RevitData.Tests
         [Fact]
         public void ColumnGroup_LoadsTwoSpanColumnWithBarsAndMembers()
         {
-            Open();
-            Hi_RcCntCol rc = Hi_RcCntCol.LoadRcCntCol(0);
+            Hi_LoadRcData prj = Hi_LoadRcData.LoadRcData(Copy());
+            Assert.True(prj.LoadRcColumnData());
+            Assert.Equal(1, prj.NumRcCntCol());
+            Hi_RcCntCol rc = prj.ReturnRcCntCol(0);
             Assert.Equal("KZ1", rc.Name());
             Assert.Equal(new List<int> { 10 }, rc.CntColIDs());
             Hi_CntCol cntCol = rc.CntColByID(10);
@@ -62,15 +71,17 @@ namespace RevitData.Tests
             Assert.Null(span2.MainBarCorner());
             Assert.Null(span2.MainBarPts());
 
-            Assert.Equal(10, Hi_CntCol.LoadCntCol(0).ID());
-            Assert.Equal(3000, Hi_ColSpan.LoadColSpan(1, 10).LevelB());
+            Assert.Equal(2, prj.NumColSpan());
+            Assert.Equal(3000, prj.FindColSpanByColSegGeo(new Mi_XYZ(0, 0, 4500)).LevelB());
         }
 
         [Fact]
         public void BeamGroup_LoadsTwoSpanBeamWithSupportsFromSpanEnds()
         {
-            Open();
-            Hi_RcCntBeam rc = Hi_RcCntBeam.LoadRcCntBeam(0, 0);
+            Hi_LoadFlrRcData flr = Hi_LoadRcData.LoadRcData(Copy()).FlrRcDataAt(0);
+            Assert.True(flr.LoadRcBeamData());
+            Assert.Equal(1, flr.NumRcCntBeam());
+            Hi_RcCntBeam rc = flr.ReturnRcCntBeam(0);
             Assert.Equal("KL1", rc.Name());
             Assert.Equal("KL1(2)", rc.Name(false));
             Assert.Equal("A8@100/200(2)", rc.LabelMass(ENUM_RCBEAMLABEL.KBLBHOOP));
@@ -91,7 +102,8 @@ namespace RevitData.Tests
             Assert.Equal(250, span.B());
             Assert.Equal("KL1(2)", span.FormatLabel(ENUM_RCBEAMLABEL.KBLBNAME));
             Assert.Equal(9000, span.MarkPos(0, 0.5).X);
-            Assert.Equal("3C25", BeamSpan(0).FormatLabel(ENUM_RCBEAMLABEL.KBLBMB_LT));
+            Assert.Equal("3C25", cntBeam.BeamSpanAt(0).FormatLabel(ENUM_RCBEAMLABEL.KBLBMB_LT));
+            Assert.Same(span, flr.FindBeamSpanBySegGeo(span.Curve()));
         }
 
         [Fact]
@@ -152,7 +164,6 @@ namespace RevitData.Tests
             Assert.Equal(9, bars[1].Kind());
             Assert.Equal("箍筋", bars[1].KindName());
             Assert.Equal(8, bars[1].Dia());
-            BeamSpan(1).Load3DRebar();
 
             Hi_Slab3DRebar slab = new Hi_Slab3DRebar(1);
             Assert.Equal(10, Assert.Single(slab.ReturnTopRebar()).Dia());

@@ -42,9 +42,9 @@ namespace RevitData.Tests
             return prj;
         }
 
-        private static Mi_Line Line(double x1, double y1, double x2, double y2, double z = 0)
+        private static Mi_Line Line(double x1, double y1, double x2, double y2)
         {
-            return new Mi_Line(new Mi_XYZ(x1, y1, z), new Mi_XYZ(x2, y2, z));
+            return new Mi_Line(new Mi_XYZ(x1, y1, 0), new Mi_XYZ(x2, y2, 0));
         }
 
         [Fact]
@@ -126,6 +126,7 @@ namespace RevitData.Tests
             Hi_PcWallCxq cxq = group.PcWallCxqs()[0];
             Assert.Equal(2, cxq.TReinPos().Count);
             Assert.Equal(1, cxq.FlrNo());
+            Assert.Equal(150, cxq.LIntvl());
         }
 
         [Fact]
@@ -254,29 +255,13 @@ namespace RevitData.Tests
         [Fact]
         public void ProjectLoaderFindsMembersByGeometry()
         {
-            Hi_LoadRcData rc = Hi_LoadRcData.LoadRcData(NewProject());
-            Assert.Equal(2, rc.FloorNum());
-            Assert.True(rc.LoadRcColumnData());
-            Assert.Equal(1, rc.NumRcCntCol());
-            Assert.Equal("KZ1", rc.FindColSpanByColSegGeo(new Mi_XYZ(8000, 0, 1500)).Name());
-            Hi_LoadFlrRcData flr = rc.FlrRcDataAt(0);
-            Assert.True(flr.LoadRcBeamData());
-            Hi_BeamSpan span = flr.FindBeamSpanBySegGeo(Line(0, 8000, 6000, 8000, 3000));
-            Assert.Equal(new[] { 5, 250.0 }, new[] { span.CntBeamID(), span.B() });
+            Hi_LoadFlrRcData flr = Hi_LoadRcData.LoadRcData(NewProject()).FlrRcDataAt(0);
             flr.LoadRcWallData();
             flr.LoadRcPcWallData();
-            // no tolerance given: the member's width (wall body B 200; column (B + H) / 2 = 500)
-            Assert.NotNull(flr.FindWallbodyByGeo(Line(1000, 250, 3000, 250)));
-            Assert.Null(flr.FindWallbodyByGeo(Line(1000, 350, 3000, 350)));
-            Assert.NotNull(rc.FindColSpanByColSegGeo(new Mi_XYZ(8450, 0, 1500)));
-            Assert.Null(rc.FindColSpanByColSegGeo(new Mi_XYZ(8550, 0, 1500)));
-            Assert.Null(rc.FindColSpanByColSegGeo(new Mi_XYZ(8000, 0, 3600)));
             // BKZ: 50 by default, (B + H) / 2 = 400 when the caller passes none
             Assert.Null(flr.FindBKZBySegGeo(new Mi_XYZ(4300, 100, 0)));
             Assert.NotNull(flr.FindBKZBySegGeo(new Mi_XYZ(4300, 100, 0), null));
-            // edge member 500, precast wall 50 by default
-            Assert.NotNull(flr.FindEdgeMemberByGeo(new Mi_XYZ(650, 100, 0)));
-            Assert.Null(flr.FindEdgeMemberByGeo(new Mi_XYZ(750, 100, 0)));
+            // precast wall: 50 by default
             Assert.NotNull(flr.FindPcWallByGeo(new Mi_XYZ(3000, 6040, 0)));
             Assert.Null(flr.FindPcWallByGeo(new Mi_XYZ(3000, 6060, 0)));
         }

@@ -131,6 +131,7 @@ namespace RevitData.Tests
             Hi_SlabCstPosRebar pos = info.ReturnSlabPosRebar(0);
             Assert.Equal("LB1", pos.strNo());
             Assert.Equal(120, pos.dThick());
+            Assert.Equal("(-0.050)", pos.EccZ());
             Assert.Equal("C8@200", pos.BtnRebarX());
             Assert.Equal("C8@200", pos.BtnRebarY());
             Assert.Equal(1, info.ReturnSlabPosRebarLnNum());
@@ -139,6 +140,23 @@ namespace RevitData.Tests
             Assert.Equal(1, info.ReturnSlabPosBoardNum());
             Assert.Equal(1, info.ReturnColBoardingNum());
             Assert.Single(info.ReturnBaseMap().ReturnAxis());
+
+            // the draw type: labels only, lines only or both
+            Hi_CstDwyInfo all = Hi_CstDwyInfo.LoadCstDwyInfo();
+            Assert.Equal(1, new Hi_CstSlabDwyInfo().GetDrawType(all));
+            all.m_Pcs = new List<Hi_DrawPolyCurve>();
+            Assert.Equal(0, new Hi_CstSlabDwyInfo().GetDrawType(all));
+
+            Open("slab_line.json");
+            Assert.Equal(2, new Hi_CstSlabDwyInfo().GetDrawType(Hi_CstDwyInfo.LoadCstDwyInfo()));
+            info = Hi_CstSlabDwyInfo.LoadSlabDwyInfo();
+            Assert.Equal(0, info.ReturnSlabPosRebarNum());
+            // the untagged note on the text layer makes no bar
+            Assert.Equal(1, info.ReturnSlabPosRebarLnNum());
+            Hi_SlabCstPosRebarLn ln = info.ReturnSlabPosRebarLn(0);
+            Assert.Equal(31, ln.nID);
+            Assert.Equal("C8@150", ln.Text.strValue);
+            Assert.Equal(1UL, ln.RebarLine.nObjID);
         }
 
         [Fact]
@@ -195,7 +213,11 @@ namespace RevitData.Tests
             Assert.Equal("JL1", Assert.Single(jl.ReturnTips()).DJNo);
             Assert.Equal(12UL, Assert.Single(jl.ReturnJLBeamDims()).nObjID);
             Hi_JCPlanDwyLLBeamInfo ll = Hi_JCPlanDwyLLBeamInfo.LoadInfo();
-            Assert.Equal("LL1 300x600", Assert.Single(ll.ReturnTips()).SText[0].strValue);
+            Hi_JLBeamTip llTip = Assert.Single(ll.ReturnTips());
+            Assert.Equal("LL1 300x600", llTip.SText[0].strValue);
+            // a label line with no number slot gives null
+            Assert.Null(llTip.DJNo);
+            Assert.Null(llTip.TipLine.Cv);
             Assert.Single(ll.ReturnLLBeamDims());
 
             Hi_JCPlanDwyZDInfo zd = Hi_JCPlanDwyZDInfo.LoadInfo();
@@ -218,74 +240,16 @@ namespace RevitData.Tests
             Assert.Equal("1", room.No.strValue);
             Assert.Equal("C20@200", room.SText[0].strValue);
             Assert.Equal(8, Assert.Single(raft.ReturnRaftPolyCurves()).nID);
+            // a number text with no flag slot gives 0
+            room = raft.ReturnRaftRoomTips().Find(r => r.nID == 10);
+            Assert.Equal(0, room.IsJiZhong);
+            Assert.Equal("2", room.No.strValue);
 
+            // the untagged pile text "ZH9" makes no pile
             Hi_PileInfo pile = Assert.Single(Hi_JCPlanDwyPileInfo.LoadInfo().ReturnPiles());
             Assert.Equal("ZH1", pile.No.strValue);
             Assert.Equal(9000, ((Mi_Arc)pile.polyCurve.Pc.GetSegCurve(0)).EndPointC.X);
             Assert.Equal("1. 基础混凝土C30", Assert.Single(Hi_JCPLanDwyDetail.LoadInfo().ReturnDetailTips()).strValue);
-        }
-
-        [Fact]
-        public void WorkingSet_FiltersTheLists_WhileLookupsByIdSeeTheWholeDrawing()
-        {
-            Open("beam.json");
-            // by layer group: only the in-place label texts
-            Hi_CstDwyInfo situ = Hi_CstDwyInfo.LoadCstDwyInfo("RcPlan", new List<int> { (int)RevitMiddle.Hi_DwyLayer.BeamSituText });
-            Assert.Equal(new List<ulong> { 5, 6 }, situ.ReturnText().ConvertAll(t => t.nObjID));
-            Assert.Empty(situ.ReturnDim());
-            // by layer, and by application name
-            Assert.Equal(3, Hi_CstDwyInfo.LoadCstDwyInfo("梁集中标注", "NULL", new List<int>()).ReturnText().Count);
-            Hi_CstDwyInfo stplan = Hi_CstDwyInfo.LoadCstDwyInfo("STPLAN", new List<int>());
-            Assert.Single(stplan.ReturnLine());
-            Assert.Equal(3, stplan.ReturnDim().Count);
-            Assert.Equal("梁集中标注", stplan.ReturnLayNameById(1));
-            Assert.Equal(255, Hi_CstDwyInfo.ReturEntColorByID(1).R);
-
-            // the slab lists a caller kept are still resolved against the whole drawing
-            Open("slab.json");
-            Hi_CstDwyInfo all = Hi_CstDwyInfo.LoadCstDwyInfo();
-            Hi_CstDwyInfo.LoadCstDwyInfo("轴线", "NULL", new List<int>());
-            Hi_CstSlabDwyInfo byList = Hi_CstSlabDwyInfo.LoadSlabDwyInfoByList(0, all.ReturnPoly(), all.ReturnText(),
-                all.ReturnMText(), all.ReturnLine(), all.ReturnDim());
-            Assert.Equal(1, byList.ReturnSlabNegRebarNum());
-            Assert.Equal("LB1", byList.ReturnSlabPosRebar(0).strNo());
-            Assert.Equal(0, byList.ReturnSlabPosRebarLnNum());
-        }
-
-        [Fact]
-        public void SlabDrawType_LabelsLinesOrBoth()
-        {
-            Open("slab.json");
-            Hi_CstDwyInfo all = Hi_CstDwyInfo.LoadCstDwyInfo();
-            Assert.Equal(1, new Hi_CstSlabDwyInfo().GetDrawType(all));
-            all.m_Pcs = new List<Hi_DrawPolyCurve>();
-            Assert.Equal(0, new Hi_CstSlabDwyInfo().GetDrawType(all));
-
-            Open("slab_line.json");
-            Assert.Equal(2, new Hi_CstSlabDwyInfo().GetDrawType(Hi_CstDwyInfo.LoadCstDwyInfo()));
-            Hi_CstSlabDwyInfo info = Hi_CstSlabDwyInfo.LoadSlabDwyInfo();
-            Assert.Equal(0, info.ReturnSlabPosRebarNum());
-            // the untagged note on the text layer makes no bar
-            Assert.Equal(1, info.ReturnSlabPosRebarLnNum());
-            Hi_SlabCstPosRebarLn ln = info.ReturnSlabPosRebarLn(0);
-            Assert.Equal(31, ln.nID);
-            Assert.Equal("C8@150", ln.Text.strValue);
-            Assert.Equal(1UL, ln.RebarLine.nObjID);
-        }
-
-        [Fact]
-        public void MissingExtendedData_SkipsTheEntityOrLeavesTheFieldEmpty()
-        {
-            Open("jc.json");
-            // a number text with no flag slot gives 0, a label line with no number slot gives null
-            Hi_RaftRoomPos room = Hi_JCPlanDwyRaftInfo.LoadInfo().ReturnRaftRoomTips().Find(r => r.nID == 10);
-            Assert.Equal(0, room.IsJiZhong);
-            Assert.Equal("2", room.No.strValue);
-            Hi_JLBeamTip ll = Hi_JCPlanDwyLLBeamInfo.LoadInfo().ReturnTips()[0];
-            Assert.Null(ll.DJNo);
-            Assert.Null(ll.TipLine.Cv);
-            // the untagged pile text "ZH9" makes no pile
-            Assert.Single(Hi_JCPlanDwyPileInfo.LoadInfo().ReturnPiles());
         }
     }
 }

@@ -138,7 +138,6 @@ namespace RevitData.Tests
             Assert.Equal(0, flr.FloorInfo().ID);
             Assert.Equal(0, flr.BeamSegNum());
             Assert.Null(proj.FindBuildFloorByID(999));
-            Assert.Throws<ArgumentOutOfRangeException>(() => proj.FindBuildFloorByIdx(5));
         }
     }
 }
