@@ -2,6 +2,7 @@ using RevitTool;
 using RevitGeo;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -190,7 +191,7 @@ namespace RevitData
             }
             // The file is read with the system ANSI code page, so non-ASCII names depend on the
             // machine's locale.
-            StreamReader sr = new StreamReader(strPath, Encoding.Default);
+            using StreamReader sr = new StreamReader(strPath, Encoding.Default);
             String strLine = "";
             string theTable = "NULL";
             while (!sr.EndOfStream)
@@ -332,11 +333,11 @@ namespace RevitData
                         ETABS_POINTCOORDINATES pt = new ETABS_POINTCOORDINATES();
                         pt.No = m_POINTCOORDINATES.Count + 1;
                         pt.POINT = attributList[1];
-                        pt.X = Convert.ToDouble(attributList[2]);
-                        pt.Y = Convert.ToDouble(attributList[3]);
+                        pt.X = Convert.ToDouble(attributList[2], CultureInfo.InvariantCulture);
+                        pt.Y = Convert.ToDouble(attributList[3], CultureInfo.InvariantCulture);
                         if (attributList.Count == 5)
                         {
-                            pt.ECCZ = Convert.ToDouble(attributList[4]);
+                            pt.ECCZ = Convert.ToDouble(attributList[4], CultureInfo.InvariantCulture);
                         }
                         m_POINTCOORDINATES.Add(pt);
                         m_dPOINTCOORDINATES.Add(pt.POINT, pt);
@@ -428,7 +429,6 @@ namespace RevitData
                     }
                 }
             }
-            // The reader is closed only on a normal exit. A parse exception leaves the file open.
             sr.Close();
         }
 
@@ -651,7 +651,7 @@ namespace RevitData
 
         /// <summary>
         /// A missing key gives "", and the numeric versions give 0. Present values are parsed with
-        /// the current culture, so a decimal comma locale can misread or reject values like "3.5".
+        /// the invariant culture, so "3.5" reads the same in every locale.
         /// </summary>
         private string FindValueString(List<string> strList, string Target)
         {
@@ -670,7 +670,7 @@ namespace RevitData
             {
                 return 0.0;
             }
-            return Convert.ToDouble(attributes[0]);
+            return Convert.ToDouble(attributes[0], CultureInfo.InvariantCulture);
         }
 
         private int FindValueInt(List<string> strList, string Target)

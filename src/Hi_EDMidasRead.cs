@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Text;
+using System.Globalization;
 
 namespace RevitData
 {
@@ -25,8 +26,8 @@ namespace RevitData
         List<string> m_tableList = new List<string>() { "NODE", "ELEMENT", "SECTION", "SECT-GENERAL", "THICKNESS" };
 
         /// <summary>
-        /// Returns quietly when the file is missing. Parsing errors (bad numbers, short rows) throw
-        /// and stop the read partway through. The reader is never disposed.
+        /// Returns quietly when the file is missing. Parsing errors (bad numbers, short rows) throw and
+        /// stop the read partway through; the reader is disposed either way.
         /// </summary>
         public void ReadMidasData(string strPath)
         {
@@ -35,7 +36,7 @@ namespace RevitData
                 return;
             }
 
-            StreamReader myStreamReader = new StreamReader(strPath, System.Text.Encoding.Default);
+            using StreamReader myStreamReader = new StreamReader(strPath, System.Text.Encoding.Default);
             string lsLine = "";
             string lsType = "NULL";//当前指定表
             while (!myStreamReader.EndOfStream)
@@ -80,9 +81,9 @@ namespace RevitData
                 {
                     MIDAS_NODE node = new MIDAS_NODE();
                     node.No = Convert.ToInt32(strs[0]);
-                    node.X = Convert.ToDouble(strs[1]);
-                    node.Y = Convert.ToDouble(strs[2]);
-                    node.Z = Convert.ToDouble(strs[3]);
+                    node.X = Convert.ToDouble(strs[1], CultureInfo.InvariantCulture);
+                    node.Y = Convert.ToDouble(strs[2], CultureInfo.InvariantCulture);
+                    node.Z = Convert.ToDouble(strs[3], CultureInfo.InvariantCulture);
                     m_NODES.Add(node);
                     m_dNODES.Add(node.No, node);
                 }
@@ -94,9 +95,9 @@ namespace RevitData
                     ent.Section = Convert.ToInt32(strs[3]);
 
                     ent.ptList = new List<int>();
-                    // Node IDs start at column 4; an empty or 0 node slot is unused. BEAM stops
+                    // Node IDs start at column 4; an empty, 0 or missing node slot is unused. BEAM stops
                     // after two nodes.
-                    for (int ii = 0; ii < 4; ii++)
+                    for (int ii = 0; ii < 4 && 4 + ii < strs.Count; ii++)
                     {
                         if (strs[4 + ii] != "" && strs[4 + ii] != "0")
                         {
@@ -109,10 +110,10 @@ namespace RevitData
                         }
                     }
 
-                    if (ent.Type == "BEAM")
+                    if (ent.Type == "BEAM" && strs.Count > 6 && strs[6] != "")
                     {
                         // For beams, column 6 (the third node slot) is read as the angle.
-                        ent.angle = Convert.ToDouble(strs[6]);
+                        ent.angle = Convert.ToDouble(strs[6], CultureInfo.InvariantCulture);
                     }
 
                     m_ELEMENTS.Add(ent);
@@ -147,7 +148,7 @@ namespace RevitData
                         if (!strs[ii].Replace(" ", "").Equals(""))
                         {
                             // Values are in metres and stored in millimetres, so 0.3 becomes 300.
-                            double nn = Convert.ToDouble(strs[ii]) * 1000;
+                            double nn = Convert.ToDouble(strs[ii], CultureInfo.InvariantCulture) * 1000;
                             ent.SizeList.Add(nn);
                         }
                     }
@@ -171,7 +172,7 @@ namespace RevitData
                         lsLine = myStreamReader.ReadLine();
                         List<string> strs2 = DividString(lsLine);
                         strs.AddRange(strs2);
-                        ent.SizeList = strs2.ConvertAll<double>(e => { return Convert.ToDouble(e) * 1000; });//m转成mm
+                        ent.SizeList = strs2.FindAll(e => e != "").ConvertAll<double>(e => { return Convert.ToDouble(e, CultureInfo.InvariantCulture) * 1000; });//m转成mm
                         m_SECTIONS.Add(ent);
                         m_dSECTIONS.Add(ent.No, ent);
                     }
@@ -180,7 +181,7 @@ namespace RevitData
                 {
                     MIDAS_THICKNESS ent = new MIDAS_THICKNESS();
                     ent.No = Convert.ToInt32(strs[0]);
-                    ent.Thick = Convert.ToDouble(strs[3]);
+                    ent.Thick = Convert.ToDouble(strs[3], CultureInfo.InvariantCulture);
                     m_THICKS.Add(ent);
                     m_dTHICKS.Add(ent.No, ent);
                 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.IO;
+using System.Globalization;
 
 namespace RevitData
 {
@@ -59,7 +60,7 @@ namespace RevitData
             }
             // Encoding.Default is the system ANSI code page, so section and joint names written in
             // another code page may not round-trip.
-            StreamReader objReader = new StreamReader(strPath, Encoding.Default);
+            using StreamReader objReader = new StreamReader(strPath, Encoding.Default);
             string strLine = "";
             // "NULL" is the sentinel for "outside a table we read"; it is compared as a string, so
             // a real table header can never equal it.
@@ -496,7 +497,7 @@ namespace RevitData
             if (lstHaha == null)
                 return 0;
             else
-                return Convert.ToDouble(lstHaha[0]);
+                return Convert.ToDouble(lstHaha[0], CultureInfo.InvariantCulture);
         }
         int FindValueInt(List<string> strList, string Target)
         {

@@ -51,12 +51,12 @@ namespace RevitAssist
         private Hi_JsonPublic() { }
         /// <summary>
         /// Reads with the system default encoding, so a UTF-8 file with non-ASCII text may come in
-        /// garbled. Throws if the file's root is not a JSON object. The reader is never disposed,
-        /// so the file stays open until collected.
+        /// garbled. Throws if the file's root is not a JSON object.
         /// </summary>
         public Hi_JsonPublic(String strPath)
         {
-            JObject json = (JObject)JToken.ReadFrom(new JsonTextReader(new StreamReader(strPath, Encoding.Default)));
+            using JsonTextReader reader = new JsonTextReader(new StreamReader(strPath, Encoding.Default));
+            JObject json = (JObject)JToken.ReadFrom(reader);
             var children = json.Children();
             foreach (JToken child in children)
             {

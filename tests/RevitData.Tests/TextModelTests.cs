@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using RevitAssist;
 using RevitData;
@@ -14,6 +15,19 @@ namespace RevitData.Tests
         private static string Sample(string name)
         {
             return Path.Combine(AppContext.BaseDirectory, "samples", name);
+        }
+
+        // A reader left open keeps its lock, so the file can't be opened unshared.
+        private static void AssertClosed(string path)
+        {
+            new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.None).Dispose();
+        }
+
+        private static void InCommaCulture(Action read)
+        {
+            CultureInfo old = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try { read(); } finally { CultureInfo.CurrentCulture = old; }
         }
 
         [Fact]
@@ -32,6 +46,12 @@ namespace RevitData.Tests
             Assert.Equal(new[] { "1", "2", "3", "4" }, etabs.AreaconnectivitieBy("F1").POINTS);
             Assert.Equal(90, etabs.LineassignAt(0).ANG);
             Assert.Equal("Yes", etabs.AreaAssignAt(0).ISOPENING);
+            AssertClosed(Sample("demo.e2k"));
+
+            etabs = new Hi_EDEtabsRead();
+            InCommaCulture(() => etabs.ReadEtabsData(Sample("demo.e2k")));
+            Assert.Equal(3.6, etabs.StoryBy("Story1").HEIGHT);
+            Assert.Equal(1.5, etabs.PointcoordinateBy("4").ECCZ);
         }
 
         [Fact]
@@ -48,6 +68,11 @@ namespace RevitData.Tests
             Assert.Equal(30, sap.FrameassignBy("1").ANG);
             Assert.Equal("S120", sap.AreaassignmentBy("1").SECTION);
             Assert.Null(sap.FrameassignAt(1));
+            AssertClosed(Sample("demo.s2k"));
+
+            sap = new Hi_EDSapRead();
+            InCommaCulture(() => sap.ReadSapData(Sample("demo.s2k")));
+            Assert.Equal(0.6, sap.FramesectionBy("B300X600").T3);
         }
 
         [Fact]
@@ -65,6 +90,15 @@ namespace RevitData.Tests
             Assert.Equal("SB", midas.SectionBy(1).Type);
             Assert.Equal(600, midas.SectionBy(1).SizeList[0], 6);
             Assert.Equal(0.12, midas.ThickBy(1).Thick);
+            AssertClosed(Sample("demo.mgt"));
+
+            // A beam row without its angle column, and a general section's size line ending in a comma.
+            string path = Path.Combine(Path.GetTempPath(), "short_rows.mgt");
+            File.WriteAllText(path, "*ELEMENT\n 1, BEAM, 1, 1, 1, 2\n*SECT-GENERAL\n SECT=2, GEN, G1, CC, 0, 0, 0, 0, 0, 0, YES, NO, GEN\n 0.4, 0.2,\n");
+            midas = new Hi_EDMidasRead();
+            midas.ReadMidasData(path);
+            Assert.Equal(new[] { 1, 2 }, midas.ElementBy(1).ptList);
+            Assert.Equal(new[] { 400.0, 200.0 }, midas.SectionBy(2).SizeList);
         }
 
         [Fact]
@@ -78,6 +112,7 @@ namespace RevitData.Tests
             Assert.Equal("JObject", floor.Type);
             Assert.Equal(1, floor.subDatas[0].Value.ValueAsInt());
             Assert.Equal("", root.subDatas[2].subDatas[0].subDatas[1].Value.Value);
+            AssertClosed(Sample("demo.json"));
         }
     }
 }
