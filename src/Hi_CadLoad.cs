@@ -35,6 +35,8 @@ namespace RevitData
             // m_Type  0楼面 1吊车梁
             // m_Direction 0总体 1梁局部 2板局部
             m_Kind = 1;
+            m_Type = 0;
+            m_Direction = 0;
             if (Kind == 1)
             {
                 m_ldparam.Add(0);

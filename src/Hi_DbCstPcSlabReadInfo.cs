@@ -147,8 +147,8 @@ namespace RevitData
                     try
                     {
                         psLay.arrHoles = ReturnFloatList(dr["arrHoles"]);
-                        psLay.TopQiejiao = Convert.ToInt32(dr["TopQiejiao"]);
-                        psLay.BtmQiejiao = Convert.ToInt32(dr["BtmQiejiao"]);
+                        psLay.TopQiejiao = Convert.ToInt32(dr["TopQiejiao"] == DBNull.Value ? 0 : dr["TopQiejiao"]);
+                        psLay.BtmQiejiao = Convert.ToInt32(dr["BtmQiejiao"] == DBNull.Value ? 0 : dr["BtmQiejiao"]);
                         psLay.arrHXianHes = ReturnFloatList(dr["arrHXianHes"]);
                         psLay.BanPoly = Convert.ToString(dr["BanPoly"]);
                     }

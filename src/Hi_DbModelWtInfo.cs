@@ -1,5 +1,6 @@
 using System;
 
+using System.Globalization;
 using System.IO;
 using RevitTGGEO;
 using System.Data.SQLite;
@@ -35,7 +36,7 @@ namespace RevitData
                 {
                     // One command object is reused for every statement. CommandText is overwritten
                     // each time, but Parameters stays on the command until a writer clears it.
-                    DbCommand command = connection.CreateCommand();
+                    using DbCommand command = connection.CreateCommand();
                     //先建表
                     CreateTableStyle(command);
 
@@ -392,7 +393,7 @@ namespace RevitData
                 // dParas is turned into SQL text through ToString and stored in the VARIANT
                 // column.
                 comm.CommandText = "REPLACE INTO [tblStdFlrPara]([StdFlrID],[Kind],[ParaVal]) "
-                    + "VALUES(" + info.nStdFlrID.ToString () + "," + info.nKind.ToString() + "," +info.dParas.ToString ()+")";
+                    + "VALUES(" + info.nStdFlrID.ToString () + "," + info.nKind.ToString() + "," +info.dParas.ToString(CultureInfo.InvariantCulture)+")";
                 comm.ExecuteNonQuery();
                 i++ ;
             }
@@ -408,7 +409,7 @@ namespace RevitData
             foreach (var info in pd.m_StdFlr)
             {
                 comm.CommandText = "REPLACE INTO [tblStdFlr]([ID],[No_],[Height]) "
-                    + "VALUES(" + info.ID.ToString() + "," + info.No.ToString() + "," + info.Height.ToString() + ")";
+                    + "VALUES(" + info.ID.ToString() + "," + info.No.ToString() + "," + info.Height.ToString(CultureInfo.InvariantCulture) + ")";
                 comm.ExecuteNonQuery();
             }
             //楼层信息表
@@ -419,7 +420,7 @@ namespace RevitData
                 // Name is bound as a parameter. The numeric fields are spliced into the SQL text
                 // with ToString.
                 comm.CommandText = "REPLACE INTO [tblFloor]([ID],[No_],[Name],[StdFlrID],[LevelB],[Height]) "
-                    + "VALUES(" + info.ID.ToString() + "," + info.No.ToString() + ",@Name," + info.StdFlrID.ToString() + "," + info.LevelB.ToString() + "," + info.Height.ToString() + ")";
+                    + "VALUES(" + info.ID.ToString() + "," + info.No.ToString() + ",@Name," + info.StdFlrID.ToString() + "," + info.LevelB.ToString(CultureInfo.InvariantCulture) + "," + info.Height.ToString(CultureInfo.InvariantCulture) + ")";
                 AddTextParam(comm, "@Name", info.Name);
                 comm.ExecuteNonQuery();
             }
@@ -437,7 +438,7 @@ namespace RevitData
                 // No parameters are used, so the parameters left on the command from earlier
                 // statements are not cleared here.
                 comm.CommandText = "REPLACE INTO [tblJoint]([ID],[No_],[StdFlrID],[X],[Y],[HDiff]) "
-                 + "VALUES(" + info.ID.ToString() + "," + info.No.ToString() + "," + info.StdFlrID.ToString() + "," + info.X.ToString() + "," + info.Y.ToString() + "," + info.HDiff.ToString() + ")";
+                 + "VALUES(" + info.ID.ToString() + "," + info.No.ToString() + "," + info.StdFlrID.ToString() + "," + info.X.ToString(CultureInfo.InvariantCulture) + "," + info.Y.ToString(CultureInfo.InvariantCulture) + "," + info.HDiff.ToString(CultureInfo.InvariantCulture) + ")";
                 comm.ExecuteNonQuery();
             }
             //网格-轴线表
@@ -445,7 +446,7 @@ namespace RevitData
             {
                 // Only the two joint IDs are written. The axis Name column stays NULL.
                 comm.CommandText = "REPLACE INTO [tblAxis]([ID],[No_],[StdFlrID],[Jt1ID],[Jt2ID]) "
-                 + "VALUES(" + info.ID.ToString() + "," + info.No.ToString() + "," + info.StdFlrID.ToString() + "," +info.Jt1ID.ToString() +"," +info.Jt2ID.ToString ()+")";
+                 + "VALUES(" + info.ID.ToString() + "," + info.No.ToString() + "," + info.StdFlrID.ToString() + "," +info.Jt1ID.ToString(CultureInfo.InvariantCulture) +"," +info.Jt2ID.ToString ()+")";
                 comm.ExecuteNonQuery();
             }
             //网格-网格表
@@ -541,7 +542,7 @@ namespace RevitData
                 // NULL.
                 comm.CommandText = "REPLACE INTO [tblColSeg]([ID],[No_],[StdFlrID],[SectID],[JtID],[EccX],[EccY],[Rotation],[HDiffB],[ColcapId]) "
                  + "VALUES(" + info.ID.ToString() + "," + info.No.ToString() + "," + info.StdFlrID.ToString() + "," +info.SectID.ToString() +"," +info.JtID.ToString()+","+
-                                 info.EccX.ToString()+","+info.EccY.ToString()+","+info.Rotation.ToString()+","+ info.HDiffB.ToString () + "," + 0.ToString () + ")";
+                                 info.EccX.ToString(CultureInfo.InvariantCulture)+","+info.EccY.ToString(CultureInfo.InvariantCulture)+","+info.Rotation.ToString(CultureInfo.InvariantCulture)+","+ info.HDiffB.ToString(CultureInfo.InvariantCulture) + "," + 0.ToString () + ")";
                 comm.ExecuteNonQuery();
             }
         }
@@ -557,7 +558,7 @@ namespace RevitData
             {
                 comm.CommandText = "REPLACE INTO [tblBraceSeg]([ID],[No_],[StdFlrID],[SectID],[Jt1ID],[Jt2ID],[EccX1],[EccY1],[HDiff1],[EccX2],[EccY2],[HDiff2],[Rotation]) "
                  + "VALUES(" + info.ID.ToString() + "," + info.No.ToString() + "," + info.StdFlrID.ToString() + "," +info.SectID.ToString() +"," +info.Jt1ID.ToString()+","+info.Jt2ID.ToString()+","+
-                                 info.EccX1.ToString()+","+info.EccY1.ToString()+","+info.HDiff1.ToString()+","+info.EccX2.ToString()+","+info.EccY2.ToString()+","+info.HDiff2.ToString()+","+info.Rotation.ToString()+")";
+                                 info.EccX1.ToString(CultureInfo.InvariantCulture)+","+info.EccY1.ToString(CultureInfo.InvariantCulture)+","+info.HDiff1.ToString(CultureInfo.InvariantCulture)+","+info.EccX2.ToString(CultureInfo.InvariantCulture)+","+info.EccY2.ToString(CultureInfo.InvariantCulture)+","+info.HDiff2.ToString(CultureInfo.InvariantCulture)+","+info.Rotation.ToString(CultureInfo.InvariantCulture)+")";
                 comm.ExecuteNonQuery();
             }
         }
@@ -573,7 +574,7 @@ namespace RevitData
             {
                 comm.CommandText = "REPLACE INTO [tblBeamSeg]([ID],[No_],[StdFlrID],[SectID],[GridID],[Ecc],[HDiff1],[HDiff2],[Rotation]) "
                  + "VALUES(" + info.ID.ToString() + "," + info.No.ToString() + "," + info.StdFlrID.ToString() + "," +info.SectID.ToString() +"," +info.GridID.ToString()+","+
-                                 info.Ecc.ToString()+","+info.HDiff1.ToString()+","+info.HDiff2.ToString()+","+info.Rotation.ToString()+")";
+                                 info.Ecc.ToString(CultureInfo.InvariantCulture)+","+info.HDiff1.ToString(CultureInfo.InvariantCulture)+","+info.HDiff2.ToString(CultureInfo.InvariantCulture)+","+info.Rotation.ToString(CultureInfo.InvariantCulture)+")";
                 comm.ExecuteNonQuery();
             }
         }
@@ -590,7 +591,7 @@ namespace RevitData
                 // model holds.
                 comm.CommandText = "REPLACE INTO [tblWallSeg]([ID],[No_],[StdFlrID],[SectID],[GridID],[Ecc],[HDiff1],[HDiff2],[HDiffB],[sloping],[EccDown],[offset1],[offset2]) "
                  + "VALUES(" + info.ID.ToString() + "," + info.No.ToString() + "," + info.StdFlrID.ToString() + "," +info.SectID.ToString() +"," +info.GridID.ToString()+","+
-                                 info.Ecc.ToString()+","+info.HDiff1.ToString()+","+info.HDiff2.ToString()+","+info.HDiffB.ToString()+",0,0,0,0)";
+                                 info.Ecc.ToString(CultureInfo.InvariantCulture)+","+info.HDiff1.ToString(CultureInfo.InvariantCulture)+","+info.HDiff2.ToString(CultureInfo.InvariantCulture)+","+info.HDiffB.ToString(CultureInfo.InvariantCulture)+",0,0,0,0)";
                 comm.ExecuteNonQuery();
             }
         }
@@ -604,7 +605,7 @@ namespace RevitData
             foreach (var info in pd.m_WallHole)
             {
                 comm.CommandText = "REPLACE INTO [tblWallHole]([ID],[No_],[StdFlrID],[SectID],[GridID],[Ecc],[HDiff]) "
-                 + "VALUES(" + info.ID.ToString() + "," + info.No.ToString() + "," + info.StdFlrID.ToString() + "," +info.SectID.ToString() +"," +info.GridID.ToString()+","+ info.Ecc.ToString()+","+info.HDiff.ToString()+")";
+                 + "VALUES(" + info.ID.ToString() + "," + info.No.ToString() + "," + info.StdFlrID.ToString() + "," +info.SectID.ToString() +"," +info.GridID.ToString()+","+ info.Ecc.ToString(CultureInfo.InvariantCulture)+","+info.HDiff.ToString(CultureInfo.InvariantCulture)+")";
                 comm.ExecuteNonQuery();
             }
         }
@@ -626,14 +627,14 @@ namespace RevitData
                 comm.CommandText = "REPLACE INTO [tblSlab]([ID],[No_],[StdFlrID],[GridsID],[VertexX],[VertexY],[VertexZ],[RoomIsHole],[Thickness],[cc],[dead],[live],[TransWay],[Ang1],[Ang2],[nEdge],[EdgeSupport],[Shape],[xc],[yc],[HollowSlabID],[PrecastSlabID],[PrecastSlabRebarPara],[SingleSeamB],[SingleSeamBMax],[PairSeamB],[PairSeamBMax],[TwoWaySlab],[PrecastSlabLastL],[PrecastSlabRotate],[PrecastSlabStyle_PK],[PrecastSlabOffsetX],[PrecastSlabOffsetY],[PrecastSlabX],[PrecastSlabY],[PrecastSlabIndex],[PrecastSlabCount],[PrecastSlabArrangeNo],[PrecastSlabArrangeWidth],[precastSlabSpace],[PrecastSlabParaArr],[ProfilSlabDefId],[ProfilSlabAng],[ProfilSlabConcertW],[ProfilSlabWorkLoad],[ProfilSlabbhou]) "
                  + "VALUES(" + info.ID.ToString() + "," + info.No.ToString() + "," + info.StdFlrID.ToString() + ",@GridsID," +
                                  "@VertexX,@VertexY,@VertexZ," + info.RoomIsHole.ToString() + "," + info.Thickness.ToString() + "," +
-                                 info.cc.ToString() + "," + info.dead.ToString() + "," + info.live.ToString() + "," + info.TransWay.ToString() + "," + info.Ang1.ToString() + "," + info.Ang2.ToString() + "," +
-                                 info.nEdge.ToString() + ",@EdgeSupport," + info.Shape.ToString() + "," + info.xc.ToString() + "," + info.yc.ToString() + "," +
+                                 info.cc.ToString() + "," + info.dead.ToString(CultureInfo.InvariantCulture) + "," + info.live.ToString(CultureInfo.InvariantCulture) + "," + info.TransWay.ToString() + "," + info.Ang1.ToString(CultureInfo.InvariantCulture) + "," + info.Ang2.ToString(CultureInfo.InvariantCulture) + "," +
+                                 info.nEdge.ToString() + ",@EdgeSupport," + info.Shape.ToString() + "," + info.xc.ToString(CultureInfo.InvariantCulture) + "," + info.yc.ToString(CultureInfo.InvariantCulture) + "," +
                                  info.HollowSlabID.ToString() + ",@PrecastSlabID,@PrecastSlabRebarPara," + info.SingleSeamB.ToString() + "," +
                                  info.SingleSeamBMax.ToString() + "," + info.PairSeamB.ToString() + "," + info.PairSeamBMax.ToString() + "," + info.TwoWaySlab.ToString() + ","+
-                                 info.PrecastSlabLastL.ToString () +","+info.PrecastSlabRotate.ToString () +","+info.PrecastSlabStyle_PK.ToString () +","+info.PrecastSlabOffsetX.ToString () +","+ 
-                                 info.PrecastSlabOffsetY.ToString() + ",@PrecastSlabX,@PrecastSlabY," + info.PrecastSlabIndex.ToString() + "," + 
+                                 info.PrecastSlabLastL.ToString(CultureInfo.InvariantCulture) +","+info.PrecastSlabRotate.ToString () +","+info.PrecastSlabStyle_PK.ToString () +","+info.PrecastSlabOffsetX.ToString(CultureInfo.InvariantCulture) +","+ 
+                                 info.PrecastSlabOffsetY.ToString(CultureInfo.InvariantCulture) + ",@PrecastSlabX,@PrecastSlabY," + info.PrecastSlabIndex.ToString() + "," + 
                                  info.PrecastSlabCount.ToString() + ",@PrecastSlabArrangeNo,@PrecastSlabArrangeWidth,@precastSlabSpace," + 
-                                 "@PrecastSlabParaArr," + info.ProfilSlabDefId.ToString() + "," + info.ProfilSlabAng.ToString() + "," + info.ProfilSlabConcertW.ToString() + "," + info.ProfilSlabWorkLoad.ToString() + "," + info.ProfilSlabbhou.ToString() + ")";
+                                 "@PrecastSlabParaArr," + info.ProfilSlabDefId.ToString() + "," + info.ProfilSlabAng.ToString(CultureInfo.InvariantCulture) + "," + info.ProfilSlabConcertW.ToString(CultureInfo.InvariantCulture) + "," + info.ProfilSlabWorkLoad.ToString(CultureInfo.InvariantCulture) + "," + info.ProfilSlabbhou.ToString(CultureInfo.InvariantCulture) + ")";
                 // Null strings are stored as empty text through AddTextParam.
                 AddTextParam(comm, "@GridsID", info.GridsID);
                 AddTextParam(comm, "@VertexX", info.VertexX);
@@ -663,7 +664,7 @@ namespace RevitData
             {
                 comm.CommandText = "REPLACE INTO [tblSlabHole]([ID],[No_],[StdFlrID],[SectID],[JtID],[SlabID],[EccX],[EccY],[Rotation]) "
                  + "VALUES(" + info.ID.ToString() + "," + info.No.ToString() + "," + info.StdFlrID.ToString() + "," +info.SectID.ToString() +"," +info.JtID.ToString()+","+info.SlabID.ToString()+","+
-                                 info.EccX.ToString()+","+info.EccY.ToString()+","+info.Rotation.ToString()+")";
+                                 info.EccX.ToString(CultureInfo.InvariantCulture)+","+info.EccY.ToString(CultureInfo.InvariantCulture)+","+info.Rotation.ToString(CultureInfo.InvariantCulture)+")";
                 comm.ExecuteNonQuery();
             }
         }

@@ -19,18 +19,23 @@ namespace RevitData
         }
         /// <summary>
         /// Temporarily switches the process working directory to the project folder for the export
-        /// command, then restores it. If an exception occurs before the restore, the directory
-        /// stays changed and the project stays open.
+        /// command, then restores it and closes the project, also when the command throws.
         /// </summary>
         public static void CreateModelYDB(string path)
         {
             Hi_CadProject yjkProject = new Hi_CadProject();
             yjkProject.OpenProject(path, true);
             string sPah = System.IO.Directory.GetCurrentDirectory();
-            System.IO.Directory.SetCurrentDirectory(System.IO.Path.GetDirectoryName(path));
-            RunCommand("yjk_exportydbdefault");
-            System.IO.Directory.SetCurrentDirectory(sPah);
-            yjkProject.CloseProject();
+            try
+            {
+                System.IO.Directory.SetCurrentDirectory(System.IO.Path.GetDirectoryName(path));
+                RunCommand("yjk_exportydbdefault");
+            }
+            finally
+            {
+                System.IO.Directory.SetCurrentDirectory(sPah);
+                yjkProject.CloseProject();
+            }
         }
         public static void CreateJCData(string path)
         {

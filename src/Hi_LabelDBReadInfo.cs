@@ -205,10 +205,9 @@ namespace RevitData
 				}
 			}
 
-			// This writes to the database file, and it throws if tblChengTaiName already exists,
-			// for example when an earlier run stopped before the DROP. The steps after it are then
-			// skipped and the table stays behind.
-			m_Comm.CommandText = "CREATE TABLE [tblChengTaiName]([ID] INTEGER NOT NULL PRIMARY KEY, [name] TEXT)";
+			// This writes to the database file. A tblChengTaiName left by an earlier run that stopped
+			// before the DROP is reused, and the DROP below removes it.
+			m_Comm.CommandText = "CREATE TABLE IF NOT EXISTS [tblChengTaiName]([ID] INTEGER NOT NULL PRIMARY KEY, [name] TEXT)";
 			m_Comm.ExecuteNonQuery();
 			// REPLACE keeps one name per id, so when tblChengTai has the same id twice, the name
 			// from the last row copied wins.

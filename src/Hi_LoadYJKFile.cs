@@ -35,10 +35,11 @@ namespace RevitData
             {
                 CloseYJKFile();
                 //打开工程
-                OpenYJKFile(strPath, "YJK");
+                bResult = OpenYJKFile(strPath, "YJK");
 
                 Hi_LoadProject.ClearProjectData();
-                bResult = Hi_LoadProject.LoadProjectData(strPath);
+                // A file that fails to open is not loaded.
+                bResult = bResult && Hi_LoadProject.LoadProjectData(strPath);
 
                 // These markers are reset so that the next LoadColCst, LoadBeamCst or LoadWallCst
                 // call reloads against the new project.

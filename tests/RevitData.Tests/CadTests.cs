@@ -145,6 +145,10 @@ namespace RevitData.Tests
             load.GetLoad(0, ref dPos, ref dVal);
             Assert.Equal(new double[] { 1, 0, 1, 1500, 8.0 }, new double[] { load.Case, load.Kind, load.GetSeg(), dPos, dVal });
             Assert.Equal(2, prj.StdFloorAt(0).BeamByID(11).BeamLoad.Count);
+            // a load read again after a crane load (61) takes the type and direction of its own code
+            load.bdrCadLoad(Hi_CadDataDll.yjkAddLoadDef(0, Hi_CadDataDll.yjkGetId(), new double[] { 61, 8.0 }));
+            load.bdrCadLoad(1);
+            Assert.Equal(new[] { 0, 0 }, new[] { load.Type, load.Direction });
             prj.CloseProject();
         }
 

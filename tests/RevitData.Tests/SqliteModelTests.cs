@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using RevitGeo;
@@ -291,13 +292,17 @@ namespace RevitData.Tests
             pd.m_Axis.AddRange(axis.GetAxis());
             pd.m_Grid.AddRange(axis.GetGrid());
             pd.m_BeamSect.Add(new Mdl_Sect { ID = 3, No = 1, Name = "B300", Mat = 6, Kind = 1, ShapeVal = "1,300,600" });
-            pd.m_BeamSeg.Add(new Mdl_BeamSeg { ID = 4, No = 1, StdFlrID = 1, SectID = 3, GridID = axis.GetGrid()[0].ID, Ecc = 50, Rotation = 1.5f });
+            pd.m_BeamSeg.Add(new Mdl_BeamSeg { ID = 4, No = 1, StdFlrID = 1, SectID = 3, GridID = axis.GetGrid()[0].ID, Ecc = -50, Rotation = 1.5f });
             pd.m_Slab.Add(new Mdl_Slab { ID = 6, No = 1, StdFlrID = 1, VertexX = "0,6000", Thickness = 120, xc = 1500, yc = 1200 });
             Mdl_StairDef stair = new Mdl_StairDef { ID = 8, No = 1, Col71 = 71 };
             pd.m_StairDef.Add(stair);
             pd.m_LoadSeg.Add(new Mdl_LoadSeg { ID = 9, No = 1, SectID = 2, strParas1 = "5", stdFlrID = 1 });
 
+            // a decimal comma and the minus sign U+2212 of sv-SE must not reach the SQL text
+            CultureInfo cul = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("sv-SE");
             new Hi_DbModelWtInfo().CreateDatabaseInfo(Hi_TFilePath.ReturnFilePath(strPrj, EN_FILETYPE.FIL_CST), pd);
+            CultureInfo.CurrentCulture = cul;
             Hi_DbModelReadInfo rd = new Hi_DbModelReadInfo();
             rd.OpenDataBase(strPrj);
             rd.ReadDataBase();
@@ -312,7 +317,7 @@ namespace RevitData.Tests
             Assert.Equal(axis.GetGrid().Select(g => (g.ID, g.Jt1ID, g.Jt2ID, g.AxisID)), md.m_Grid.Select(g => (g.ID, g.Jt1ID, g.Jt2ID, g.AxisID)));
             Assert.Equal("", md.m_Axis.Single().Name);
             Assert.Equal("1,300,600", md.m_BeamSect.Single().ShapeVal);
-            Assert.Equal((50, 1.5f), (md.m_BeamSeg.Single().Ecc, md.m_BeamSeg.Single().Rotation));
+            Assert.Equal((-50, 1.5f), (md.m_BeamSeg.Single().Ecc, md.m_BeamSeg.Single().Rotation));
             Assert.Equal(("0,6000", 120, 1500f, ""), (md.m_Slab.Single().VertexX, md.m_Slab.Single().Thickness, md.m_Slab.Single().xc, md.m_Slab.Single().VertexY));
             Assert.Equal(71, md.m_StairDef.Single().Col71);
             Assert.Equal(("5", 1), (md.m_LoadSeg.Single().strParas1, md.m_LoadSeg.Single().stdFlrID));
