@@ -65,9 +65,9 @@ namespace RevitData
                     case 907:
                         beamLab.bIsRepBeam = true;
                         // Label 907 carries the description and section separated by a space; a
-                        // 907 text with no space throws on the [1] index.
+                        // 907 text with no space gives the description only.
                         beamLab.Descripe = strValue.Split(' ')[0];
-                        if (belabs[i] == 907)
+                        if (belabs[i] == 907 && strValue.Contains(' '))
                         {
                             beamLab.Section = strValue.Split(' ')[1];
                         }
@@ -112,9 +112,10 @@ namespace RevitData
 
                     case 300:
                         // Label 300 holds top and bottom bars as "up;down"; a text without ';'
-                        // throws on the [1] index.
+                        // gives the top bars only.
                         beamLab.LongRebarUp = strValue.Split(';')[0].Trim();
-                        beamLab.LongRebarDown = strValue.Split(';')[1].Trim();
+                        if (strValue.Contains(';'))
+                            beamLab.LongRebarDown = strValue.Split(';')[1].Trim();
                         break;
 
                     case 5:
@@ -362,9 +363,9 @@ namespace RevitData
                     int nBarIndex=-1;
                     for (int i = 0; i < m_AddDjBar.Count; i++)
                     {
-                        // A label matches the first hanger on the same beam whose distance is
-                        // within 1.0; the span number is not compared.
-                        if (nCBID == m_AddDjBar[i].nCBID && Math.Abs(dDis - m_AddDjBar[i].dDis)<1.0)
+                        // A label matches the first hanger on the same beam and span whose
+                        // distance is within 1.0.
+                        if (nCBID == m_AddDjBar[i].nCBID && nSpanNo == m_AddDjBar[i].nSpanNo && Math.Abs(dDis - m_AddDjBar[i].dDis)<1.0)
                         {
                             _AddDj = m_AddDjBar[i];
                             nBarIndex = i;
@@ -399,7 +400,7 @@ namespace RevitData
                     int nBarIndex = -1;
                     for (int i = 0; i < m_AddDjBar.Count; i++)
                     {
-                        if (nCBID == m_AddDjBar[i].nCBID && Math.Abs(dDis - m_AddDjBar[i].dDis) < 1.0)
+                        if (nCBID == m_AddDjBar[i].nCBID && nSpanNo == m_AddDjBar[i].nSpanNo && Math.Abs(dDis - m_AddDjBar[i].dDis) < 1.0)
                         {
                             _AddDj = m_AddDjBar[i];
                             nBarIndex = i;

@@ -375,9 +375,9 @@ namespace RevitData
                 {
                     eRebar.Dim = gViBarDims[nID];
                 }
-                // Fails with an exception when a marker has no number text, or when that text is
-                // not a plain integer, so one bad group stops the whole load.
-                Convert.ToInt32(eRebar.No.strValue);
+                // A marker with no number text, or one that is not a plain integer, still keeps
+                // its bar.
+                int.TryParse(eRebar.No.strValue, out _);
                 m_dSbNegRebar.Add(eRebar);
             }
         }
@@ -480,12 +480,12 @@ namespace RevitData
                         continue;
                     if (eCurvEnumor.Current.Cv.IsArc)
                     {
-                        // Each marker may have at most one arc and one non-arc curve on this
-                        // layer. A second one makes Dictionary.Add throw, unlike the negative-bar
-                        // loops, which keep the first.
-                        gViArcs.Add(nXdataSlabDrawing, eCurvEnumor.Current);
+                        // Each marker keeps its first arc and its first non-arc curve on this
+                        // layer, as the negative-bar loops keep the first.
+                        if (!gViArcs.ContainsKey(nXdataSlabDrawing))
+                            gViArcs.Add(nXdataSlabDrawing, eCurvEnumor.Current);
                     }
-                    else
+                    else if (!gViArrows.ContainsKey(nXdataSlabDrawing))
                     {
                         gViArrows.Add(nXdataSlabDrawing, eCurvEnumor.Current);
                     }
@@ -576,11 +576,12 @@ namespace RevitData
                         if (eTextEnumor.Current.strValue.Contains("("))
                         {
                             // Text containing "(" goes to the EccText slot and all other text to
-                            // Text. A second text of the same kind for one marker makes
-                            // Dictionary.Add throw.
-                            gViEccs.Add(nXdataSlabDrawing, eTextEnumor.Current);
+                            // Text. Of several texts of the same kind for one marker, the first
+                            // is kept.
+                            if (!gViEccs.ContainsKey(nXdataSlabDrawing))
+                                gViEccs.Add(nXdataSlabDrawing, eTextEnumor.Current);
                         }
-                        else
+                        else if (!gViTexts.ContainsKey(nXdataSlabDrawing))
                         {
                             gViTexts.Add(nXdataSlabDrawing, eTextEnumor.Current);
                         }

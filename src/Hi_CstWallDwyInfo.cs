@@ -925,8 +925,14 @@ namespace RevitData
         {
           List<Hi_DrawText> wbeamTextList = m_WbeamLabel[nWbeamID];
           wbLabel.Size = wbeamTextList[0];
-          wbLabel.HoopBar = wbeamTextList[1];
-          wbLabel.MainRebar = wbeamTextList[2];
+          if (wbeamTextList.Count > 1)
+          {
+            wbLabel.HoopBar = wbeamTextList[1];
+          }
+          if (wbeamTextList.Count > 2)
+          {
+            wbLabel.MainRebar = wbeamTextList[2];
+          }
           if (wbeamTextList.Count > 3)
           {
             // A fourth text containing "N" is stored as the waist bar. Any other fourth text is

@@ -68,8 +68,8 @@ namespace RevitData
         //板厚
         public double dThick()
         {
-            // Only the second token is read, so with "2 h=100(±0.000)" the eccentricity is still
-            // attached and the conversion fails; a single-token first line gives thickness 0.
+            // Only the second token is read, and an eccentricity attached to it, as in
+            // "2 h=100(±0.000)", is cut off; a single-token first line gives thickness 0.
             string[] strRtn = ReturnValueList()[0].Split(' ');
             if (strRtn.Length == 1)
             {
@@ -79,10 +79,12 @@ namespace RevitData
             {
                 //第一行最后为板厚，可能会和Z偏心数据连在一起，也可能会用空格分开
                 string v = strRtn[1].Replace(" ", "").ToLowerInvariant();
+                if (v.IndexOf("(") != -1)
+                    v = v.Substring(0, v.IndexOf("("));
                 int nIdx = v.IndexOf("h=");
                 // For "h=100" the index is 0 and the text after "h=" converts to 100; without "h="
                 // the index is -1 and the whole token is converted.
-                return Convert.ToDouble(v.Substring(nIdx + 2));
+                return Convert.ToDouble(nIdx == -1 ? v : v.Substring(nIdx + 2));
             }
         }
 

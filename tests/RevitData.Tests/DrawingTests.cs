@@ -86,6 +86,16 @@ namespace RevitData.Tests
             Assert.Equal(1500, dj.dDis);
             Assert.Equal(800, Assert.Single(info.ReturnAddHoopBar()).dDis);
             Assert.Single(info.ReturnBaseMap().ReturnAxis());
+
+            // a 907 text without section, a 300 text without ';', hangers at one distance in two spans
+            Open("beam2.json");
+            info = Hi_CstBeamDwyInfo.LoadBeamDwyInfo();
+            lab = info.ReturnBeamInfoComplete(6, 0);
+            Assert.Equal("KL2", lab.Name);
+            Assert.Equal("2C18", lab.LongRebarUp);
+            Assert.False(info.ReturnAddDjBar()[0].bHasLabel);
+            Assert.Equal("2C16", info.ReturnAddDjBar()[1].DjText.strValue);
+            Assert.Equal(5UL, info.ReturnAddDjBar()[1].DjLine.nObjID);
         }
 
         [Fact]
@@ -132,6 +142,10 @@ namespace RevitData.Tests
             Assert.Equal("LB1", pos.strNo());
             Assert.Equal(120, pos.dThick());
             Assert.Equal("(-0.050)", pos.EccZ());
+            // a bare thickness, and one written against the eccentricity
+            Func<string, double> thick = s => new Hi_SlabCstPosRebar { SText = new List<Hi_DrawText> { new Hi_DrawText { strValue = s } } }.dThick();
+            Assert.Equal(100, thick("LB2 100"));
+            Assert.Equal(100, thick("LB2 h=100(-0.050)"));
             Assert.Equal("C8@200", pos.BtnRebarX());
             Assert.Equal("C8@200", pos.BtnRebarY());
             Assert.Equal(1, info.ReturnSlabPosRebarLnNum());
@@ -157,6 +171,8 @@ namespace RevitData.Tests
             Assert.Equal(31, ln.nID);
             Assert.Equal("C8@150", ln.Text.strValue);
             Assert.Equal(1UL, ln.RebarLine.nObjID);
+            // a second bar text is passed over; a top-bar number that is not an integer keeps its bar
+            Assert.Equal("2A", info.ReturnSlabNegRebar(0).No.strValue);
         }
 
         [Fact]
@@ -184,6 +200,8 @@ namespace RevitData.Tests
             Assert.Equal("200x500", beam.Size.strValue);
             Assert.Equal("C8@100(2)", beam.HoopBar.strValue);
             Assert.Equal("4C18", beam.MainRebar.strValue);
+            // a wall beam with its size text only
+            Assert.Equal("200x400", info.ReturnWbeamLabel(6).Size.strValue);
 
             // a wall-beam table text makes a table row with no name cell
             Hi_EdgeMTable table = info.ReturnEdgeMTable("GBZ1");
