@@ -30,8 +30,14 @@ namespace RevitData
                 pDbModelReadInfo.OpenDataBase(Hi_LoadRcData.m_CurYJKPath);
                 // Table 2 holds the floor records; the database is closed before the LINQ search
                 // because ReturnData keeps the read rows in memory.
-                pDbModelReadInfo.ReadTable(2);//读取楼层数据
-                pDbModelReadInfo.CloseDataBase();
+                try
+                {
+                    pDbModelReadInfo.ReadTable(2);//读取楼层数据
+                }
+                finally
+                {
+                    pDbModelReadInfo.CloseDataBase();
+                }
                 Mdl_Floor mdl_floor = pDbModelReadInfo.ReturnData().m_Floor.
                     FirstOrDefault(e => e.No.Equals(nFlrIdx + 1));
                 if (mdl_floor != null)
@@ -165,7 +171,16 @@ namespace RevitData
                 return false;
             Hi_DbReadInfo pDbReadInfo = new Hi_DbCstPcSlabReadInfo();
             pDbReadInfo.OpenDataBase(Hi_LoadRcData.m_CurYJKPath);
-            pDbReadInfo.ReadDataBase();
+            // The read rows stay in memory, so the database is closed before the slabs are built.
+            try
+            {
+                pDbReadInfo.ReadDataBase();
+            }
+            finally
+            {
+                //清理
+                pDbReadInfo.CloseDataBase();
+            }
             Hi_DbCstPcSlabData pSlabData = pDbReadInfo.ReturnDtlRcPcSlab();
             foreach (PrecastSlabDef psiPcSlab in pSlabData.m_PcSlabDef)
             {
@@ -202,8 +217,6 @@ namespace RevitData
                     m_PsRoom.Add(pcSlab);
                 }
             }
-            //清理
-			pDbReadInfo.CloseDataBase();
             return true;
         }
         //现浇梁

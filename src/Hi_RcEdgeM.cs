@@ -237,7 +237,7 @@ namespace RevitData
 
         public int SetFormatLabel(EnumRcWallBeamLabel enumWb, string strText)
         {
-            RevitMiddle.Hi_DtlRcCntEdgeM.RcCntEdgeMNum(m_FlrNo - 1);
+            RevitMiddle.Hi_DtlRcWallBeam.RcWallBeamNum(m_FlrNo - 1);
             RevitMiddle.Hi_DtlRcWallBeam.LoadRcWallBeam(m_Index);
 
             return RevitMiddle.Hi_DtlRcWallBeam.SetLabelString((int)enumWb, strText);
@@ -342,7 +342,7 @@ namespace RevitData
         /// </summary>
         public int SetHoriBar(string strText)
         {
-            RevitMiddle.Hi_DtlRcCntEdgeM.RcCntEdgeMNum(m_FlrNo - 1);
+            RevitMiddle.Hi_DtlRcWallBody.RcWallBodyNum(m_FlrNo - 1);
             RevitMiddle.Hi_DtlRcWallBody.LoadRcWallBody(m_Index);
 
             return RevitMiddle.Hi_DtlRcWallBody.SetHoriBar(strText);
@@ -354,7 +354,7 @@ namespace RevitData
 
         public int SetHoriBarOS(string strText)
         {
-            RevitMiddle.Hi_DtlRcCntEdgeM.RcCntEdgeMNum(m_FlrNo - 1);
+            RevitMiddle.Hi_DtlRcWallBody.RcWallBodyNum(m_FlrNo - 1);
             RevitMiddle.Hi_DtlRcWallBody.LoadRcWallBody(m_Index);
 
             return RevitMiddle.Hi_DtlRcWallBody.SetHoriBarOS(strText);
@@ -366,7 +366,7 @@ namespace RevitData
 
         public int SetHoriBarIS(string strText)
         {
-            RevitMiddle.Hi_DtlRcCntEdgeM.RcCntEdgeMNum(m_FlrNo - 1);
+            RevitMiddle.Hi_DtlRcWallBody.RcWallBodyNum(m_FlrNo - 1);
             RevitMiddle.Hi_DtlRcWallBody.LoadRcWallBody(m_Index);
 
             return RevitMiddle.Hi_DtlRcWallBody.SetHoriBarIS(strText);
@@ -378,7 +378,7 @@ namespace RevitData
 
         public int SetHoriBarIn(string strText)
         {
-            RevitMiddle.Hi_DtlRcCntEdgeM.RcCntEdgeMNum(m_FlrNo - 1);
+            RevitMiddle.Hi_DtlRcWallBody.RcWallBodyNum(m_FlrNo - 1);
             RevitMiddle.Hi_DtlRcWallBody.LoadRcWallBody(m_Index);
 
             return RevitMiddle.Hi_DtlRcWallBody.SetHoriBarIn(strText);
@@ -390,7 +390,7 @@ namespace RevitData
 
         public int SetVertBar(string strText)
         {
-            RevitMiddle.Hi_DtlRcCntEdgeM.RcCntEdgeMNum(m_FlrNo - 1);
+            RevitMiddle.Hi_DtlRcWallBody.RcWallBodyNum(m_FlrNo - 1);
             RevitMiddle.Hi_DtlRcWallBody.LoadRcWallBody(m_Index);
 
             return RevitMiddle.Hi_DtlRcWallBody.SetVertBar(strText);
@@ -400,7 +400,7 @@ namespace RevitData
 
         public int SetVertBarOS(string strText)
         {
-            RevitMiddle.Hi_DtlRcCntEdgeM.RcCntEdgeMNum(m_FlrNo - 1);
+            RevitMiddle.Hi_DtlRcWallBody.RcWallBodyNum(m_FlrNo - 1);
             RevitMiddle.Hi_DtlRcWallBody.LoadRcWallBody(m_Index);
 
             return RevitMiddle.Hi_DtlRcWallBody.SetVertBarOS(strText);
@@ -410,7 +410,7 @@ namespace RevitData
 
         public int SetVertBarIS(string strText)
         {
-            RevitMiddle.Hi_DtlRcCntEdgeM.RcCntEdgeMNum(m_FlrNo - 1);
+            RevitMiddle.Hi_DtlRcWallBody.RcWallBodyNum(m_FlrNo - 1);
             RevitMiddle.Hi_DtlRcWallBody.LoadRcWallBody(m_Index);
 
             return RevitMiddle.Hi_DtlRcWallBody.SetVertBarIS(strText);
@@ -421,7 +421,7 @@ namespace RevitData
 
         public int SetVertBarIn(string strText)
         {
-            RevitMiddle.Hi_DtlRcCntEdgeM.RcCntEdgeMNum(m_FlrNo - 1);
+            RevitMiddle.Hi_DtlRcWallBody.RcWallBodyNum(m_FlrNo - 1);
             RevitMiddle.Hi_DtlRcWallBody.LoadRcWallBody(m_Index);
 
             return RevitMiddle.Hi_DtlRcWallBody.SetVertBarIn(strText);
@@ -432,7 +432,7 @@ namespace RevitData
 
         public int SetTieBar(string strText)
         {
-            RevitMiddle.Hi_DtlRcCntEdgeM.RcCntEdgeMNum(m_FlrNo - 1);
+            RevitMiddle.Hi_DtlRcWallBody.RcWallBodyNum(m_FlrNo - 1);
             RevitMiddle.Hi_DtlRcWallBody.LoadRcWallBody(m_Index);
 
             return RevitMiddle.Hi_DtlRcWallBody.SetTieBar(strText);
@@ -445,7 +445,7 @@ namespace RevitData
         /// </summary>
         public int SetTieBarType(int nType)
         {
-            RevitMiddle.Hi_DtlRcCntEdgeM.RcCntEdgeMNum(m_FlrNo - 1);
+            RevitMiddle.Hi_DtlRcWallBody.RcWallBodyNum(m_FlrNo - 1);
             RevitMiddle.Hi_DtlRcWallBody.LoadRcWallBody(m_Index);
 
             return RevitMiddle.Hi_DtlRcWallBody.SetTieBarType(nType);
@@ -455,7 +455,7 @@ namespace RevitData
 
         public int SetNumRow(int nNumRow)
         {
-            RevitMiddle.Hi_DtlRcCntEdgeM.RcCntEdgeMNum(m_FlrNo - 1);
+            RevitMiddle.Hi_DtlRcWallBody.RcWallBodyNum(m_FlrNo - 1);
             RevitMiddle.Hi_DtlRcWallBody.LoadRcWallBody(m_Index);
 
             return RevitMiddle.Hi_DtlRcWallBody.SetNumRow(nNumRow);

@@ -442,9 +442,9 @@ namespace RevitData
         }
 
         /// <summary>
-        /// Each member column is built and linked back to this group. Calling ReLoad again without
-        /// clearing the dictionary throws on the first repeated ID, and a duplicate ID from the
-        /// engine throws the same way. Each column load reuses the engine's shared detail state, so
+        /// Each member column is built and linked back to this group. The dictionary is cleared
+        /// first so a reload replaces its columns; a duplicate ID from the engine still throws on
+        /// Add. Each column load reuses the engine's shared detail state, so
         /// the groove values are read last through their own call.
         /// </summary>
         public void ReLoad()
@@ -457,6 +457,7 @@ namespace RevitData
             Hi_DtlRcPcColumn.PcColumnIDs(pcColumnIDs);
 
             m_PcColumnIDs = new List<int>(pcColumnIDs);
+            m_dPcColumn.Clear();
             foreach (int nId in PcColumnIDs())
             {
                 Hi_PcColumn column = Hi_PcColumn.LoadPcColumn(m_FlrNo - 1, nId);

@@ -107,6 +107,8 @@ namespace RevitData.Tests
             Hi_PcColumn pc = flr.ReturnPcColumnByID(4);
             Assert.Equal(new[] { 21 }, pc.CrossColIDs());
             Assert.Equal(2700, pc.LevelPcT());
+            // a second load of the group replaces its columns
+            flr.ReturnRcPcColumn(0).ReLoad();
             Assert.Equal(50, flr.ReturnRcPcColumn(0).GrooveWidth());
 
             Assert.True(flr.LoadRcPcWallData());
