@@ -175,8 +175,8 @@ namespace RevitData
             {
                 if(i == 9)
                 {
-                    // Finds the first digit in the engine text. If there is none, idigtstart stays
-                    // -1 and the Substring below throws when the type list is not empty.
+                    // Finds the first digit in the engine text. If there is none, idigtstart is set
+                    // to the end of the text, so nothing of it is kept.
                     int idigtstart = -1;
                     string strtext = Hi_DtlRcBeamSpan.FormatLabel(i);
                     char[] split_Char = strtext.ToCharArray();
@@ -187,6 +187,8 @@ namespace RevitData
                             idigtstart = j;
                         }
                     }
+                    if (idigtstart == -1)
+                        idigtstart = strtext.Length;
                     if (m_TypeList.Count != 0)
                     {
                         // Joins the type name, the engine text from its first digit on, and the

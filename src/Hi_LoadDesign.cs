@@ -400,9 +400,11 @@ namespace RevitData{
 			    return false;
 		    }
 		    List<int> lstSpreID = m_ColumnJmToSpreNo[nJmNo];
-		    // The base object is the one stored in m_DesColumns. Merge changes it in place, so a
-		    // repeated query merges into data that has already been merged.
+		    // Merge changes its base in place, so with several sections the base is the first
+		    // section loaded afresh, and the object stored in m_DesColumns stays as it was.
 		    ReturnColumnForceBySpreID(lstSpreID[0], ref desColumn);
+		    if (lstSpreID.Count > 1)
+			    desColumn = Hi_DesColumn.LoadDesColumn(desColumn.ReturnColumnAs().nFlr, lstSpreID[0]);
 		    for (int i = 1; i < lstSpreID.Count; i++){
 			    // If a section ID is missing, the empty new object goes to Merge. Merge then reads
 			    // its null arrays and can throw.

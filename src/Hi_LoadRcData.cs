@@ -103,9 +103,11 @@ namespace RevitData
         }
         public Hi_ColSpan FindColSpanByColSegGeo(Mi_XYZ ptColMid, Mi_Devi Devi)
         {
+            // With no tolerance given, each column's own section sets it.
+            bool bNoDevi = Devi == null;
             foreach (var pCol in m_ColSpan)
             {
-                if (Devi == null)
+                if (bNoDevi)
                     Devi = new Mi_Devi((pCol.B() + pCol.H()) * 0.5, 0.000001);
                 // Z bounds are exclusive; a point exactly at LevelB minus the tolerance is
                 // rejected.

@@ -64,13 +64,15 @@ namespace RevitData
                 }
             }
 
-            // If the description contains no digit, nFirstDigit stays -1 and Substring throws. For
-            // example, "KL12(3)" gives the type name "KL".
+            // If the description contains no digit, the type name is all of it. For example,
+            // "KL12(3)" gives the type name "KL".
+            if( nFirstDigit == -1 )
+                nFirstDigit = m_DescName.Length;
             String strBeamTypeName = m_DescName.Substring(0, nFirstDigit);
 
             if (File.Exists(m_path))
             {
-                StreamReader sr = new StreamReader(m_path);
+                using StreamReader sr = new StreamReader(m_path);
                 while(!sr.EndOfStream)
                 {
                     String[] column = sr.ReadLine().Split( ' ' );
@@ -95,17 +97,18 @@ namespace RevitData
             }
 
             m_dCntBeam.Clear();
+            String strDescName = m_DescName;
             
             foreach( int nID in CntBeamIDs() )
             {
                 Hi_CntBeam cntBeam = Hi_CntBeam.LoadCntBeam( m_FlrNo - 1, m_Index, nID, mapDescName, m_DescName );
 
                 // When a name map is loaded, each beam renames the group as its own Name followed
-                // by the digits-onward part of the description. The last beam in the loop wins,
-                // and the result is cut before "(" to form m_Name.
+                // by the digits-onward part of the original description. The last beam in the loop
+                // wins, and the result is cut before "(" to form m_Name.
                 if( mapDescName.Count != 0 )
                 {
-                    m_DescName = cntBeam.Name + m_DescName.Substring( nFirstDigit, m_DescName.Count() - nFirstDigit );
+                    m_DescName = cntBeam.Name + strDescName.Substring( nFirstDigit, strDescName.Count() - nFirstDigit );
                 }
                
                 if( m_DescName.Contains( "(" ) )

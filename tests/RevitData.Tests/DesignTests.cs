@@ -130,6 +130,9 @@ namespace RevitData.Tests
             Assert.Equal(new float[] { 70, 5, 10 }, new[] { spc.fpj[0, 0], spc.fpj[0, 1], spc.fpj[0, 2] });
             Assert.True(column.HasLimit());
             Assert.True(design.dsnComNeedDesign(En_DesElemType.EN_DESCOLUMN, 7));
+            // the first section keeps its own results
+            Assert.True(design.ReturnColumnForceBySpreID(201, ref column));
+            Assert.Equal(0.8f, column.ReturnColumnAs().Asc);
         }
 
         [Fact]

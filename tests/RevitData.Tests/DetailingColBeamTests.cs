@@ -73,6 +73,8 @@ namespace RevitData.Tests
 
             Assert.Equal(2, prj.NumColSpan());
             Assert.Equal(3000, prj.FindColSpanByColSegGeo(new Mi_XYZ(0, 0, 4500)).LevelB());
+            // the upper span's own (500 + 1100) / 2 tolerance, not the first span's 500
+            Assert.Equal(3000, prj.FindColSpanByColSegGeo(new Mi_XYZ(700, 0, 4500)).LevelB());
         }
 
         [Fact]
@@ -115,10 +117,13 @@ namespace RevitData.Tests
             Hi_RcCntBeam.SetPath(strMap);
             try
             {
+                // two beams: each renames the group from the original description
                 Hi_RcCntBeam rc = Hi_RcCntBeam.LoadRcCntBeam(0, 0);
                 Assert.Equal("WKL1", rc.Name());
                 Assert.Equal("WKL1(2)", rc.Name(false));
                 Assert.Equal("WKL1(2)", rc.CntBeamByID(5).BeamSpanAt(0).FormatLabel(ENUM_RCBEAMLABEL.KBLBNAME));
+                // beam 6's label holds no digit
+                Assert.Equal("WKL(2)", rc.CntBeamByID(6).BeamSpanAt(0).FormatLabel(ENUM_RCBEAMLABEL.KBLBNAME));
             }
             finally
             {
