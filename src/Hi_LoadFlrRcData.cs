@@ -253,6 +253,7 @@ namespace RevitData
         public Hi_BeamSpan FindBeamSpanBySegGeo(Mi_Curve cvBeam, Mi_Devi Devi)
         {
             Mi_XYZ ptColMid = cvBeam.PointAt3D(0.5);
+            bool bNoDevi = Devi == null;
             for (int i = 0; i < NumRcCntBeam(); ++i)
             {
                 Hi_RcCntBeam rcCntBeam = ReturnRcCntBeam(i);
@@ -262,10 +263,9 @@ namespace RevitData
                     for (int j = 0; j < cntBeam.NumSpan(); ++j)
                     {
                         Hi_BeamSpan beamSpan = cntBeam.BeamSpanAt(j);
-                        // With no tolerance given, the first span's width B sets the distance
-                        // tolerance, and it is then reused for every later span, not recomputed
-                        // per span.
-                        if (Devi == null)
+                        // With no tolerance given, each span's own width B sets the distance
+                        // tolerance.
+                        if (bNoDevi)
                             Devi = new Mi_Devi(beamSpan.B(), 0.000001);
 						//首先线在线上
                         if (beamSpan.Curve(false).PtOn3D(ptColMid, Devi))
@@ -450,13 +450,14 @@ namespace RevitData
         public Hi_WallBody FindWallbodyByGeo(Mi_Curve cvWallBody, Mi_Devi Devi)
         {
             Mi_XYZ ptWallBodyMid = cvWallBody.PointAt3D(0.5);
+            bool bNoDevi = Devi == null;
             for (int i = 0; i < NumRcWallBodyNum(); ++i)
             {
                 foreach (Hi_WallBody wb in ReturnRcWallBody(i).WallBody())
                 {
-                    // As with beams, the first wall body's thickness B becomes the tolerance for
-                    // all the rest when none is passed.
-                    if (Devi == null)
+                    // As with beams, each wall body's own thickness B is the tolerance when none
+                    // is passed.
+                    if (bNoDevi)
                         Devi = new Mi_Devi(wb.B(), 0.000001);
                     // The same Devi serves both the on-line and parallel tests here, unlike the
                     // beam search which uses 0.01 for the angle part.
@@ -488,11 +489,12 @@ namespace RevitData
         public Hi_WallBeam FindWallbeamByGeo(Mi_Curve cvWallBeam, Mi_Devi Devi)
         {
             Mi_XYZ ptWallBeamMid = cvWallBeam.PointAt3D(0.5);
+            bool bNoDevi = Devi == null;
             for (int i = 0; i < NumRcWallBeamNum(); ++i)
             {
                 foreach (Hi_WallBeam wb in ReturnRcWallBeam(i).WallBeam())
                 {
-                    if (Devi == null)
+                    if (bNoDevi)
                         Devi = new Mi_Devi(wb.B(), 0.000001);
                     if (wb.Curve().PtOn(ptWallBeamMid, Devi) &&	wb.Curve().IsParallelTo(cvWallBeam, Devi))
                         return wb;
@@ -512,6 +514,7 @@ namespace RevitData
         }
         public Hi_ColSpan FindBKZBySegGeo(Mi_XYZ pt, Mi_Devi Devi)
         {
+            bool bNoDevi = Devi == null;
             foreach (var rcBkz in m_RcBKZ)
             {
                 foreach (int cntColId in rcBkz.CntColIDs())
@@ -520,7 +523,7 @@ namespace RevitData
                     for (int i = 0; i < cntCol.NumSpan(); i++)
                     {
                         var col = cntCol.ColSpanAt(i);
-                        if (Devi == null)
+                        if (bNoDevi)
                             Devi = new Mi_Devi((col.B()+col.H())*0.5, 0.000001);
                         if (pt.Equal2D(col.BasePoint(), Devi.A()))
                             return col;

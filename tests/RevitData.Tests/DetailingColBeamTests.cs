@@ -106,6 +106,8 @@ namespace RevitData.Tests
             Assert.Equal(9000, span.MarkPos(0, 0.5).X);
             Assert.Equal("3C25", cntBeam.BeamSpanAt(0).FormatLabel(ENUM_RCBEAMLABEL.KBLBMB_LT));
             Assert.Same(span, flr.FindBeamSpanBySegGeo(span.Curve()));
+            // with no tolerance given, beam 6's span is found within its own width 600, not the first span's 250
+            Assert.Same(rc.CntBeamByID(6).BeamSpanAt(0), flr.FindBeamSpanBySegGeo(new Mi_Line(new Mi_XYZ(0, 6300, 3000), new Mi_XYZ(6000, 6300, 3000))));
         }
 
         [Fact]
