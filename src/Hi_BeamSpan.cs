@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Collections.Generic;
-using dtlGeo;
 using RevitMiddle;
 using RevitGeo;
 

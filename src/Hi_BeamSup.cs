@@ -1,5 +1,4 @@
 using RevitGeo;
-using dtlGeo;
 using RevitMiddle;
 
 namespace RevitData

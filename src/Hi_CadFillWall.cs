@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using YJKDatadll;
-using TFINIDAT;
 
 using RevitMiddle;
 using RevitData;

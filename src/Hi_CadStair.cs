@@ -1,5 +1,4 @@
 using YJKDatadll;
-using TFINIDAT;
 
 using RevitMiddle;
 using RevitTool;

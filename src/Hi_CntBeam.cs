@@ -1,7 +1,6 @@
 using RevitMiddle;
 using System.Collections.Generic;
 using dtlData;
-using dtlGeo;
 using RevitGeo;
 
 namespace RevitData

@@ -1,6 +1,5 @@
 using RevitMiddle;
 using RevitGeo;
-using RevitTG.DtlData;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using RevitTool;
 
-using RevitTGGEO;
 
 
 namespace RevitData

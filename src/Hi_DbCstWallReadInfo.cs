@@ -3,7 +3,6 @@ using RevitTool;
 using System;
 using System.Data;
 using System.Data.SQLite;
-using System.Data.SqlClient;
 
 namespace RevitData
 {

@@ -2,11 +2,9 @@ using System;
 
 using System.Globalization;
 using System.IO;
-using RevitTGGEO;
 using System.Data.SQLite;
 using System.Data.Common;
 using RevitMiddle;
-using RevitTGDtlData;
 
 namespace RevitData
 {

@@ -1,8 +1,4 @@
 using System;
-using RevitTGGEO;
-using RevitTGDtlData;
-using YJK;
-using RevitTGYJKData;
 
 namespace RevitData
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using RevitTGDtlData;
 using RevitMiddle;
 
 namespace RevitData

@@ -5,7 +5,6 @@ using System.Linq;
 using RevitMiddle;
 using RevitTool;
 using RevitGeo;
-using TFINIDAT;
 
 
 namespace RevitData

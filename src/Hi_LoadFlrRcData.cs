@@ -7,7 +7,6 @@ using RevitGeo;
 using RevitMiddle;
 using RevitTool;
 
-using RevitTGCST;
 
 namespace RevitData
 { 

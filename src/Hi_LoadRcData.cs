@@ -6,7 +6,6 @@ using RevitGeo;
 using RevitMiddle;
 using RevitTool;
 
-using RevitTGCST;
 
 namespace RevitData
 {   

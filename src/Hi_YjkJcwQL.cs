@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using RevitGeo;
 using RevitMiddle;
-using RevitTGDtlData;
 namespace RevitData
 {
     /// <summary>
