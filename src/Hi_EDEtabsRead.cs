@@ -641,12 +641,12 @@ namespace RevitData
         /// </summary>
         private List<string> FindValues(List<string> strList, string Target, int cNum)
         {
-            int nNum = strList.IndexOf(Target);
-            if (nNum == -1)
+            int nIdx = strList.IndexOf(Target);
+            if (nIdx == -1)
             {
                 return null;
             }
-            return strList.GetRange(nNum + 1, cNum);
+            return strList.GetRange(nIdx + 1, cNum);
         }
 
         /// <summary>

@@ -163,9 +163,9 @@ namespace RevitData
                     if (strs[0].Substring(0, 1) == "S")
                     {
                         MIDAS_SECTION ent = new MIDAS_SECTION();
-                        string[] E1 = strs[0].Split('=');
-                        string E2 = E1[1].Replace(" ", "");
-                        ent.No = Convert.ToInt32(E2);
+                        string[] strsNo = strs[0].Split('=');
+                        string strNo = strsNo[1].Replace(" ", "");
+                        ent.No = Convert.ToInt32(strNo);
                         ent.Kind = strs[1];
                         ent.Name = strs[2];
                         ent.Type = strs[11];

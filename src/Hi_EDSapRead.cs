@@ -485,27 +485,27 @@ namespace RevitData
         }
         string FindValueString(List<string> strList, string Target)
         {
-            List<string> lstHaha = FindValues(strList, Target, 1);
-            if (lstHaha == null)
+            List<string> lstValues = FindValues(strList, Target, 1);
+            if (lstValues == null)
                 return "";
             else
-                return lstHaha[0];
+                return lstValues[0];
         }
         double FindValueDouble(List<string> strList, string Target)
         {
-            List<string> lstHaha = FindValues(strList, Target, 1);
-            if (lstHaha == null)
+            List<string> lstValues = FindValues(strList, Target, 1);
+            if (lstValues == null)
                 return 0;
             else
-                return Convert.ToDouble(lstHaha[0], CultureInfo.InvariantCulture);
+                return Convert.ToDouble(lstValues[0], CultureInfo.InvariantCulture);
         }
         int FindValueInt(List<string> strList, string Target)
         {
-            List<string> lstHaha = FindValues(strList, Target, 1);
-            if (lstHaha == null)
+            List<string> lstValues = FindValues(strList, Target, 1);
+            if (lstValues == null)
                 return 0;
             else
-                return Convert.ToInt32(lstHaha[0]);
+                return Convert.ToInt32(lstValues[0]);
         }
 
         #endregion

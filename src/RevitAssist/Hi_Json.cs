@@ -80,8 +80,8 @@ namespace RevitAssist
                 var jts = jt.Children();
                 foreach (JToken jtss in jts)
                 {
-                    Hi_JsonData subDatas = ReadInfoFromJToken(jtss);  
-                    _Data.subDatas.Add(subDatas);
+                    Hi_JsonData subData = ReadInfoFromJToken(jtss);  
+                    _Data.subDatas.Add(subData);
                 }
             }
 
@@ -91,11 +91,11 @@ namespace RevitAssist
                 _Data.Type = "JObject";
                 foreach (JProperty jta in jobj.Properties())
                 {
-                    Hi_JsonData subDatas = ReadInfoFromJToken(jta.Value);
+                    Hi_JsonData subData = ReadInfoFromJToken(jta.Value);
                     // The name is set after the recursive call, so it overwrites whatever name the
                     // child set from its own parent property.
-                    subDatas.Name = jta.Name;
-                    _Data.subDatas.Add(subDatas);
+                    subData.Name = jta.Name;
+                    _Data.subDatas.Add(subData);
                 }
             }
 
@@ -105,8 +105,8 @@ namespace RevitAssist
                 _Data.Type = "JArray";
                 foreach (JToken jtl in jarray)
                 {
-                    Hi_JsonData subDatas = ReadInfoFromJToken(jtl);
-                    _Data.subDatas.Add(subDatas);
+                    Hi_JsonData subData = ReadInfoFromJToken(jtl);
+                    _Data.subDatas.Add(subData);
                 }
             }
 

@@ -71,8 +71,8 @@ namespace RevitGeo
         /// </summary>
         internal double Distance3D(Mi_XYZ p)
         {
-            double dx = Distance2D(p);
-            return Math.Sqrt(dx * dx + (p.Z - Z) * (p.Z - Z));
+            double d2D = Distance2D(p);
+            return Math.Sqrt(d2D * d2D + (p.Z - Z) * (p.Z - Z));
         }
 
         public bool Equal2D(Mi_XYZ p, double tol)
