@@ -105,8 +105,7 @@ namespace RevitData
                             {
                                 break;
                             }
-                            int nn = Convert.ToInt32(strs[4 + ii]);
-                            ent.ptList.Add(nn);
+                            ent.ptList.Add(Convert.ToInt32(strs[4 + ii]));
                         }
                     }
 
@@ -148,8 +147,7 @@ namespace RevitData
                         if (!strs[ii].Replace(" ", "").Equals(""))
                         {
                             // Values are in metres and stored in millimetres, so 0.3 becomes 300.
-                            double nn = Convert.ToDouble(strs[ii], CultureInfo.InvariantCulture) * 1000;
-                            ent.SizeList.Add(nn);
+                            ent.SizeList.Add(Convert.ToDouble(strs[ii], CultureInfo.InvariantCulture) * 1000);
                         }
                     }
 
@@ -164,8 +162,7 @@ namespace RevitData
                     {
                         MIDAS_SECTION ent = new MIDAS_SECTION();
                         string[] strsNo = strs[0].Split('=');
-                        string strNo = strsNo[1].Replace(" ", "");
-                        ent.No = Convert.ToInt32(strNo);
+                        ent.No = Convert.ToInt32(strsNo[1].Replace(" ", ""));
                         ent.Kind = strs[1];
                         ent.Name = strs[2];
                         ent.Type = strs[11];
@@ -273,8 +270,7 @@ namespace RevitData
         List<string> DividString(string strLine)
         {
             // Splits on commas and removes every space inside each field, not only at the ends.
-            List<string> st = ((string[])strLine.Split(',')).ToList().ConvertAll<string>(e => { return e.Replace(" ", ""); });
-            return st;
+            return strLine.Split(',').ToList().ConvertAll<string>(e => { return e.Replace(" ", ""); });
         }
     }
 
