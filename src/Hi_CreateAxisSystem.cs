@@ -222,18 +222,18 @@ namespace RevitData
                         gd.Jt2ID = ni1Jt[i];
                     }
                 }
-                bool b = false;
+                bool bExist = false;
                 // Drops a grid whose ordered joint pair is already present. A reversed pair on an
                 // arc grid is not treated as a duplicate.
                 foreach (Mdl_Grid gd2 in m_Grid)
                 {
                     if (gd2.Jt1ID == gd.Jt1ID && gd2.Jt2ID == gd.Jt2ID)
                     {
-                        b = true;
+                        bExist = true;
                         break;
                     }
                 }
-                if (!b)
+                if (!bExist)
                     m_Grid.Add(gd);
             }
 

@@ -54,9 +54,9 @@ namespace RevitData
         /// </summary>
         public override void ReadDataBase()
         {
-            for (int icol = 0; icol < 5; icol++)
+            for (int i = 0; i < 5; i++)
             {
-                ReadTable(icol);
+                ReadTable(i);
             }
         }
 

@@ -80,17 +80,17 @@ namespace RevitData
         {
             m_Comm.CommandText = "SELECT * FROM tblJCBar3d";
             m_Comm.CommandType = System.Data.CommandType.Text;
-            using (System.Data.IDataReader odar = m_Comm.ExecuteReader())
+            using (System.Data.IDataReader dr = m_Comm.ExecuteReader())
             {
-                while (odar.Read())
+                while (dr.Read())
                 {
                     Hi_JCRaber jr = new Hi_JCRaber();
-                    jr.ID = Convert.ToInt32(odar["ID"]);
-                    jr.nOwnerID = Convert.ToInt32(odar["nOwnerID"]);
-                    jr.nKind = Convert.ToInt32(odar["nKind"]);
-                    string[] strPtX = Convert.ToString(odar["PolyX"]).Split(',');
-                    string[] strPtY = Convert.ToString(odar["PolyY"]).Split(',');
-                    string[] strPtZ = Convert.ToString(odar["PolyZ"]).Split(',');
+                    jr.ID = Convert.ToInt32(dr["ID"]);
+                    jr.nOwnerID = Convert.ToInt32(dr["nOwnerID"]);
+                    jr.nKind = Convert.ToInt32(dr["nKind"]);
+                    string[] strPtX = Convert.ToString(dr["PolyX"]).Split(',');
+                    string[] strPtY = Convert.ToString(dr["PolyY"]).Split(',');
+                    string[] strPtZ = Convert.ToString(dr["PolyZ"]).Split(',');
                     // The loop stops one short of the split count. With a trailing comma, "1,2,3,"
                     // splits into 4 parts and yields 3 points. The Y and Z arrays must be at least
                     // as long as X, or indexing throws.
@@ -99,7 +99,7 @@ namespace RevitData
                         Mi_XYZ pt = new RevitGeo.Mi_XYZ(Convert.ToDouble(strPtX[i]), Convert.ToDouble(strPtY[i]), Convert.ToDouble(strPtZ[i]));
                         jr.Mipts.Add(pt);
                     }
-                    jr.BarSpec = Convert.ToString(odar["BarSpec"]);
+                    jr.BarSpec = Convert.ToString(dr["BarSpec"]);
                     //根据类型分类
                     if (jr.nKind == (int)EN_ELETYPE_JC.ENUM_JC_DJ)
                     {

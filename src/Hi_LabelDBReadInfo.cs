@@ -12,11 +12,11 @@ namespace RevitData
 		// 数据库信息
 		private Hi_LabelDBData m_Db = new Hi_LabelDBData();
 
-		public override void OpenDataBase(string strNorratroPath)
+		public override void OpenDataBase(string strYjkPath)
 		{
 			// The given path is mapped to the database file through the EN_JCCAD_DB file type
 			// before it is opened.
-			string strYdbPath = Hi_TFilePath.ReturnFilePath(strNorratroPath, EN_FILETYPE.EN_JCCAD_DB);
+			string strYdbPath = Hi_TFilePath.ReturnFilePath(strYjkPath, EN_FILETYPE.EN_JCCAD_DB);
 
 			OpenDataBaseFromYdb(strYdbPath);
 		}
@@ -284,10 +284,10 @@ namespace RevitData
 			{
 				while (rd.Read())
 				{
-					string dName = Convert.ToString(rd["name"]);
+					string strName = Convert.ToString(rd["name"]);
 					// The test is case-sensitive, so a name with "ll" in lowercase counts as a
 					// non-LL beam.
-					if (!dName.Contains("LL"))
+					if (!strName.Contains("LL"))
 					{
 						try
 						{
@@ -318,8 +318,8 @@ namespace RevitData
 			{
 				while (rd.Read())
 				{
-					string dName = Convert.ToString(rd["name"]);
-					if (dName.Contains("LL"))
+					string strName = Convert.ToString(rd["name"]);
+					if (strName.Contains("LL"))
 					{
 						try
 						{
