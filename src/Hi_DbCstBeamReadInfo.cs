@@ -56,47 +56,47 @@ namespace RevitData
         {
             switch (nTableIdx)
             {
-                case 0:
+                case (int)ENUM_DBCSTBEAM.TABLE_RBPARA:
                     //RcBeam 表   //根据表名，读取需要信息，并根据需求实例化
                     ReadDbRbParaInfo();
                     break;
-                case 1:
+                case (int)ENUM_DBCSTBEAM.TABLE_FLOOR:
                     //楼层表   //根据表名，读取需要信息，并根据需求实例化
                     ReadDbFloorInfo();
                     break;
-                case 2:
+                case (int)ENUM_DBCSTBEAM.TABLE_REINFLOOR:
                     //配筋层表   //根据表名，读取需要信息，并根据需求实例化
                     ReadDbReinFloorInfo();
                     break;
-                case 3:
+                case (int)ENUM_DBCSTBEAM.TABLE_SEGINFO:
                     //段信息表   //根据表名，读取需要信息，并根据需求实例化
                     ReadDbSegInfo();
                     break;
-                case 4:
+                case (int)ENUM_DBCSTBEAM.TABLE_CNTBEAM:
                     //连续梁表   //根据表名，读取需要信息，并根据需求实例化
                     ReadDbCntBeamInfo();
                     break;
-                case 5:
+                case (int)ENUM_DBCSTBEAM.TABLE_RCCB:
                     //跨定义表   //根据表名，读取需要信息，并根据需求实例化
                     ReadDbRcCBInfo();
                     break;
-                case 6:
+                case (int)ENUM_DBCSTBEAM.TABLE_RCSPAN:
                     //RCSPAN 表   //根据表名，读取需要信息，并根据需求实例化
                     ReadDbRcSpanInfo();
                     break;
-                case 7:
+                case (int)ENUM_DBCSTBEAM.TABLE_SPANREIN:
                     //Reinfo 表   //根据表名，读取需要信息，并根据需求实例化
                     ReadDbSpanReinInfo();
                     break;
-                case 8:
+                case (int)ENUM_DBCSTBEAM.TABLE_SPANPARA:
                     //Rcspampra 表   //根据表名，读取需要信息，并根据需求实例化
                     ReadDbSpanParaInfo();
                     break;
-                case 9:
+                case (int)ENUM_DBCSTBEAM.TABLE_SBREIN:
                     //断面配筋表  //根据表名，读取需要信息，并根据需求实例化
                     ReadDbSBReinInfo();
                     break;
-                case 10:
+                case (int)ENUM_DBCSTBEAM.TABLE_SPANREL:
                     //跨对应关系表  //根据表名，读取需要信息，并根据需求实例化
                     ReadDbSpanRelInfo();
                     break;
@@ -105,9 +105,9 @@ namespace RevitData
 
         public override void ReadDataBase()
         {
-            // The bound 11 must stay equal to the number of cases in ReadTable, or the later
+            // TABLE_SUM (11) must stay equal to the number of cases in ReadTable, or the later
             // tables will be skipped.
-            for (int i = 0; i < 11; i++)
+            for (int i = 0; i < (int)ENUM_DBCSTBEAM.TABLE_SUM; i++)
             {
                 ReadTable(i);
             }

@@ -49,31 +49,31 @@ namespace RevitData
         {
             switch (nTableIdx)
             {
-                case 0:
+                case (int)ENUM_DBCSTCOL.TABLE_CNTCOL:
                     //连续柱表   //根据表名，读取需要信息，并根据需求实例化
                     ReadDcCntColInfo();
                     break;
-                case 1:
+                case (int)ENUM_DBCSTCOL.TABLE_FLOOR:
                     //楼层表   //根据表名，读取需要信息，并根据需求实例化
                     ReadDcFloorInfo();
                     break;
-                case 2:
+                case (int)ENUM_DBCSTCOL.TABLE_RCCNTCOL:
                     //连续柱信息表  //根据表名，读取需要信息，并根据需求实例化
                     ReadDcRcCntColInfo();
                     break;
-                case 3:
+                case (int)ENUM_DBCSTCOL.TABLE_COLSPAN:
                     //跨表  //根据表名，读取需要信息，并根据需求实例化
                     ReadDcColSpanInfo();
                     break;
-                case 4:
+                case (int)ENUM_DBCSTCOL.TABLE_RCSPAN:
                     //截面表  //根据表名，读取需要信息，并根据需求实例化
                     ReadDcRcSpanInfo();
                     break;
-                case 5:
+                case (int)ENUM_DBCSTCOL.TABLE_SEGINFO:
                     //段信息表  //根据表名，读取需要信息，并根据需求实例化
                     ReadDcSegInfo();
                     break;
-                case 6:
+                case (int)ENUM_DBCSTCOL.TABLE_REIFLR:
                     //配筋层表  //根据表名，读取需要信息，并根据需求实例化
                     ReadDcReiFlrInfo();
                     break;
@@ -82,9 +82,9 @@ namespace RevitData
 
         public override void ReadDataBase()
         {
-            // The bound 7 must match the number of cases in ReadTable. A table added there is not
+            // TABLE_SUM (7) must match the number of cases in ReadTable. A table added there is not
             // read here unless this bound is raised too.
-            for (int i = 0; i < 7; i++)
+            for (int i = 0; i < (int)ENUM_DBCSTCOL.TABLE_SUM; i++)
             {
                 ReadTable(i);
             }

@@ -30,19 +30,19 @@ namespace RevitData
         {
             switch (nTableIdx)
             {
-                case 0:
+                case (int)ENUM_DBCSTPCSLAB.TABLE_TBLREVITPCSLABCNTROOM:
                     ReadPcSlabCntRoom();
                     break;
-                case 1:
+                case (int)ENUM_DBCSTPCSLAB.TABLE_TBLREVITPCSLABROOM:
                     ReadPcSlabRoom();
                     break;
-                case 2:
+                case (int)ENUM_DBCSTPCSLAB.TABLE_TBLREVITPCSLABREBAR:
                     ReadPcSlabRebar();
                     break;
-                case 3:
+                case (int)ENUM_DBCSTPCSLAB.TABLE_TBLREVITPRECASTSLABDEF:
                     ReadPrecastSlabDef();
                     break;
-                case 4:
+                case (int)ENUM_DBCSTPCSLAB.TABLE_TBLREVITPRECASTSLABLAY:
                     ReadPrecastSlabLay();
                     break;
             }
@@ -54,7 +54,7 @@ namespace RevitData
         /// </summary>
         public override void ReadDataBase()
         {
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < (int)ENUM_DBCSTPCSLAB.TABLE_SUM; i++)
             {
                 ReadTable(i);
             }

@@ -32,27 +32,27 @@ namespace RevitData
         {
             switch (nTableIdx)
             {
-                case 0:
+                case (int)ENUM_DBCSTSLAB.TABLE_TBLPROJECTPARA:
                     ReadProjectPara();
                     break;
-                case 1:
+                case (int)ENUM_DBCSTSLAB.TABLE_TBLSUPPORTCAL:
                     ReadSUPPORTCAL();
                     break;
-                case 2:
+                case (int)ENUM_DBCSTSLAB.TABLE_TBLBOTTOMCAL:
                     ReadBOTTOMCALTYPE();
                     break;
-                case 3:
+                case (int)ENUM_DBCSTSLAB.TABLE_TBLSTEELTABLE:
                     ReadGJBTYPEInfo();
                     break;
-                case 4:
+                case (int)ENUM_DBCSTSLAB.TABLE_TBLGENERALSTEEL:
                     ReadGENERALSTEEL();
                     break;
-                case 5:
+                case (int)ENUM_DBCSTSLAB.TABLE_TBLRATONSTEEL:
                     ReadLTGJTYPE();
                     break;
-                case 6:
+                case (int)ENUM_DBCSTSLAB.TABLE_TBLCONNECTSTEEL:
                     break;
-                case 7:
+                case (int)ENUM_DBCSTSLAB.TABLE_TBLROOMMERGE:
                     ReadROOMMERGETYPE();
                     break;
                 default:
@@ -64,7 +64,7 @@ namespace RevitData
         {
             // Runs indexes 0 to 13, so the tables are read in switch order and the unused indexes
             // are passed over without effect.
-            for (int idx = 0; idx < 14; ++idx)
+            for (int idx = 0; idx < (int)ENUM_DBCSTSLAB.TABLE_SUM; ++idx)
             {
                 ReadTable(idx);
             }

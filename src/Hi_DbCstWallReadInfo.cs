@@ -32,40 +32,40 @@ namespace RevitData
         {
             switch (nTableIdx)
             {
-                case 0:
+                case (int)ENUM_DBCSTWALL.TABLE_TABLEPARA:
                     ReadDwWallParaInfo();
                     break;
-                case 1:
+                case (int)ENUM_DBCSTWALL.TABLE_FLOOR:
                     ReadDwFloorInfo();
                     break;
-                case 2:
+                case (int)ENUM_DBCSTWALL.TABLE_REINFLOOR:
                     ReadDwReinFloorInfo();
                     break;
-                case 3:
+                case (int)ENUM_DBCSTWALL.TABLE_WALLSPAN:
                     ReadDwWallSpanInfo();
                     break;
-                case 4:
+                case (int)ENUM_DBCSTWALL.TABLE_COLSEG:
                     ReadDwColSegInfo();
                     break;
-                case 5:
+                case (int)ENUM_DBCSTWALL.TABLE_WALLLEG:
                     ReadDwWallLegInfo();
                     break;
-                case 6:
+                case (int)ENUM_DBCSTWALL.TABLE_EDGEMEMBER:
                     ReadDwEdgeMemberInfo();
                     break;
-                case 7:
+                case (int)ENUM_DBCSTWALL.TABLE_WALLBODY:
                     ReadDwWallBodyInfo();
                     break;
-                case 8:
+                case (int)ENUM_DBCSTWALL.TABLE_WALLBEAM:
                     ReadDwWallBeamInfo();
                     break;
-                case 9:
+                case (int)ENUM_DBCSTWALL.TABLE_RCEDGEMEMBER:
                     ReadDwRcEdgeMemberInfo();
                     break;
-                case 10:
+                case (int)ENUM_DBCSTWALL.TABLE_TABLEBODY:
                     ReadDwRcWallBodyInfo();
                     break;
-                case 11:
+                case (int)ENUM_DBCSTWALL.TABLE_TABLEBEAM:
                     ReadDwRcWallBeamInfo();
                     break;
             }
@@ -77,7 +77,7 @@ namespace RevitData
         /// </summary>
         public override void ReadDataBase()
         {
-            for (int i = 0; i < 12; i++)
+            for (int i = 0; i < (int)ENUM_DBCSTWALL.TABLE_SUM; i++)
             {
                 ReadTable(i);
             }

@@ -24,28 +24,28 @@ namespace RevitData
         {
             switch (nTabIdx)
             {
-                case 0:        //本体参数
+                case (int)ENUM_DBJCCADLABEL.TABLE_CALPARA:        //本体参数
                     ReadCalParaInfo();
                     break;
-                case 1:         //底板
+                case (int)ENUM_DBJCCADLABEL.TABLE_RAFT:         //底板
                     ReadRaftInfo();
                     break;
-                case 2:         //独基定义数据
+                case (int)ENUM_DBJCCADLABEL.TABLE_DJ:         //独基定义数据
                     ReadDJInfo();
                     break;
-                case 3:         //独基应用数据
+                case (int)ENUM_DBJCCADLABEL.TABLE_DJAPP:         //独基应用数据
                     ReadDJAppInfo();
                     break;
-                case 4:         //承台定义数据
+                case (int)ENUM_DBJCCADLABEL.TABLE_CT:         //承台定义数据
                     ReadCTInfo();
                     break;
-                case 5:         //承台桩基数据
+                case (int)ENUM_DBJCCADLABEL.TABLE_CTPJ:         //承台桩基数据
                     ReadCTPJInfo();
                     break;
-                case 6:         //承台应用数据
+                case (int)ENUM_DBJCCADLABEL.TABLE_CTAPP:         //承台应用数据
                     ReadCTAppInfo();
                     break;
-                case 7:         //柱墩定义数据
+                case (int)ENUM_DBJCCADLABEL.TABLE_ZD:         //柱墩定义数据
                     ReadZDInfo();
                     break;
                 default:
@@ -58,7 +58,7 @@ namespace RevitData
         /// </summary>
         public override void ReadDataBase()
         {
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < (int)ENUM_DBJCCADLABEL.TABLE_SUM; i++)
             {
                 ReadTable(i);
             }

@@ -28,34 +28,34 @@ namespace RevitData
 			// of numeric order; tables still load in index order 0 through 9.
 			switch (nTabIdx)
 			{
-				case 0:
+				case (int)ENUM_DBJCLABEL.TABLE_BANQU:
 					ReadBanQuLabelInfo();
 					break;
-				case 1:
+				case (int)ENUM_DBJCLABEL.TABLE_ROOMBQ:
 					ReadRoomBuQiangLabelInfo();
 					break;
-				case 2:
+				case (int)ENUM_DBJCLABEL.TABLE_CT:
 					ReadCTLabelInfo();
 					break;
-				case 3:
+				case (int)ENUM_DBJCLABEL.TABLE_DJ:
 					ReadDJLabelInfo();
 					break;
-				case 4:
+				case (int)ENUM_DBJCLABEL.TABLE_JLBeam:
 					ReadJLBeamLabelInfo();
 					break;
-				case 5:
+				case (int)ENUM_DBJCLABEL.TABLE_LLBeam:
 					ReadLLBeamLabelInfo();
 					break;
-				case 7:
+				case (int)ENUM_DBJCLABEL.TABLE_BeamSpan:
 					ReadBeamSpanLabelInfo();
 					break;
-				case 6:
+				case (int)ENUM_DBJCLABEL.TABLE_TJBeamSlab:
 					ReadTJBeamSlabLabelInfo();
 					break;
-				case 8:
+				case (int)ENUM_DBJCLABEL.TABLE_ZD:
 					ReadZDLabelInfo();
 					break;
-				case 9:
+				case (int)ENUM_DBJCLABEL.TABLE_BeamSegCnt:
 					ReadBeamSegCntInfo();
 					break;
 			}
@@ -64,9 +64,9 @@ namespace RevitData
 		// 读全部数据表
 		public override void ReadDataBase()
 		{
-			// The bound 10 has to cover every case in ReadTable, from 0 through 9; a table added
+			// TABLE_SUM (10) has to cover every case in ReadTable, from 0 through 9; a table added
 			// at index 10 would never be read.
-			for (int i = 0; i < 10; i++)
+			for (int i = 0; i < (int)ENUM_DBJCLABEL.TABLE_SUM; i++)
 			{
 				ReadTable(i);
 			}
