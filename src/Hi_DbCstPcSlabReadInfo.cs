@@ -250,8 +250,7 @@ namespace RevitData
             int nNumPts = tBytes.Length / 4;
             for (int idx = 0; idx < nNumPts; idx++)
             {
-                float ss = BitConverter.ToSingle(tBytes, idx * 4);
-                lst.Add(ss);
+                lst.Add(BitConverter.ToSingle(tBytes, idx * 4));
             }
             return lst;
         }

@@ -384,7 +384,6 @@ namespace RevitData
         /// </summary>
         private void CreateFlrParaInfo(DbCommand comm, Hi_DbModelData pd)
         {
-            int i = 0;
             //标准楼层信息---楼层参数表
             foreach (var info in pd.m_StdFlrPara)
             {
@@ -393,7 +392,6 @@ namespace RevitData
                 comm.CommandText = "REPLACE INTO [tblStdFlrPara]([StdFlrID],[Kind],[ParaVal]) "
                     + "VALUES(" + info.nStdFlrID.ToString () + "," + info.nKind.ToString() + "," +info.dParas.ToString(CultureInfo.InvariantCulture)+")";
                 comm.ExecuteNonQuery();
-                i++ ;
             }
         }
 
