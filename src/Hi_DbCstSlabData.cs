@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace RevitData
 {
     /// <summary>
-    /// Holds one list per slab table, in the same style as the wall data; nothing shown here fills
+    /// Holds one list per slab table, in the same style as the wall data; Hi_DbCstSlabReadInfo fills
     /// them.
     /// </summary>
     public class Hi_DbCstSlabData

@@ -118,7 +118,7 @@ namespace RevitData
 		public string xbarT;                  // x方向钢筋上筋
 		public string ybarT;                  // y方向钢筋上筋
 		/// <summary>
-		/// Comma-separated footing numbers; nothing shown here searches this field.
+		/// Comma-separated footing numbers; no lookup searches this field.
 		/// </summary>
 		public string DujiIDVec;              // 独基编号数组(逗号分割)
 		public int xbarNum;
