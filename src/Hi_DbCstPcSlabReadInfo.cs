@@ -30,19 +30,19 @@ namespace RevitData
         {
             switch (nTableIdx)
             {
-                case 0:
+                case (int)ENUM_DBCSTPCSLAB.TABLE_TBLREVITPCSLABCNTROOM:
                     ReadPcSlabCntRoom();
                     break;
-                case 1:
+                case (int)ENUM_DBCSTPCSLAB.TABLE_TBLREVITPCSLABROOM:
                     ReadPcSlabRoom();
                     break;
-                case 2:
+                case (int)ENUM_DBCSTPCSLAB.TABLE_TBLREVITPCSLABREBAR:
                     ReadPcSlabRebar();
                     break;
-                case 3:
+                case (int)ENUM_DBCSTPCSLAB.TABLE_TBLREVITPRECASTSLABDEF:
                     ReadPrecastSlabDef();
                     break;
-                case 4:
+                case (int)ENUM_DBCSTPCSLAB.TABLE_TBLREVITPRECASTSLABLAY:
                     ReadPrecastSlabLay();
                     break;
             }
@@ -54,9 +54,9 @@ namespace RevitData
         /// </summary>
         public override void ReadDataBase()
         {
-            for (int icol = 0; icol < 5; icol++)
+            for (int i = 0; i < (int)ENUM_DBCSTPCSLAB.TABLE_SUM; i++)
             {
-                ReadTable(icol);
+                ReadTable(i);
             }
         }
 
@@ -250,8 +250,7 @@ namespace RevitData
             int nNumPts = tBytes.Length / 4;
             for (int idx = 0; idx < nNumPts; idx++)
             {
-                float ss = BitConverter.ToSingle(tBytes, idx * 4);
-                lst.Add(ss);
+                lst.Add(BitConverter.ToSingle(tBytes, idx * 4));
             }
             return lst;
         }
