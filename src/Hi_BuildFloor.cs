@@ -619,11 +619,11 @@ namespace RevitData
             double flrBottomHgt = inCurve.EndPoint1.Z;
             for (int i = 0; i < allDataValues.Count; i++)
             {
-                Hi_BraceSeg curCol = allDataValues[i];
-                Mi_Curve curCurve = curCol.Curve;
+                Hi_BraceSeg curBrace = allDataValues[i];
+                Mi_Curve curCurve = curBrace.Curve;
                 if (inCurve.PtOn3D(curCurve.PointAt(0.5, 0), new Mi_Devi(dDevi)) || curCurve.PtOn3D(inCurve.PointAt(0.5, 0), new Mi_Devi(dDevi)))
                 {
-                    return curCol;
+                    return curBrace;
                 }
             }
             return null;

@@ -68,19 +68,19 @@ namespace RevitData {
                 int nOpt = Hi_LoadProject.NumWallSect();
                 for (int i = 0; i < nOpt; ++i) {
                     Hi_LoadWallThick.LoadWallThick(i);
-                    Hi_WallThick pBar = Hi_WallThick.LoadWallThick();
-                    pRet.m_dWallThicks.Add(pBar.ID, pBar);
+                    Hi_WallThick pThick = Hi_WallThick.LoadWallThick();
+                    pRet.m_dWallThicks.Add(pThick.ID, pThick);
                 }
             }
             {
                 int nOpt = Hi_LoadProject.NumWallHoleDef();
                 for (int i = 0; i < nOpt; ++i) {
                     Hi_LoadWallHoleDef.LoadWaHoleSec(i);
-                    Hi_WallHoleDef pBar = Hi_WallHoleDef.LoadWallHoleDef();
+                    Hi_WallHoleDef pHoleDef = Hi_WallHoleDef.LoadWallHoleDef();
                     // Wall hole definitions with ID 0 are skipped; the other tables keep every
                     // entry.
-                    if(pBar.ID != 0) { // 跳过那些洞口
-                        pRet.m_dWallHoleDefs.Add(pBar.ID, pBar);
+                    if(pHoleDef.ID != 0) { // 跳过那些洞口
+                        pRet.m_dWallHoleDefs.Add(pHoleDef.ID, pHoleDef);
                     }
                 }
             }
@@ -88,8 +88,8 @@ namespace RevitData {
                 int nOpt = Hi_LoadProject.NumSlabHoleDef();
                 for (int i = 0; i < nOpt; ++i) {
                     Hi_LoadSlabHoleDef.LoadSlabHoleSec(i);
-                    Hi_SlabHoleDef pBar = Hi_SlabHoleDef.LoadSlabHoleDef();
-                    pRet.m_dSlabHoleDefs.Add(pBar.ID, pBar);
+                    Hi_SlabHoleDef pHoleDef = Hi_SlabHoleDef.LoadSlabHoleDef();
+                    pRet.m_dSlabHoleDefs.Add(pHoleDef.ID, pHoleDef);
                 }
             }
             {
@@ -97,8 +97,8 @@ namespace RevitData {
                 // order.
                 int nOpt = Hi_LoadProject.NumFloor();
                 for (int i = 0; i < nOpt; ++i) {
-                    Hi_BuildFloor pBar = Hi_BuildFloor.BuilderFloor(i);
-                    pRet.m_dBuildFloors.Add(pBar);
+                    Hi_BuildFloor pFloor = Hi_BuildFloor.BuilderFloor(i);
+                    pRet.m_dBuildFloors.Add(pFloor);
                 }
             }
             return pRet;

@@ -730,27 +730,27 @@ namespace RevitData
             m_HaunchDef = new List<Hi_CadBeamHaunch>();
             for (int i = 0; i < 4; i++)
             {
-                var fileName = "";
+                var strKey = "";
                 switch (i)
                 {
                     case 0:
-                        fileName = "beamjy1";
+                        strKey = "beamjy1";
                         break;
                     case 1:
-                        fileName = "beamjy2";
+                        strKey = "beamjy2";
                         break;
                     case 2:
-                        fileName = "beamjy1sp";
+                        strKey = "beamjy1sp";
                         break;
                     case 3:
-                        fileName = "beamjy2sp";
+                        strKey = "beamjy2sp";
                         break;
                 }
                 int nID = 0, nDef = 0;
                 double dBeta = 0;
                 int nFlg = 0, nSub = 0;
                 double[] dData = new double[8];
-                Hi_LoadYJKCad.yjkGetLayerPropertyEx(m_ID, fileName, ref nID, ref nDef, ref dBeta, ref nFlg, ref nSub, dData);
+                Hi_LoadYJKCad.yjkGetLayerPropertyEx(m_ID, strKey, ref nID, ref nDef, ref dBeta, ref nFlg, ref nSub, dData);
                 if (nID==27)
                 {
                     var haunch = new Hi_CadBeamHaunch();
@@ -898,19 +898,19 @@ namespace RevitData
             int nPreA = Hi_LoadYJKCad.isYzgj(stdFloor.ID, ID);
             m_isPre = nPreA == 0 ? false : true;
 
-            int[] data = new int[7];
-            Hi_LoadYJKCad.yjkGetOneColCapInx(m_ID, data);
-            if (data[0] != 0)
+            int[] capData = new int[7];
+            Hi_LoadYJKCad.yjkGetOneColCapInx(m_ID, capData);
+            if (capData[0] != 0)
             {
                 m_HasCap = true;
                 m_CapDef = new Hi_CadColumnCapDef();
-                m_CapDef.kind = data[0];
-                m_CapDef.bx = data[1];
-                m_CapDef.by = data[2];
-                m_CapDef.h = data[3];
-                m_CapDef.bxtb = data[4];
-                m_CapDef.bytb = data[5];
-                m_CapDef.htb = data[6];
+                m_CapDef.kind = capData[0];
+                m_CapDef.bx = capData[1];
+                m_CapDef.by = capData[2];
+                m_CapDef.h = capData[3];
+                m_CapDef.bxtb = capData[4];
+                m_CapDef.bytb = capData[5];
+                m_CapDef.htb = capData[6];
 
                 int cnt = 0;
                 double[] cutptx = new double[300];
@@ -929,16 +929,16 @@ namespace RevitData
                 {
                     for (int i = 0; i < cnt; i++)
                     {
-                        var t3 = new Mi_XYZ(cutptx[i], cutpty[i], 0.0);
-                        points.Add(t3);
+                        var cutPt = new Mi_XYZ(cutptx[i], cutpty[i], 0.0);
+                        points.Add(cutPt);
                     }
                 }
                 else if (Math.Abs(m_CapDef.kind) == 3)
                 {
                     for (int i = 0; i < cnt1; i++)
                     {
-                        var t3 = new Mi_XYZ(cutptx1[i], cutpty1[i], 0.0);
-                        points.Add(t3);
+                        var cutPt = new Mi_XYZ(cutptx1[i], cutpty1[i], 0.0);
+                        points.Add(cutPt);
                     }
                 }
                 

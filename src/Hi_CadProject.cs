@@ -111,9 +111,9 @@ namespace RevitData
         /// </summary>
         public int StandardFlrNum()
         {
-            int nKickBanCnt = 0;
-            RevitMiddle.Hi_LoadYJKCad.yjkGetKjb(ref nKickBanCnt);
-            return nKickBanCnt;
+            int nStdFlrCnt = 0;
+            RevitMiddle.Hi_LoadYJKCad.yjkGetKjb(ref nStdFlrCnt);
+            return nStdFlrCnt;
         }
         public Hi_CadStdFloor StdFloorAt(int index)
         {

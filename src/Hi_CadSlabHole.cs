@@ -64,17 +64,17 @@ namespace RevitData
             }
             else if (m_Def.Kind == 1)
             {
-                int num = 0;
+                int nPtNum = 0;
                 double[] x = new double[100];
                 double[] y = new double[100];
                 // Takes the one-based number; up to 100 vertices fit.
-                Hi_LoadYJKCad.yjkGetHolePoly(m_No, ref num, x, y);
-                for (int i = 0; i < num; ++i)
+                Hi_LoadYJKCad.yjkGetHolePoly(m_No, ref nPtNum, x, y);
+                for (int i = 0; i < nPtNum; ++i)
                 {
                     int idx = i;
                     int idx2 = i + 1;
                     // The last edge wraps back to the first vertex to close the outline.
-                    if (i == num - 1)
+                    if (i == nPtNum - 1)
                     {
                         idx2 = 0;
                     }

@@ -250,14 +250,14 @@ namespace RevitData
             int nslab = Hi_LoadYJKCad.yjkGetRoomCnt();
             for (int i = 0; i < nslab; i++)
             {
-                Hi_CadSlab pt = new Hi_CadSlab(i);
-                pt.SetOwner(this);
+                Hi_CadSlab slab = new Hi_CadSlab(i);
+                slab.SetOwner(this);
                 // A slab is kept only when bdrCadSlab returns true. After a skip, the list
                 // position stops matching the source index i, so SlabByIdx(k) is not always slab
                 // k.
-                if (pt.bdrCadSlab() == true)
+                if (slab.bdrCadSlab() == true)
                 {
-                    m_Slab.Add(pt);
+                    m_Slab.Add(slab);
                 }
             }
         }
@@ -290,10 +290,10 @@ namespace RevitData
             int ncantislab = Hi_LoadYJKCad.yjkGetNPlao();
             for (int i = 0; i < ncantislab; i++)
             {
-                Hi_CadCantiSlab pt = new Hi_CadCantiSlab(i);
-                pt.SetOwner(this);
-                pt.bdrCadCantiSlab();
-                m_CantiSlab.Add(pt);
+                Hi_CadCantiSlab cantiSlab = new Hi_CadCantiSlab(i);
+                cantiSlab.SetOwner(this);
+                cantiSlab.bdrCadCantiSlab();
+                m_CantiSlab.Add(cantiSlab);
             }
         }
         private void LoadStair()

@@ -25,7 +25,7 @@ namespace RevitData
         {
             Hi_CadProject yjkProject = new Hi_CadProject();
             yjkProject.OpenProject(path, true);
-            string sPah = System.IO.Directory.GetCurrentDirectory();
+            string strCurDir = System.IO.Directory.GetCurrentDirectory();
             try
             {
                 System.IO.Directory.SetCurrentDirectory(System.IO.Path.GetDirectoryName(path));
@@ -33,7 +33,7 @@ namespace RevitData
             }
             finally
             {
-                System.IO.Directory.SetCurrentDirectory(sPah);
+                System.IO.Directory.SetCurrentDirectory(strCurDir);
                 yjkProject.CloseProject();
             }
         }

@@ -168,26 +168,25 @@ namespace RevitData
             }
             for (int i = 0; i < count; i++)
             {
-                bool bIsAreo = false;
-                double[] vecMid = new double[3];
+                bool bIsArc = false;
+                double[] vecStart = new double[3];
                 double[] vecEnd = new double[3];
                 double[] vecArcMid = new double[3];
                 if (nType == 0)
                 {
-                    // Despite the name, vecMid receives the segment's first end point, and
-                    // vecArcMid the arc's third point, which is used only when bIsAreo is set.
-                    Hi_LoadSlabSeg.BoundaryPlan(i, ref bIsAreo, vecMid, vecEnd, vecArcMid);
+                    // vecArcMid receives the arc's third point, which is used only when bIsArc is set.
+                    Hi_LoadSlabSeg.BoundaryPlan(i, ref bIsArc, vecStart, vecEnd, vecArcMid);
                 }
                 else if (nType == 1)
                 {
-                    Hi_LoadSlabSeg.BoundaryPlanIn(i, ref bIsAreo, vecMid, vecEnd, vecArcMid);
+                    Hi_LoadSlabSeg.BoundaryPlanIn(i, ref bIsArc, vecStart, vecEnd, vecArcMid);
                 }
                 else if (nType == 2)
                 {
-                    Hi_LoadSlabSeg.BoundaryPlanOut(i, ref bIsAreo, vecMid, vecEnd, vecArcMid);
+                    Hi_LoadSlabSeg.BoundaryPlanOut(i, ref bIsArc, vecStart, vecEnd, vecArcMid);
                 }
                 Mi_Curve curveSeg;
-                if (bIsAreo)
+                if (bIsArc)
                 {
                     curveSeg = new Mi_Arc() { EndPointC = new Mi_XYZ(vecArcMid[0], vecArcMid[1], vecArcMid[2]) };
                 }
@@ -195,7 +194,7 @@ namespace RevitData
                 {
                     curveSeg = new Mi_Line();
                 }
-                curveSeg.EndPoint1 = new Mi_XYZ(vecMid[0], vecMid[1], vecMid[2]);
+                curveSeg.EndPoint1 = new Mi_XYZ(vecStart[0], vecStart[1], vecStart[2]);
                 curveSeg.EndPoint2 = new Mi_XYZ(vecEnd[0], vecEnd[1], vecEnd[2]);
                 Polyline.Add(curveSeg);
             }

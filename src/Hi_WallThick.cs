@@ -11,10 +11,10 @@ namespace RevitData
         public static Hi_WallThick LoadWallThick()
         {
             // Reads ID and thickness from the loader's current wall thickness entry.
-            Hi_WallThick hHoleDef = new Hi_WallThick();
-            hHoleDef.m_nId = RevitMiddle.Hi_LoadWallThick.ID();
-            hHoleDef.m_dB = RevitMiddle.Hi_LoadWallThick.B();
-            return hHoleDef;
+            Hi_WallThick hWallThick = new Hi_WallThick();
+            hWallThick.m_nId = RevitMiddle.Hi_LoadWallThick.ID();
+            hWallThick.m_dB = RevitMiddle.Hi_LoadWallThick.B();
+            return hWallThick;
         }
         public int B
         {
