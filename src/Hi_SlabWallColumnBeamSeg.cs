@@ -116,7 +116,7 @@ namespace RevitData
                     double dRadius = 0;
                     double[] dMid = new double[3];
                     Hi_LoadSlabSeg.BoundaryPlanArc(i, dMid, ref dRadius);
-                    // The circle is split into two half arcs at the points radius/2 left and right
+                    // The circle is split into two half arcs at the points one radius left and right
                     // of the centre. For example, centre (1000, 500, 0) with radius 200 gives end
                     // points (800, 500, 0) and (1200, 500, 0).
                     Mi_XYZ mStart = new Mi_XYZ(dMid[0] - dRadius, dMid[1], dMid[2]);
