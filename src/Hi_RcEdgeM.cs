@@ -32,11 +32,11 @@ namespace RevitData
         /// </summary>
         public static Hi_RcEdgeM LoadRcEdgeM(int nFlrIdx, int nIdx)
         {
-            Hi_RcEdgeM HiMye = new Hi_RcEdgeM();
-            HiMye.m_FlrNo = nFlrIdx + 1;
-            HiMye.m_Index = nIdx;
-            HiMye.ReLoad();
-            return HiMye;
+            Hi_RcEdgeM rcEdgeM = new Hi_RcEdgeM();
+            rcEdgeM.m_FlrNo = nFlrIdx + 1;
+            rcEdgeM.m_Index = nIdx;
+            rcEdgeM.ReLoad();
+            return rcEdgeM;
 
         }
 
@@ -176,14 +176,14 @@ namespace RevitData
 
         public static Hi_RcWallBeam LoadRcWallBeam(int nFlrIdx, int nIdx)
         {
-            Hi_RcWallBeam HiMye = new Hi_RcWallBeam();
+            Hi_RcWallBeam rcWallBeam = new Hi_RcWallBeam();
 
-            HiMye.m_FlrNo = nFlrIdx + 1;
-            HiMye.m_Index = nIdx;
+            rcWallBeam.m_FlrNo = nFlrIdx + 1;
+            rcWallBeam.m_Index = nIdx;
 
-            HiMye.ReLoad();
+            rcWallBeam.ReLoad();
 
-            return HiMye;
+            return rcWallBeam;
         }
 
         public void ReLoad()
@@ -284,12 +284,12 @@ namespace RevitData
         private int m_NumRow;
         public static Hi_RcWallBody LoadRcWallBody(int nFlrIdx, int nIdx)
         {
-            Hi_RcWallBody HiMye = new Hi_RcWallBody();
-            HiMye.m_FlrNo = nFlrIdx+1;
-            HiMye.m_Index = nIdx;
+            Hi_RcWallBody rcWallBody = new Hi_RcWallBody();
+            rcWallBody.m_FlrNo = nFlrIdx+1;
+            rcWallBody.m_Index = nIdx;
 
-            HiMye.ReLoad();
-            return HiMye;
+            rcWallBody.ReLoad();
+            return rcWallBody;
         }
 
         public void ReLoad()

@@ -131,12 +131,12 @@ namespace RevitData
             m_PcWalls = new List<Hi_PcWall>();
             // PcWallID fills the buffer with IDs. LoadPcWall takes the zero-based floor, so it
             // gets m_FlrNo - 1.
-            int num1 = Hi_DtlRcPcWall.PcWallNum();
-            int[] pID1 = new int[num1];
-            Hi_DtlRcPcWall.PcWallID(pID1);
-            for (int i = 0; i < num1; i++)
+            int nPcWallNum = Hi_DtlRcPcWall.PcWallNum();
+            int[] nPcWallIDs = new int[nPcWallNum];
+            Hi_DtlRcPcWall.PcWallID(nPcWallIDs);
+            for (int i = 0; i < nPcWallNum; i++)
             {
-                Hi_PcWall hWall = Hi_PcWall.LoadPcWall(m_FlrNo - 1, pID1[i]);
+                Hi_PcWall hWall = Hi_PcWall.LoadPcWall(m_FlrNo - 1, nPcWallIDs[i]);
                 // Each child keeps a back reference to this wall, so the children should not
                 // outlive a reload of it.
                 hWall.SetRcPcWall(this);
@@ -145,8 +145,8 @@ namespace RevitData
             m_PcWallBandEs = new List<Hi_PcWallBandE>();
             // The count is per wall, but each item is loaded by loop index i with only the floor,
             // not by wall.
-            int num2 = Hi_DtlPcWallBandE.BENum(m_FlrNo - 1, m_Index);
-            for (int i = 0; i < num2; i++)
+            int nBandENum = Hi_DtlPcWallBandE.BENum(m_FlrNo - 1, m_Index);
+            for (int i = 0; i < nBandENum; i++)
             {
                 Hi_PcWallBandE hWall = Hi_PcWallBandE.LoadPcWallBandE(m_FlrNo - 1, i);
                 hWall.SetRcPcWall(this);
@@ -154,8 +154,8 @@ namespace RevitData
             }
 
             m_PcWallLLs = new List<Hi_PcWallLL>();
-            int num3 = Hi_DtlPcWallLL.LLNum(m_FlrNo - 1, m_Index);
-            for (int i = 0; i < num3; i++)
+            int nLLNum = Hi_DtlPcWallLL.LLNum(m_FlrNo - 1, m_Index);
+            for (int i = 0; i < nLLNum; i++)
             {
                 Hi_PcWallLL hWall = Hi_PcWallLL.LoadPcWallLL(m_FlrNo - 1, i);
                 hWall.SetRcPcWall(this);
@@ -163,8 +163,8 @@ namespace RevitData
             }
 
             m_PcWallCxqs = new List<Hi_PcWallCxq>();
-            int num4 = Hi_DtlPcWallCxq.CXQNum(m_FlrNo - 1, m_Index);
-            for (int i = 0; i < num4; i++)
+            int nCxqNum = Hi_DtlPcWallCxq.CXQNum(m_FlrNo - 1, m_Index);
+            for (int i = 0; i < nCxqNum; i++)
             {
                 Hi_PcWallCxq hWall = Hi_PcWallCxq.LoadPcWallCxq(m_FlrNo - 1, i);
                 hWall.SetRcPcWall(this);
