@@ -132,8 +132,8 @@ namespace RevitData
                 return false;
             if (Hi_LoadProject.LoadRcPcColumnData(m_nCurFlr) != 0)
                 return false;
-            int nFlrNum = Hi_DtlRcPcColumn.NumRcPcCol(m_nCurFlr);
-            for (int i = 0; i < nFlrNum; i++)
+            int nRcPcColNum = Hi_DtlRcPcColumn.NumRcPcCol(m_nCurFlr);
+            for (int i = 0; i < nRcPcColNum; i++)
             {
                 Hi_RcPcColumn rcPcCol = Hi_RcPcColumn.LoadRcPcColumn(m_nCurFlr, i);
                 m_RcPcColumn.Add(rcPcCol);
@@ -204,16 +204,16 @@ namespace RevitData
             {
                 if (psiPcSlabCntRoom.FlrNo == m_nCurFlrId)
                 {
-                    Hi_RcPcSlabRoom pcSlab = Hi_RcPcSlabRoom.LoadRcPcSlabRoom(psiPcSlabCntRoom);
-                    m_RcPsRoom.Add(pcSlab);
+                    Hi_RcPcSlabRoom rcPsRoom = Hi_RcPcSlabRoom.LoadRcPcSlabRoom(psiPcSlabCntRoom);
+                    m_RcPsRoom.Add(rcPsRoom);
                 }
             }
             foreach (PcSlabRoom psiPcSlabRoom in pSlabData.m_PcSlabRoom)
             {
                 if (psiPcSlabRoom.FlrNo == m_nCurFlrId)
                 {
-                    Hi_PcSlabRoom pcSlab = Hi_PcSlabRoom.LoadPcSlabRoom(psiPcSlabRoom);
-                    m_PsRoom.Add(pcSlab);
+                    Hi_PcSlabRoom psRoom = Hi_PcSlabRoom.LoadPcSlabRoom(psiPcSlabRoom);
+                    m_PsRoom.Add(psRoom);
                 }
             }
             return true;
@@ -251,7 +251,7 @@ namespace RevitData
         /// </summary>
         public Hi_BeamSpan FindBeamSpanBySegGeo(Mi_Curve cvBeam, Mi_Devi Devi)
         {
-            Mi_XYZ ptColMid = cvBeam.PointAt3D(0.5);
+            Mi_XYZ ptBeamMid = cvBeam.PointAt3D(0.5);
             bool bNoDevi = Devi == null;
             for (int i = 0; i < NumRcCntBeam(); ++i)
             {
@@ -267,7 +267,7 @@ namespace RevitData
                         if (bNoDevi)
                             Devi = new Mi_Devi(beamSpan.B(), 0.000001);
 						//首先线在线上
-                        if (beamSpan.Curve(false).PtOn3D(ptColMid, Devi))
+                        if (beamSpan.Curve(false).PtOn3D(ptBeamMid, Devi))
                         {
 							//然后对平行
 							if(beamSpan.Curve(false).IsParallelTo(cvBeam, new Mi_Devi(Devi.A(), 0.01)))
@@ -275,7 +275,7 @@ namespace RevitData
 						    //其次是实际梁段对平行
 							foreach (var seg in beamSpan.BeamSegs())
 							{
-								if(seg.Curve.PtOn(ptColMid, Devi))
+								if(seg.Curve.PtOn(ptBeamMid, Devi))
 								{
 									double z1 = beamSpan.Curve(false).EndPoint1.Z;
 									double z2 = beamSpan.Curve(false).EndPoint2.Z;
@@ -286,7 +286,7 @@ namespace RevitData
 									// The Z band stops a segment on another level that shares the
 									// plan line from matching; e.g. span ends at Z 3000 and 3600
 									// with tolerance 200 accept midpoints from 2800 to 3800.
-									if (ptColMid.Z <= zmax + Devi.A() && ptColMid.Z >= zmin - Devi.A() &&
+									if (ptBeamMid.Z <= zmax + Devi.A() && ptBeamMid.Z >= zmin - Devi.A() &&
 										seg.Curve.IsParallelTo(cvBeam, new Mi_Devi(Devi.A(), 0.01)))
 										return beamSpan;
 								}
@@ -342,19 +342,19 @@ namespace RevitData
         //预制墙
         public int NumRcPcWall() { return m_RcPcWall.Count; }
         public Hi_RcPcWall ReturnRcPcWall(int nIdx) { return m_RcPcWall[nIdx]; }
-        public Hi_PcWall FindPcWallByGeo(Mi_XYZ ptColMid)
+        public Hi_PcWall FindPcWallByGeo(Mi_XYZ ptWall)
         {
             // Default tolerance 50 distance, 0.01 angle.
-            return FindPcWallByGeo(ptColMid, new Mi_Devi(50.0, 0.01));
+            return FindPcWallByGeo(ptWall, new Mi_Devi(50.0, 0.01));
         }
-        public Hi_PcWall FindPcWallByGeo(Mi_XYZ ptColMid, Mi_Devi Devi)
+        public Hi_PcWall FindPcWallByGeo(Mi_XYZ ptWall, Mi_Devi Devi)
         {
             for (int i = 0; i < NumRcPcWall(); ++i)
             {
                 Hi_RcPcWall pcwa = ReturnRcPcWall(i);
                 foreach (Hi_PcWall wall in pcwa.PcWalls())
                 {
-                    if (wall.Curve().PtOn(ptColMid, Devi))
+                    if (wall.Curve().PtOn(ptWall, Devi))
                         return wall;
                 }
             }

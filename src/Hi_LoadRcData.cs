@@ -69,9 +69,8 @@ namespace RevitData
             
             if (!Hi_LoadYJKFile.LoadColCst())
                 return false;
-            // Despite the name, this is the count of column groups across the project.
-            int nFlrNum = Hi_DtlRcCntCol.RcCntColNum();
-            for (int i = 0; i < nFlrNum; i++)
+            int nRcCntColNum = Hi_DtlRcCntCol.RcCntColNum();
+            for (int i = 0; i < nRcCntColNum; i++)
             {
                 Hi_RcCntCol RcCol = Hi_RcCntCol.LoadRcCntCol(i);
                 m_RcCntCol.Add(RcCol);

@@ -12,26 +12,26 @@ namespace RevitData
         public rData_AudiWallInfo(Hi_WallBeam wBeSpan)
         {
             // The floor number is passed as FlrNo() - 1; a first floor of 1 becomes index 0.
-            int nFlrNo = wBeSpan.FlrNo() - 1;
+            int nFlrIdx = wBeSpan.FlrNo() - 1;
             int nBeID = wBeSpan.ID();
-            RevitMiddle.rMid_AudiWall.WBe_LoadData(nFlrNo, nBeID);
+            RevitMiddle.rMid_AudiWall.WBe_LoadData(nFlrIdx, nBeID);
         }
 
         public rData_AudiWallInfo(Hi_WallBody wBdySpan)
         {
             // Uses the same floor offset as the wall-beam constructor.
-            int nFlrNo = wBdySpan.FlrNo() - 1;
-            int nBeID = wBdySpan.ID();
-            RevitMiddle.rMid_AudiWall.WBdy_LoadData(nFlrNo,nBeID);
+            int nFlrIdx = wBdySpan.FlrNo() - 1;
+            int nBdyID = wBdySpan.ID();
+            RevitMiddle.rMid_AudiWall.WBdy_LoadData(nFlrIdx,nBdyID);
         }
 
         public rData_AudiWallInfo(Hi_CntEdgeM cntEdgM)
         {
             // Uses the same floor offset as the wall-beam constructor.
-            int nFlrNo = cntEdgM.FlrNo() - 1;
+            int nFlrIdx = cntEdgM.FlrNo() - 1;
             int nEdgMID = cntEdgM.ID();
 
-            RevitMiddle.rMid_AudiWall.WEdgeM_LoadData(nFlrNo, nEdgMID);
+            RevitMiddle.rMid_AudiWall.WEdgeM_LoadData(nFlrIdx, nEdgMID);
         }
 
         /// <summary>
