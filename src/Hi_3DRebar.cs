@@ -244,19 +244,19 @@ namespace RevitData
             switch (enumType)
             {
                 case ENUM_RCTYPE.RCTBEAM:
-                    nType = 12;
+                    nType = (int)ENUM_RCBEAM3DREBAR.KBSUM;
                     break;
                 case ENUM_RCTYPE.RCTCOLUMN:
-                    nType = 3;
+                    nType = (int)ENUM_RCCOLUMN3DREBAR.KCSUM;
                     break;
                 case ENUM_RCTYPE.RCTWALLBEAM:
-                    nType = 8;
+                    nType = (int)ENUM_RCWALLBEAM3DREBAR.KWBSUM;
                     break;
                 case ENUM_RCTYPE.RCTWALLBODY:
-                    nType = 7;
+                    nType = (int)ENUM_RCWALLBODY3DREBAR.KBSUM;
                     break;
                 case ENUM_RCTYPE.RCTEDGEMEMBER:
-                    nType = 2;
+                    nType = (int)ENUM_RCEDGEMEMBER3DREBAR.KEMSUM;
                     break;
                 case ENUM_RCTYPE.RCTSLAB:
                     nType = 1;

@@ -167,12 +167,12 @@ namespace RevitData
             m_DistanceToCntBeam = Hi_DtlRcBeamSpan.DistanceToCntBeam();
 
             // 梁标注线
-            int nSize = 11;
+            int nSize = (int)ENUM_RCBEAMLABEL.KBLSUM;
             m_FormatLabel = new string[nSize];
             m_FormatLabelModify = new string[nSize];
             for (int i = 0; i < nSize; ++i)
             {
-                if(i == 9)
+                if(i == (int)ENUM_RCBEAMLABEL.KBLBNAME)
                 {
                     // Finds the first digit in the engine text. If there is none, idigtstart is set
                     // to the end of the text, so nothing of it is kept.

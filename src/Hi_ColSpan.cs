@@ -533,7 +533,7 @@ namespace RevitData
             // and nothing here reads that list afterwards.
             foreach( Hi_3DRebar rebar in m_dRebars )
             {
-                if( rebar.Kind() == 2 )
+                if( rebar.Kind() == (int)ENUM_RCCOLUMN3DREBAR.KCARCHB )
                 {
                     Mi_PolyCurve path = rebar.RebarPath();
 

@@ -31,7 +31,7 @@ namespace RevitData
                 // because ReturnData keeps the read rows in memory.
                 try
                 {
-                    pDbModelReadInfo.ReadTable(2);//读取楼层数据
+                    pDbModelReadInfo.ReadTable((int)ENUM_DBMDL.TABLE_FLOOR);//读取楼层数据
                 }
                 finally
                 {

@@ -48,7 +48,7 @@ namespace RevitData
 
             dtlData.Hi_dtlRcCntBeam pRcCntBeam = pFloor.RcCntBeamAt((ulong)(uint)m_Index);
             
-            m_DescName = pRcCntBeam.LabelMass(9, 0);
+            m_DescName = pRcCntBeam.LabelMass((int)ENUM_RCBEAMLABEL.KBLBNAME, 0);
 
             Dictionary<int, String> mapDescName = new Dictionary<int, String>();
         
@@ -89,7 +89,7 @@ namespace RevitData
             RevitMiddle.Hi_DtlRcCntBeam.CntBeamIDs( arrCntBeamIDs );
             m_CntBeamIDs = new List<int>( arrCntBeamIDs );
 
-            int nLabelCount = 11;
+            int nLabelCount = (int)ENUM_RCBEAMLABEL.KBLSUM;
             m_LabelMass = new String[nLabelCount];
             for( int i = 0; i < nLabelCount; i++ )
             {

@@ -207,7 +207,7 @@ namespace RevitData
 
             // The group always holds exactly nine label texts. FormatLabel indexes them by casting
             // EnumRcWallBeamLabel, so the enum values used must fall in the range 0 to 8.
-            int nNumLabel = 9;
+            int nNumLabel = (int)EnumRcWallBeamLabel.KWBLBCOUNT;
             m_FormatLabel = new string[nNumLabel];
 
             for (int j = 0; j < nNumLabel; j++)
