@@ -371,8 +371,8 @@ namespace RevitData
                 Hi_RcPcWall pcwa = ReturnRcPcWall(i);
                 foreach (Hi_PcWall wall in pcwa.PcWalls())
                 {
-                    bool b1 = ((Mi_Curve)waLine).PtOn(wall.Curve().EndPoint1, Devi);
-                    bool b2 = ((Mi_Curve)waLine).PtOn(wall.Curve().EndPoint2, Devi);
+                    bool b1 = waLine.PtOn(wall.Curve().EndPoint1, Devi);
+                    bool b2 = waLine.PtOn(wall.Curve().EndPoint2, Devi);
                     if (b1 && b2)
                         return wall;
                 }
