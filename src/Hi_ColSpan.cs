@@ -647,13 +647,11 @@ namespace RevitData
             RevitMiddle.Hi_MidWallCalcLabel.LoadBKZ( m_FlrNo - 1, m_ID, m_CntColID );
             RevitMiddle.Hi_MidWallCalcLabel.GetCalcInfoBKZ( (int)enumKind );
 
-            Hi_WallActualRebar data = new Hi_WallActualRebar()
+            return new Hi_WallActualRebar()
             {
                 strValue = RevitMiddle.Hi_MidWallCalcLabel.ReturnTextValue(),
                 nExcce = RevitMiddle.Hi_MidWallCalcLabel.ReturnIsExceed()
             };
-
-            return data;
         }
     }
 }

@@ -167,8 +167,7 @@ namespace RevitData {
             }
         // The detailing layer hands this flag over as an int; any nonzero value becomes true and
         // only 0 becomes false.
-        int ge1chu1 = RevitMiddle.Hi_DtlPcWallBandE.Ge1Chu1();
-            m_Ge1Chu1 = ge1chu1 == 0 ? false : true; 
+            m_Ge1Chu1 = RevitMiddle.Hi_DtlPcWallBandE.Ge1Chu1() == 0 ? false : true; 
         }
 
 

@@ -39,7 +39,7 @@ namespace RevitData
         /// </summary>
         public static Hi_RcPcSlab LoadRcPcSlab(PrecastSlabDef psDef)
         {
-            Hi_RcPcSlab psIns = new Hi_RcPcSlab()
+            return new Hi_RcPcSlab()
             {
                 m_ID = psDef.ID,
                 m_FlrNo = psDef.FlrNo,
@@ -64,7 +64,6 @@ namespace RevitData
                 m_nSteelWebLevel = psDef.nSteelWebLevel,
                 m_nSteelChordLevel = psDef.nSteelChordLevel
             };
-            return psIns;
         }
         #region
         public int ID

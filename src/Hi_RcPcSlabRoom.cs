@@ -17,7 +17,7 @@ namespace RevitData
         /// </summary>
         public static Hi_RcPcSlabRoom LoadRcPcSlabRoom(PcSlabCntRoom pcRr)
         {
-            Hi_RcPcSlabRoom pcRrIns = new Hi_RcPcSlabRoom()
+            return new Hi_RcPcSlabRoom()
             {
                 m_ID = pcRr.ID,
                 m_FlrNo = pcRr.FlrNo,
@@ -25,7 +25,6 @@ namespace RevitData
                 m_Width = pcRr.nWidth,
                 m_IsDoublt = pcRr.bIsDoublt
             };
-            return pcRrIns;
         }
         #region
         public int ID
