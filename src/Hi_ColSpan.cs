@@ -533,7 +533,7 @@ namespace RevitData
             // and nothing here reads that list afterwards.
             foreach( Hi_3DRebar rebar in m_dRebars )
             {
-                if( rebar.Kind() == 2 )
+                if( rebar.Kind() == (int)ENUM_RCCOLUMN3DREBAR.KCARCHB )
                 {
                     Mi_PolyCurve path = rebar.RebarPath();
 
@@ -647,13 +647,11 @@ namespace RevitData
             RevitMiddle.Hi_MidWallCalcLabel.LoadBKZ( m_FlrNo - 1, m_ID, m_CntColID );
             RevitMiddle.Hi_MidWallCalcLabel.GetCalcInfoBKZ( (int)enumKind );
 
-            Hi_WallActualRebar data = new Hi_WallActualRebar()
+            return new Hi_WallActualRebar()
             {
                 strValue = RevitMiddle.Hi_MidWallCalcLabel.ReturnTextValue(),
                 nExcce = RevitMiddle.Hi_MidWallCalcLabel.ReturnIsExceed()
             };
-
-            return data;
         }
     }
 }
