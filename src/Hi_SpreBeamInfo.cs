@@ -28,18 +28,18 @@ namespace RevitData {
             pRet.m_BeamIsSteel = false;
             // Codes 6 and 101 both count as concrete; 101 additionally marks the beam as
             // reinforced and carries a rib grade.
-            if (nMatType == 6 || nMatType == 101) {
+            if (nMatType == (int)Hi_KEY.Eng_Mat.E_MAT_T_C || nMatType == (int)Hi_KEY.Eng_Mat.E_MAT_T_JLC) {
                 pRet.m_BeamIsConcrete = true;
                 // The grade is prefixed with "C", so a grade of 30 gives "C30"; a fractional float
                 // keeps its decimals in the text.
                 pRet.m_BeamConcreteGrade = "C" + fGrade.ToString();
-                if (nMatType == 101) {
+                if (nMatType == (int)Hi_KEY.Eng_Mat.E_MAT_T_JLC) {
                     pRet.m_BeamIsRainCon = true;
                     // The rib grade arrives as a float and is truncated to int before naming, so
                     // 335.9 is looked up as 335.
                     pRet.m_BeamSteelRibGrade = Hi_TString.SteelGradeName((int)fRibGrade);
                 }
-            } else if (nMatType == 5) {
+            } else if (nMatType == (int)Hi_KEY.Eng_Mat.E_MAT_T_S) {
                 // For code 5 the steel grade is read from the rib-grade out-value, not from
                 // fGrade.
                 pRet.m_BeamIsSteel = true;
