@@ -23,7 +23,7 @@ namespace RevitData
 
 
 			//数据起始地址
-			int numTmpLoadNum = 0;
+			int nTmpLoadNum = 0;
 			foreach (int nLCNo in lstLCNoVect)
 			{
 				//内力 MY MZ Fv FyPos FyNeg
@@ -36,7 +36,7 @@ namespace RevitData
 					desTmpForce.Option = i + 1;
 					desTmpForce.Force = new float[9,6];			
 
-					RevitMiddle.Hi_DesginLoadData.dsnGetBraceStdForce(nFlr, nBraceID, nLCNo, desTmpForce.Option, ref numTmpLoadNum, desTmpForce.Force);
+					RevitMiddle.Hi_DesginLoadData.dsnGetBraceStdForce(nFlr, nBraceID, nLCNo, desTmpForce.Option, ref nTmpLoadNum, desTmpForce.Force);
 					hiDesBrace.m_Force.Add(desTmpForce);
 				}
 			}
@@ -46,7 +46,7 @@ namespace RevitData
 			hiDesBrace.m_Rein.nID = nBraceID;
 			hiDesBrace.m_Rein.fpj = new float[2,4,3];
 			hiDesBrace.m_Rein.fnl = new float[2,4,6];
-			RevitMiddle.Hi_DesginLoadData.dsnGetBraceAs(nFlr, nBraceID, ref numTmpLoadNum, ref hiDesBrace.m_Rein.Asc, hiDesBrace.m_Rein.fpj, hiDesBrace.m_Rein.fnl);
+			RevitMiddle.Hi_DesginLoadData.dsnGetBraceAs(nFlr, nBraceID, ref nTmpLoadNum, ref hiDesBrace.m_Rein.Asc, hiDesBrace.m_Rein.fpj, hiDesBrace.m_Rein.fnl);
 			
 			//支撑超限信息
 			if (RevitMiddle.Hi_DesginLoadData.dsnComHasLimitInf(nFlr, 5, nBraceID) == 0)

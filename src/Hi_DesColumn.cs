@@ -91,7 +91,7 @@ namespace RevitData
 			List<int> lstLCNoVect = Hi_LoadDesign.LoadLCNOs();
 
 			//数据起始地址
-			int numTmpLoadNum = 0;
+			int nTmpLoadNum = 0;
 
 			foreach (int nLCNo in lstLCNoVect)
 			{
@@ -104,7 +104,7 @@ namespace RevitData
 					desTmpForce.strLDCase = Hi_LoadDesign.GetLCName(nLCNo);
 					desTmpForce.Option = i + 1;
 					desTmpForce.Force = new float[9,6];
-					RevitMiddle.Hi_DesginLoadData.dsnGetColumnStdForce(nFlr, nColumnID, nLCNo, desTmpForce.Option, ref numTmpLoadNum, desTmpForce.Force);
+					RevitMiddle.Hi_DesginLoadData.dsnGetColumnStdForce(nFlr, nColumnID, nLCNo, desTmpForce.Option, ref nTmpLoadNum, desTmpForce.Force);
 					hiDesColumn.m_Force.Add(desTmpForce);
 				}
 			}
@@ -115,7 +115,7 @@ namespace RevitData
 			hiDesColumn.m_Rein.nID = nColumnID;
 			hiDesColumn.m_Rein.fpj = new float[2,4,3];
 			hiDesColumn.m_Rein.fnl = new float[2,4,6];
-			RevitMiddle.Hi_DesginLoadData.dsnGetColumnAs(nFlr, nColumnID, ref numTmpLoadNum, ref hiDesColumn.m_Rein.Asc, hiDesColumn.m_Rein.fpj, hiDesColumn.m_Rein.fnl);
+			RevitMiddle.Hi_DesginLoadData.dsnGetColumnAs(nFlr, nColumnID, ref nTmpLoadNum, ref hiDesColumn.m_Rein.Asc, hiDesColumn.m_Rein.fpj, hiDesColumn.m_Rein.fnl);
 
 			//柱构造及特殊超限配筋
 			hiDesColumn.m_ReinSpc.fpj = new float[2,3];

@@ -19,7 +19,7 @@ namespace RevitData
         {
             Hi_DesWallBeam desWall = new Hi_DesWallBeam();
             List<int> nLCList = Hi_LoadDesign.LoadLCNOs();
-            int nRes = 0;
+            int nTmpLoadNum = 0;
             foreach(int nLC in nLCList)
             {
                 // Two options per load combination, stored as Option 1 and 2, so m_Force holds
@@ -34,7 +34,7 @@ namespace RevitData
                     // Each force entry is a 9x6 array that the design engine fills in place.
                     desWallForce.Force = new float[9, 6];
                     Hi_DesginLoadData.dsnGetWallBeamStdForce(nFlr, nWallBeamID, nLC, desWallForce.Option,
-                        ref nRes, desWallForce.Force);
+                        ref nTmpLoadNum, desWallForce.Force);
                     desWall.m_Force.Add(desWallForce);
                 }
             }
@@ -45,7 +45,7 @@ namespace RevitData
             desWall.m_Rein.nID = nWallBeamID;
             desWall.m_Rein.fpj = new float[9, 3, 3];
             desWall.m_Rein.fnl = new float[9, 3, 6];
-            Hi_DesginLoadData.dsnGetWallBeamAs(nFlr, nWallBeamID, ref nRes, desWall.m_Rein.fpj, desWall.m_Rein.fnl);
+            Hi_DesginLoadData.dsnGetWallBeamAs(nFlr, nWallBeamID, ref nTmpLoadNum, desWall.m_Rein.fpj, desWall.m_Rein.fnl);
 
             // 6 is the member type code passed for wall beams; a zero result means no limit
             // information.

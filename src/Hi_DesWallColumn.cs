@@ -22,7 +22,7 @@ namespace RevitData
 			List<int> lstLCNoVect = Hi_LoadDesign.LoadLCNOs();
 
 			//数据起始地址
-			int numTmpLoadNum = 0;
+			int nTmpLoadNum = 0;
 			foreach (int nLCNo in lstLCNoVect)
 			{
 				//内力 MY MZ Fv FyPos FyNeg
@@ -37,7 +37,7 @@ namespace RevitData
 						Force = new float[9,6]
 					};
 
-					RevitMiddle.Hi_DesginLoadData.dsnGetWallColumnStdForce(nFlr, nWallColumnID, nLCNo, desTmpForce.Option, ref numTmpLoadNum, desTmpForce.Force);
+					RevitMiddle.Hi_DesginLoadData.dsnGetWallColumnStdForce(nFlr, nWallColumnID, nLCNo, desTmpForce.Option, ref nTmpLoadNum, desTmpForce.Force);
 					hiDesWallColumn.m_Force.Add(desTmpForce);
 				}
 			}
@@ -48,7 +48,7 @@ namespace RevitData
 			hiDesWallColumn.m_Rein.nID = nWallColumnID;
 			hiDesWallColumn.m_Rein.fpj = new float[2,3,3];
 			hiDesWallColumn.m_Rein.fnl = new float[2,3,6];
-			RevitMiddle.Hi_DesginLoadData.dsnGetWallColumnAs(nFlr, nWallColumnID, ref numTmpLoadNum, hiDesWallColumn.m_Rein.fpj, hiDesWallColumn.m_Rein.fnl);
+			RevitMiddle.Hi_DesginLoadData.dsnGetWallColumnAs(nFlr, nWallColumnID, ref nTmpLoadNum, hiDesWallColumn.m_Rein.fpj, hiDesWallColumn.m_Rein.fnl);
 
 			//墙柱超限信息
 			if (RevitMiddle.Hi_DesginLoadData.dsnComHasLimitInf(nFlr, 7, nWallColumnID) == 0)
