@@ -67,10 +67,10 @@ namespace RevitData
             spreColumn.m_ColumnOFlr = Hi_SpreColumn.ColumnOFlr(nColumnID);
             spreColumn.m_ColumnONO = Hi_SpreColumn.ColumnONO(nColumnID);
             int nMat = 0;
-            float nSite = 0, nLL = 0, nGradeM = 0;
-            // nSite and nLL are filled by the same call. The branches below read nSite only for
-            // concrete and nLL only as a steel grade.
-            Hi_SpreColumn.ColumnMat(nColumnID, ref nMat, ref nSite, ref nLL, ref nGradeM);
+            float fConcreteGrade = 0, fSteelGrade = 0, fGradeM = 0;
+            // fConcreteGrade and fSteelGrade are filled by the same call. The branches below read
+            // fConcreteGrade only for concrete and fSteelGrade only as a steel grade.
+            Hi_SpreColumn.ColumnMat(nColumnID, ref nMat, ref fConcreteGrade, ref fSteelGrade, ref fGradeM);
             // All three material flags start false. The grade strings are left null unless the
             // matching branch runs, so check the flags before reading a grade.
             spreColumn.m_ColumnIsConcrete = false;
@@ -81,21 +81,21 @@ namespace RevitData
             if (nMat == (int)Hi_GBELEMENTYPE.GE_BEAMCOLUMN || nMat == (int)Hi_GBELEMENTYPE.GE_STEELRCBEAMCOLUMN)
             {
                 spreColumn.m_ColumnIsConcrete = true;
-                // The concrete grade is "C" followed by the float text of nSite. For example, 30
-                // gives "C30" and 32.5 gives "C32.5".
-                spreColumn.m_ColumnConcreteGrade = "C" + nSite.ToString();
+                // The concrete grade is "C" followed by the float text of fConcreteGrade. For
+                // example, 30 gives "C30" and 32.5 gives "C32.5".
+                spreColumn.m_ColumnConcreteGrade = "C" + fConcreteGrade.ToString();
                 if (nMat == (int)Hi_GBELEMENTYPE.GE_STEELRCBEAMCOLUMN)
                 {
                     spreColumn.m_ColumnIsRainCon = true;
-                    // The float nLL is cast to int, so any fractional part is dropped before the
-                    // grade name lookup.
-                    spreColumn.m_ColumnSteelRibGrade = Hi_TString.SteelGradeName((int)nLL);
+                    // The float fSteelGrade is cast to int, so any fractional part is dropped before
+                    // the grade name lookup.
+                    spreColumn.m_ColumnSteelRibGrade = Hi_TString.SteelGradeName((int)fSteelGrade);
                 }
             }
             else if (nMat == (int)Hi_GBELEMENTYPE.GE_BEAMCOLUMNSTEEL)
             {
                 spreColumn.m_ColumnIsSteel = true;
-                spreColumn.m_ColumnSteelGrade = Hi_TString.SteelGradeName((int)nLL);
+                spreColumn.m_ColumnSteelGrade = Hi_TString.SteelGradeName((int)fSteelGrade);
             }
             int nKZDj = Hi_SpreColumn.ColumnKZDJ(nColumnID);
             spreColumn.m_ColumnKZDJ = Hi_TString.KJKZDJ(nKZDj);
