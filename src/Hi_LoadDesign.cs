@@ -497,10 +497,10 @@ namespace RevitData{
 		    desWallColumn = new List<Hi_DesWallColumn>();
 		    for (int i= 0;i<lstSpreID.Count;i++){
                 Hi_DesWallColumn desWallColumn2 = new Hi_DesWallColumn();
-			    int nToken = lstSpreID[i];
+			    int nSpreID = lstSpreID[i];
 			    // Zero marks a slot that LoadDesign never filled.
-			    if (nToken!=0){
-				    ReturnWallColumnForceBySpreID(nToken, ref desWallColumn2);
+			    if (nSpreID!=0){
+				    ReturnWallColumnForceBySpreID(nSpreID, ref desWallColumn2);
 				    desWallColumn.Add(desWallColumn2);
 			    }			
 		    }
