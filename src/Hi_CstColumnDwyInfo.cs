@@ -121,14 +121,14 @@ namespace RevitData
 
                     // Only the first text found per column is kept for each of the B and H
                     // in-place annotations; later duplicates are dropped.
-                    if (l_SubType == 8204) //第一层按X/B方向配筋,   第二层按Y/H方向配筋
+                    if (l_SubType == (int)EnumRcXDataKind.kxkcIPLabelB) //第一层按X/B方向配筋,   第二层按Y/H方向配筋
                     {
                         if (!dtMbB.ContainsKey(l_CntID))
                         {
                             dtMbB.Add(l_CntID, dText);
                         }
                     }
-                    else if (l_SubType == 8205)
+                    else if (l_SubType == (int)EnumRcXDataKind.kxkcIPLabelH)
                     {
                         if (!dtMbH.ContainsKey(l_CntID))
                         {
@@ -207,7 +207,7 @@ namespace RevitData
                 // another subtype is ignored.
                 if (lName == "柱纵筋")
                 {
-                    if (l_SubType == 8201)//柱纵筋
+                    if (l_SubType == (int)EnumRcXDataKind.kxkcMainBar)//柱纵筋
                     {
                         if (!dtColMainBar.ContainsKey(l_CntID))
                         {
@@ -218,7 +218,7 @@ namespace RevitData
                 }
                 else if (lName == "柱箍筋")
                 {
-                    if (l_SubType == 8202)//箍筋
+                    if (l_SubType == (int)EnumRcXDataKind.kxkcHoopBar)//箍筋
                     {
                         if (!dtColHoopBar.ContainsKey(l_CntID))
                         {

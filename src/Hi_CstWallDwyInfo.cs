@@ -314,7 +314,7 @@ namespace RevitData
             // other subtypes on this layer are dropped.
             int nType = Hi_ReadFromDwy.ReturnXDataInt(strText.nObjID, "RcPlan", 2);
             //墙柱配筋
-            if (nType == 12292)
+            if (nType == (int)EnumRcXDataKind.kxkWcLsMassLabel)
             {
               if (!m_EmRebar.ContainsKey(nID))
               {
@@ -326,7 +326,7 @@ namespace RevitData
               m_EmRebar[nID].Add(strText);
             }
             //非阴影区配筋
-            else if (nType >= 12350 && nType <= 12359)
+            else if (nType >= (int)EnumRcXDataKind.kxkWcLcLabelS && nType <= (int)EnumRcXDataKind.kxkWcLcLabelE)
             {
               if (!m_EmUnShadeHoopBar.ContainsKey(nID))
               {
@@ -406,49 +406,49 @@ namespace RevitData
               m_dEdgeMTable.Add(nRow, eTable);
             }
             //边缘构件表
-            if (nCol == 13440)
+            if (nCol == (int)EnumRcXDataKind.kxkWcTblBase)
             {
               // An unlisted field code leaves the row empty. A repeated code overwrites the
               // earlier text.
               switch (nType)
               {
-                case 13441:
+                case (int)EnumRcXDataKind.kxkWcTblName:
                   m_dEdgeMTable[nRow].Name = strText;
                   break;
-                case 13442:
+                case (int)EnumRcXDataKind.kxkWcTblLevel:
                   m_dEdgeMTable[nRow].Level = strText; ;
                   break;
-                case 13443:
+                case (int)EnumRcXDataKind.kxkWcTblMainBar:
                   m_dEdgeMTable[nRow].MainBar = strText;
                   break;
-                case 13444:
+                case (int)EnumRcXDataKind.kxkWcTblHoopBar:
                   m_dEdgeMTable[nRow].HoopBar = strText;
                   break;
-                case 13445:
+                case (int)EnumRcXDataKind.kxkWcTblMBRatio:
                   m_dEdgeMTable[nRow].MBRatio = strText;
                   break;
-                case 13446:
+                case (int)EnumRcXDataKind.kxkWcTblHBRatio:
                   m_dEdgeMTable[nRow].HBRatio = strText;
                   break;
-                case 13447:
+                case (int)EnumRcXDataKind.kxkWcTblGZAs:
                   m_dEdgeMTable[nRow].GZAs = strText;
                   break;
-                case 13448:
+                case (int)EnumRcXDataKind.kxkWcTblCalcAsMerged:
                   m_dEdgeMTable[nRow].CalcAsMerged = strText;
                   break;
-                case 13449:
+                case (int)EnumRcXDataKind.kxkWcTblRealAs:
                   m_dEdgeMTable[nRow].RealAs = strText;
                   break;
-                case 13450:
+                case (int)EnumRcXDataKind.kxkWcTblHBCalcRatio:
                   m_dEdgeMTable[nRow].HBCalcRatio = strText;
                   break;
-                case 13451:
+                case (int)EnumRcXDataKind.kxkWcTblHBRealRatio:
                   m_dEdgeMTable[nRow].HBRealRatio = strText;
                   break;
-                case 13452:
+                case (int)EnumRcXDataKind.kxkWcTblState:
                   m_dEdgeMTable[nRow].State = strText;
                   break;
-                case 13453:
+                case (int)EnumRcXDataKind.kxkWcTblZYB:
                   m_dEdgeMTable[nRow].ZYB = strText;
                   break;
               }
@@ -472,7 +472,7 @@ namespace RevitData
           {
             int nType = Hi_ReadFromDwy.ReturnXDataInt(drawLine.nObjID, "RcPlan", 2);
             //墙柱配筋
-            if (nType == 12291)
+            if (nType == (int)EnumRcXDataKind.kxkWcLsMassLine)
             {
               if (!m_EmLeadLine.ContainsKey(nID))
               {
@@ -482,7 +482,7 @@ namespace RevitData
               m_EmLeadLine[nID].Add(drawLine);
             }
             //非阴影区配筋
-            else if (nType >= 12340 && nType <= 12349)
+            else if (nType >= (int)EnumRcXDataKind.kxkWcLcLineS && nType <= (int)EnumRcXDataKind.kxkWcLcLineE)
             {
               if (!m_EmUnShadeLine.ContainsKey(nID))
               {
@@ -531,7 +531,7 @@ namespace RevitData
             int nRow = Hi_ReadFromDwy.ReturnXDataInt(drawLine.nObjID, "RcPlan", 1);
             int nDimIndex = Hi_ReadFromDwy.ReturnXDataInt(drawLine.nObjID, "RcPlan", 2);
             //边缘构件截面
-            if (nType == 13472 && nDimIndex == 13476)
+            if (nType == (int)EnumRcXDataKind.kxkWcTblSectBase && nDimIndex == (int)EnumRcXDataKind.kxkWcTsBound)
             {
               // The linetype separates section boundary lines from short dashed cut lines. Curves
               // with any other linetype are ignored.
@@ -594,7 +594,7 @@ namespace RevitData
           //墙柱纵筋
           if (strLayName == "墙柱纵筋")
           {
-            if (nType1 == 12290 && nType2 == 12293)
+            if (nType1 == (int)EnumRcXDataKind.kxkWallColData && nType2 == (int)EnumRcXDataKind.kxkWcLsMainBar)
             {
               if (!m_EmMbPos.ContainsKey(nID))
               {
@@ -603,7 +603,7 @@ namespace RevitData
               }
               m_EmMbPos[nID].Add(poly);
             }
-            else if (nType1 == 13472 && nType2 == 13473)
+            else if (nType1 == (int)EnumRcXDataKind.kxkWcTblSectBase && nType2 == (int)EnumRcXDataKind.kxkWcTsMainBar)
             {
               // A main bar is drawn as a polyline starting with an arc. Its end point is taken as
               // the bar position, and its start width as the radius.
@@ -643,7 +643,7 @@ namespace RevitData
           //墙柱箍筋
           else if (strLayName == "墙柱箍筋")
           {
-            if (nType1 == 12290 && nType2 == 12294)
+            if (nType1 == (int)EnumRcXDataKind.kxkWallColData && nType2 == (int)EnumRcXDataKind.kxkWcLsHoopBar)
             {
               if (!m_EmHbPos.ContainsKey(nID))
               {
@@ -652,7 +652,7 @@ namespace RevitData
               }
               m_EmHbPos[nID].Add(poly);
             }
-            else if (nType1 == 13472 && nType2 == 13474)
+            else if (nType1 == (int)EnumRcXDataKind.kxkWcTblSectBase && nType2 == (int)EnumRcXDataKind.kxkWcTsHoopBar)
             {
               // Hoop polylines follow the same split: an edge-member row if one exists for the ID,
               // otherwise the frame table.
@@ -677,7 +677,7 @@ namespace RevitData
           //墙柱轮廓大样
           else if (strLayName == "墙柱轮廓")
           {
-            if (nType1 == 13472 && nType2 == 13476)
+            if (nType1 == (int)EnumRcXDataKind.kxkWcTblSectBase && nType2 == (int)EnumRcXDataKind.kxkWcTsBound)
             {
               // Cut outlines attach only to existing edge-member rows and are never sent to the
               // frame table.
@@ -689,7 +689,7 @@ namespace RevitData
           }
           else if (strLayName == "墙柱箍筋大样")
           {
-            if (nType1 == 13472 && nType2 == 13475)
+            if (nType1 == (int)EnumRcXDataKind.kxkWcTblSectBase && nType2 == (int)EnumRcXDataKind.kxkWcTsHoopLoft)
             {
               if (m_dEdgeMTable.ContainsKey(nID))
               {
@@ -708,11 +708,11 @@ namespace RevitData
                 }
               }
             }
-            else if (nType1 == 12290)
+            else if (nType1 == (int)EnumRcXDataKind.kxkWallColData)
             {
               // Plan-side loft polylines with this subtype go straight to the frame table, with no
               // edge-member row check.
-              if (nType2 == 12296)
+              if (nType2 == (int)EnumRcXDataKind.kxkWcLsHBarMastT)
               {
                 if (!m_dBKZTable.ContainsKey(nID))
                 {
@@ -724,7 +724,7 @@ namespace RevitData
                   m_dBKZTable[nID].HoopLoftPos.Add(poly);
                 }
               }
-              else if (nType2 == 12295)
+              else if (nType2 == (int)EnumRcXDataKind.kxkWcLsHBarMast)
               {
                 // The other plan-side subtype stays with the edge-member label, which is filled in
                 // InfoCollect.
@@ -764,11 +764,11 @@ namespace RevitData
           int nID = Hi_ReadFromDwy.ReturnXDataInt(dim.nObjID, "RcPlan", 1);
           int nLaytType = Hi_ReadFromDwy.ReturnXDataInt(dim.nObjID, "RcPlan", 2);
           // Two inclusive ranges of twenty-one codes each mark plan dimensions.
-          if ((nLaytType >= 12688 && nLaytType <= 12708) || (nLaytType >= 12298 && nLaytType <= 12318))
+          if ((nLaytType >= (int)EnumRcXDataKind.kxkWcLsDimCntWall && nLaytType <= (int)EnumRcXDataKind.kxkWcLsDimCntWallE) || (nLaytType >= (int)EnumRcXDataKind.kxkWcLsDimLablS && nLaytType <= (int)EnumRcXDataKind.kxkWcLsDimLablE))
           {
             m_EmDim.Add(dim);
           }
-          else if ((nLaytType >= 13477 && nLaytType <= 13497) || (nLaytType >= 12319 && nLaytType <= 12339))
+          else if ((nLaytType >= (int)EnumRcXDataKind.kxkWcTsDimStart && nLaytType <= (int)EnumRcXDataKind.kxkWcTsDimEnd) || (nLaytType >= (int)EnumRcXDataKind.kxkWcLsDimLablTS && nLaytType <= (int)EnumRcXDataKind.kxkWcLsDimLablTE))
           {
             if (m_dEdgeMTable.ContainsKey(nID))
             {
