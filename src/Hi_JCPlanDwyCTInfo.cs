@@ -38,7 +38,7 @@ namespace RevitData
 				// An entity counts only if its layer name matches and the first JCPLAN tag equals
 				// 51; both checks must pass.
 				if (Hi_ReadFromDwy.ReturnLayerNameByID(text.nObjID) != "承台集中标注") continue;
-				if (Hi_ReadFromDwy.ReturnXDataInt(text.nObjID, "JCPLAN", 0) != 51) continue;
+				if (Hi_ReadFromDwy.ReturnXDataInt(text.nObjID, "JCPLAN", 0) != (int)JcDetail_XData_Name.kjdxDaisDimJiZhong) continue;
 				int id = Hi_ReadFromDwy.ReturnXDataInt(text.nObjID, "JCPLAN", 1);
 				// -10000 in tag 1 means no element id, so the entity is skipped rather than
 				// grouped.
@@ -62,7 +62,7 @@ namespace RevitData
 			foreach (Hi_DrawCurve line in lstLine)
 			{
 				if (Hi_ReadFromDwy.ReturnLayerNameByID(line.nObjID) != "承台集中标注") continue;
-				if (Hi_ReadFromDwy.ReturnXDataInt(line.nObjID, "JCPLAN", 0) != 51) continue;
+				if (Hi_ReadFromDwy.ReturnXDataInt(line.nObjID, "JCPLAN", 0) != (int)JcDetail_XData_Name.kjdxDaisDimJiZhong) continue;
 				int id = Hi_ReadFromDwy.ReturnXDataInt(line.nObjID, "JCPLAN", 1);
 				if (id == -10000) continue;
 				if (!dicLines.ContainsKey(id))
@@ -119,7 +119,7 @@ namespace RevitData
 				// Outlines and their loose lines share layer and tag 70, so both sets merge under
 				// one id.
 				if (Hi_ReadFromDwy.ReturnLayerNameByID(poly.nObjID) != "承台基础") continue;
-				if (Hi_ReadFromDwy.ReturnXDataInt(poly.nObjID, "JCPLAN", 0) != 70) continue;
+				if (Hi_ReadFromDwy.ReturnXDataInt(poly.nObjID, "JCPLAN", 0) != (int)JcDetail_XData_Name.kjdxDais) continue;
 				int id = Hi_ReadFromDwy.ReturnXDataInt(poly.nObjID, "JCPLAN", 1);
 				if (id == -10000) continue;
 				if (!dicPoly.ContainsKey(id))
@@ -135,7 +135,7 @@ namespace RevitData
 			foreach (Hi_DrawCurve line in lstLine)
 			{
 				if (Hi_ReadFromDwy.ReturnLayerNameByID(line.nObjID) != "承台基础") continue;
-				if (Hi_ReadFromDwy.ReturnXDataInt(line.nObjID, "JCPLAN", 0) != 70) continue;
+				if (Hi_ReadFromDwy.ReturnXDataInt(line.nObjID, "JCPLAN", 0) != (int)JcDetail_XData_Name.kjdxDais) continue;
 				int id = Hi_ReadFromDwy.ReturnXDataInt(line.nObjID, "JCPLAN", 1);
 				if (id == -10000) continue;
 				if (!dicLines.ContainsKey(id))
@@ -175,7 +175,7 @@ namespace RevitData
 				// Dimensions are kept flat, not grouped by id; tag 2 is checked against -10000
 				// instead of tag 1.
 				if (Hi_ReadFromDwy.ReturnLayerNameByID(dim.nObjID) != "基础构件标注") continue;
-				if (Hi_ReadFromDwy.ReturnXDataInt(dim.nObjID, "JCPLAN", 0) != 52) continue;
+				if (Hi_ReadFromDwy.ReturnXDataInt(dim.nObjID, "JCPLAN", 0) != (int)JcDetail_XData_Name.kjdxDaisDimYuanWei) continue;
 				if (Hi_ReadFromDwy.ReturnXDataInt(dim.nObjID, "JCPLAN", 2) == -10000) continue;
 				m_CTDims.Add(dim);
 			}

@@ -37,7 +37,7 @@ namespace RevitData
 			{
 				// An entity counts only if its layer matches and the first JCPLAN tag equals 42.
 				if (Hi_ReadFromDwy.ReturnLayerNameByID(text.nObjID) != "独基集中标注") continue;
-				if (Hi_ReadFromDwy.ReturnXDataInt(text.nObjID, "JCPLAN", 0) != 42) continue;
+				if (Hi_ReadFromDwy.ReturnXDataInt(text.nObjID, "JCPLAN", 0) != (int)JcDetail_XData_Name.kjdxDujiDimJiZhong) continue;
 				int id = Hi_ReadFromDwy.ReturnXDataInt(text.nObjID, "JCPLAN", 1);
 				// -10000 in tag 1 means no element id, so the entity is skipped.
 				if (id == -10000) continue;
@@ -59,7 +59,7 @@ namespace RevitData
 			foreach (Hi_DrawCurve line in lstLine)
 			{
 				if (Hi_ReadFromDwy.ReturnLayerNameByID(line.nObjID) != "独基集中标注") continue;
-				if (Hi_ReadFromDwy.ReturnXDataInt(line.nObjID, "JCPLAN", 0) != 42) continue;
+				if (Hi_ReadFromDwy.ReturnXDataInt(line.nObjID, "JCPLAN", 0) != (int)JcDetail_XData_Name.kjdxDujiDimJiZhong) continue;
 				int id = Hi_ReadFromDwy.ReturnXDataInt(line.nObjID, "JCPLAN", 1);
 				if (id == -10000) continue;
 				if(!dicLines.ContainsKey(id))
@@ -112,7 +112,7 @@ namespace RevitData
 			{
 				// Outlines and loose lines share layer and tag 72, so both merge under one id.
 				if (Hi_ReadFromDwy.ReturnLayerNameByID(poly.nObjID) != "独立基础") continue;
-				if (Hi_ReadFromDwy.ReturnXDataInt(poly.nObjID, "JCPLAN", 0) != 72) continue;
+				if (Hi_ReadFromDwy.ReturnXDataInt(poly.nObjID, "JCPLAN", 0) != (int)JcDetail_XData_Name.kjdxDuji) continue;
 				int id = Hi_ReadFromDwy.ReturnXDataInt(poly.nObjID, "JCPLAN", 1);
 				if (id == -10000) continue;
 				if(!dicPoly.ContainsKey(id))
@@ -128,7 +128,7 @@ namespace RevitData
 			foreach (Hi_DrawCurve line in lstLine)
 			{
 				if (Hi_ReadFromDwy.ReturnLayerNameByID(line.nObjID) != "独立基础") continue;
-				if (Hi_ReadFromDwy.ReturnXDataInt(line.nObjID, "JCPLAN", 0) != 72) continue;
+				if (Hi_ReadFromDwy.ReturnXDataInt(line.nObjID, "JCPLAN", 0) != (int)JcDetail_XData_Name.kjdxDuji) continue;
 				int id = Hi_ReadFromDwy.ReturnXDataInt(line.nObjID, "JCPLAN", 1);
 				if (id == -10000) continue;
 				if(!dicLines.ContainsKey(id))
@@ -169,7 +169,7 @@ namespace RevitData
 				// Footing dimensions share their layer with other kinds and are told apart by tag
 				// 0 equal to 43.
 				if (Hi_ReadFromDwy.ReturnLayerNameByID(dim.nObjID) != "基础构件标注") continue;
-				if (Hi_ReadFromDwy.ReturnXDataInt(dim.nObjID, "JCPLAN", 0) != 43) continue;
+				if (Hi_ReadFromDwy.ReturnXDataInt(dim.nObjID, "JCPLAN", 0) != (int)JcDetail_XData_Name.kjdxDujiDimYuanWei) continue;
 				if (Hi_ReadFromDwy.ReturnXDataInt(dim.nObjID, "JCPLAN", 2) == -10000) continue;
 				m_DJDims.Add(dim);
 			}

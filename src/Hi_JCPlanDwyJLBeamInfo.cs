@@ -34,7 +34,7 @@ namespace RevitData
 				// Texts and lines must both be on the beam label layer with tag 0 equal to 28; tag
 				// 1 of -10000 means no id.
 				if (Hi_ReadFromDwy.ReturnLayerNameByID(text.nObjID) != "基础梁集中标注") continue;
-				if (Hi_ReadFromDwy.ReturnXDataInt(text.nObjID, "JCPLAN", 0) != 28) continue;
+				if (Hi_ReadFromDwy.ReturnXDataInt(text.nObjID, "JCPLAN", 0) != (int)JcDetail_XData_Name.kjdxDiLiangDimJiZhong) continue;
 				int id = Hi_ReadFromDwy.ReturnXDataInt(text.nObjID, "JCPLAN", 1);
 				if (id == -10000) continue;
 				if (!dicTexts.ContainsKey(id))
@@ -54,7 +54,7 @@ namespace RevitData
 			foreach (Hi_DrawCurve line in lstLine)
 			{
 				if (Hi_ReadFromDwy.ReturnLayerNameByID(line.nObjID) != "基础梁集中标注") continue;
-				if (Hi_ReadFromDwy.ReturnXDataInt(line.nObjID, "JCPLAN", 0) != 28) continue;
+				if (Hi_ReadFromDwy.ReturnXDataInt(line.nObjID, "JCPLAN", 0) != (int)JcDetail_XData_Name.kjdxDiLiangDimJiZhong) continue;
 				int id = Hi_ReadFromDwy.ReturnXDataInt(line.nObjID, "JCPLAN", 1);
 				if (id == -10000) continue;
 				if (!dicLines.ContainsKey(id))

@@ -33,7 +33,7 @@ namespace RevitData
 			{
 				// Same layer as the tag-28 beams; only tag 0 equal to 29 separates the two sets.
 				if (Hi_ReadFromDwy.ReturnLayerNameByID(text.nObjID) != "基础梁集中标注") continue;
-				if (Hi_ReadFromDwy.ReturnXDataInt(text.nObjID, "JCPLAN", 0) != 29) continue;
+				if (Hi_ReadFromDwy.ReturnXDataInt(text.nObjID, "JCPLAN", 0) != (int)JcDetail_XData_Name.kjdxLaLiangDimJiZhong) continue;
 				int id = Hi_ReadFromDwy.ReturnXDataInt(text.nObjID, "JCPLAN", 1);
 				if (id == -10000) continue;
 				if (!dicTexts.ContainsKey(id))
@@ -53,7 +53,7 @@ namespace RevitData
 			foreach (Hi_DrawCurve line in lstLine)
 			{
 				if (Hi_ReadFromDwy.ReturnLayerNameByID(line.nObjID) != "基础梁集中标注") continue;
-				if (Hi_ReadFromDwy.ReturnXDataInt(line.nObjID, "JCPLAN", 0) != 29) continue;
+				if (Hi_ReadFromDwy.ReturnXDataInt(line.nObjID, "JCPLAN", 0) != (int)JcDetail_XData_Name.kjdxLaLiangDimJiZhong) continue;
 				int id = Hi_ReadFromDwy.ReturnXDataInt(line.nObjID, "JCPLAN", 1);
 				if (id == -10000) continue;
 				// Only the first leader line and the first tag-4 number are kept per id.

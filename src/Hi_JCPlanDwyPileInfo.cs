@@ -31,7 +31,7 @@ namespace RevitData
 				// Polylines and texts must both be on the pile layer with tag 0 equal to 80; tag 1
 				// of -10000 is skipped.
 				if (Hi_ReadFromDwy.ReturnLayerNameByID(poly.nObjID) != "桩") continue;
-				if (Hi_ReadFromDwy.ReturnXDataInt(poly.nObjID, "JCPLAN", 0) != 80) continue;
+				if (Hi_ReadFromDwy.ReturnXDataInt(poly.nObjID, "JCPLAN", 0) != (int)JcDetail_XData_Name.kjdxPile) continue;
 				int id = Hi_ReadFromDwy.ReturnXDataInt(poly.nObjID, "JCPLAN", 1);
 				if (id == -10000) continue;
 				if (!dicPoly.ContainsKey(id))
@@ -47,7 +47,7 @@ namespace RevitData
 			foreach (Hi_DrawText text in lstText)
 			{
 				if (Hi_ReadFromDwy.ReturnLayerNameByID(text.nObjID) != "桩") continue;
-				if (Hi_ReadFromDwy.ReturnXDataInt(text.nObjID, "JCPLAN", 0) != 80) continue;
+				if (Hi_ReadFromDwy.ReturnXDataInt(text.nObjID, "JCPLAN", 0) != (int)JcDetail_XData_Name.kjdxPile) continue;
 				int id = Hi_ReadFromDwy.ReturnXDataInt(text.nObjID, "JCPLAN", 1);
 				if (id == -10000) continue;
 				if (!dicText.ContainsKey(id))

@@ -49,7 +49,7 @@ namespace RevitData
                     continue;
                 }
                 int nKind = Hi_ReadFromDwy.ReturnXDataInt(txt.nObjID, "JCPLAN", 0);
-                if (nKind != 3)
+                if (nKind != (int)JcDetail_XData_Name.kjdxRaftDimJiZhong)
                 {
                     continue;
                 }
@@ -85,7 +85,7 @@ namespace RevitData
                     continue;
                 }
                 int nKind = Hi_ReadFromDwy.ReturnXDataInt(curve.nObjID, "JCPLAN", 0);
-                if (nKind != 3)
+                if (nKind != (int)JcDetail_XData_Name.kjdxRaftDimJiZhong)
                 {
                     continue;
                 }
@@ -168,7 +168,7 @@ namespace RevitData
                     continue;
                 }
                 int nKind = Hi_ReadFromDwy.ReturnXDataInt(txt.nObjID, "JCPLAN", 0);
-                if (nKind != 6)
+                if (nKind != (int)JcDetail_XData_Name.kjdxRaftDimYuanWei_Room)
                 {
                     continue;
                 }
@@ -198,7 +198,7 @@ namespace RevitData
                     continue;
                 }
                 int nKind = Hi_ReadFromDwy.ReturnXDataInt(curve.nObjID, "JCPLAN", 0);
-                if (nKind != 6)
+                if (nKind != (int)JcDetail_XData_Name.kjdxRaftDimYuanWei_Room)
                 {
                     continue;
                 }
@@ -226,7 +226,7 @@ namespace RevitData
                     continue;
                 }
                 int nKind = Hi_ReadFromDwy.ReturnXDataInt(curve.nObjID, "JCPLAN", 0);
-                if (nKind != 6)
+                if (nKind != (int)JcDetail_XData_Name.kjdxRaftDimYuanWei_Room)
                 {
                     continue;
                 }
@@ -265,7 +265,7 @@ namespace RevitData
                     continue;
                 }
                 int nKind = Hi_ReadFromDwy.ReturnXDataInt(txt.nObjID, "JCPLAN", 0);
-                if (nKind != 6)
+                if (nKind != (int)JcDetail_XData_Name.kjdxRaftDimYuanWei_Room)
                 {
                     continue;
                 }
@@ -339,7 +339,7 @@ namespace RevitData
                     continue;
                 }
                 int nKind = Hi_ReadFromDwy.ReturnXDataInt(curve.nObjID, "JCPLAN", 0);
-                if (nKind != 1)
+                if (nKind != (int)JcDetail_XData_Name.kjdxRaftDimBanQuEdge)
                 {
                     continue;
                 }

@@ -41,7 +41,7 @@ namespace RevitData
                     continue;
                 }
                 int nKind = Hi_ReadFromDwy.ReturnXDataInt(txt.nObjID, "JCPLAN", 0);
-                if (nKind != 59)
+                if (nKind != (int)JcDetail_XData_Name.kjdxColPierDimJiZhong)
                 {
                     continue;
                 }
@@ -73,7 +73,7 @@ namespace RevitData
                     continue;
                 }
                 int nKind = Hi_ReadFromDwy.ReturnXDataInt(curve.nObjID, "JCPLAN", 0);
-                if (nKind != 59)
+                if (nKind != (int)JcDetail_XData_Name.kjdxColPierDimJiZhong)
                 {
                     continue;
                 }
@@ -141,7 +141,7 @@ namespace RevitData
                     continue;
                 }
                 int nKind = Hi_ReadFromDwy.ReturnXDataInt(curve.nObjID, "JCPLAN", 0);
-                if (nKind != 74)
+                if (nKind != (int)JcDetail_XData_Name.kjdxColPier)
                 {
                     continue;
                 }
@@ -194,7 +194,7 @@ namespace RevitData
                     continue;
                 }
                 int nKind = Hi_ReadFromDwy.ReturnXDataInt(curve.nObjID, "JCPLAN", 0);
-                if (nKind != 60)
+                if (nKind != (int)JcDetail_XData_Name.kjdxColPierDimYuanWei)
                 {
                     continue;
                 }
