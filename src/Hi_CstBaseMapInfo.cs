@@ -83,44 +83,44 @@ namespace RevitData
         private void LoadHoleLine(Hi_CstDwyInfo cstDwy)
         {
             m_HoleLines.Clear();
-            foreach (Hi_DrawCurve dim in cstDwy.ReturnLine())
+            foreach (Hi_DrawCurve line in cstDwy.ReturnLine())
             {
                 // Hole edges use STPLAN index 65 and keep only lines on the slab hole edge layer.
-                if (RevitMiddle.Hi_ReadFromDwy.ReturnXDataInt(dim.nObjID,
+                if (RevitMiddle.Hi_ReadFromDwy.ReturnXDataInt(line.nObjID,
                     "STPLAN", 65) == -10000)
                 {
                     continue;
                 }
 
                 if (RevitMiddle.Hi_ReadFromDwy.ReturnLayerNameByID(
-                    dim.nObjID) != "板洞边线")
+                    line.nObjID) != "板洞边线")
                 {
                     continue;
                 }
 
-                m_HoleLines.Add(dim);
+                m_HoleLines.Add(line);
             }
         }
         private void LoadAxis(Hi_CstDwyInfo cstDwy)
         {
             m_Axis.Clear();
-            foreach (Hi_DrawCurve dim in cstDwy.ReturnLine())
+            foreach (Hi_DrawCurve line in cstDwy.ReturnLine())
             {
                 // Axes and axis dimensions both test STPLAN index 0 and are told apart only by
                 // layer name.
-                if (RevitMiddle.Hi_ReadFromDwy.ReturnXDataInt(dim.nObjID,
+                if (RevitMiddle.Hi_ReadFromDwy.ReturnXDataInt(line.nObjID,
                     "STPLAN", 0) == -10000)
                 {
                     continue;
                 }
 
                 if (RevitMiddle.Hi_ReadFromDwy.ReturnLayerNameByID(
-                    dim.nObjID) != "轴线")
+                    line.nObjID) != "轴线")
                 {
                     continue;
                 }
 
-                m_Axis.Add(dim);
+                m_Axis.Add(line);
             }
         }
         private void LoadAxisDim(Hi_CstDwyInfo cstDwy)

@@ -193,16 +193,16 @@ namespace RevitData
 
         private void ReadPolyCurveInfo(Hi_CstDwyInfo cstInfo)
         {
-            foreach (Hi_DrawPolyCurve dText in cstInfo.ReturnPoly())
+            foreach (Hi_DrawPolyCurve dPoly in cstInfo.ReturnPoly())
             {
-                int l_CntID = Hi_ReadFromDwy.ReturnXDataInt(dText.nObjID, "RcPlan", 4); //ID
+                int l_CntID = Hi_ReadFromDwy.ReturnXDataInt(dPoly.nObjID, "RcPlan", 4); //ID
                 if (l_CntID == -10000)
                 {
 
                     continue;
                 }
-                string lName = Hi_ReadFromDwy.ReturnLayerNameByID(dText.nObjID);
-                int l_SubType = Hi_ReadFromDwy.ReturnXDataInt(dText.nObjID, "RcPlan", 3); //Subtype
+                string lName = Hi_ReadFromDwy.ReturnLayerNameByID(dPoly.nObjID);
+                int l_SubType = Hi_ReadFromDwy.ReturnXDataInt(dPoly.nObjID, "RcPlan", 3); //Subtype
                 // Both layer name and subtype must match; a polyline on the right layer with
                 // another subtype is ignored.
                 if (lName == "柱纵筋")
@@ -213,7 +213,7 @@ namespace RevitData
                         {
                             dtColMainBar.Add(l_CntID, new List<Hi_DrawPolyCurve>());
                         }
-                        dtColMainBar[l_CntID].Add(dText);
+                        dtColMainBar[l_CntID].Add(dPoly);
                     }
                 }
                 else if (lName == "柱箍筋")
@@ -224,7 +224,7 @@ namespace RevitData
                         {
                             dtColHoopBar.Add(l_CntID, new List<Hi_DrawPolyCurve>());
                         }
-                        dtColHoopBar[l_CntID].Add(dText);
+                        dtColHoopBar[l_CntID].Add(dPoly);
                     }
                 }
             }
@@ -300,9 +300,9 @@ namespace RevitData
                 {
                     // Main bars are kept only when the first segment is an arc; polylines starting
                     // with a line segment or with no segments are skipped.
-                    List<Hi_DrawPolyCurve> iColHoop = dtColMainBar[l_CntID];
+                    List<Hi_DrawPolyCurve> iColMainBar = dtColMainBar[l_CntID];
                     iCstLab.DwMainBar = new List<Hi_DrawXYZ>();
-                    foreach (Hi_DrawPolyCurve lin in iColHoop)
+                    foreach (Hi_DrawPolyCurve lin in iColMainBar)
                     {
                         Mi_PolyCurve iPc = lin.Pc;
                         if (iPc.SegNum > 0)

@@ -82,14 +82,14 @@ namespace RevitData
             Hi_CstDwyInfo rInfo = new Hi_CstDwyInfo();
             // An empty kind list passes a count of zero and a zero-length array.
             int nCount = enumKind.Count;
-            int[] m_enumKind = new int[nCount];
+            int[] arrKind = new int[nCount];
             for (int i = 0; i < nCount; i++)
             {
-                m_enumKind[i] = (int)enumKind[i];
+                arrKind[i] = (int)enumKind[i];
             }
             // All loaders below read the data this call prepares, so it must run before them. The
             // layer, app-name and kind filters therefore apply to every list.
-            Hi_ReadFromDwy.ReadInfoFromDWY(strLayerName, lpszAppName, nCount, m_enumKind);
+            Hi_ReadFromDwy.ReadInfoFromDWY(strLayerName, lpszAppName, nCount, arrKind);
             rInfo.LoadLine();
             rInfo.LoadPoly();
             rInfo.LoadHatch();
@@ -145,13 +145,13 @@ namespace RevitData
             int nNum = 0;
             Hi_ReadFromDwy.ReturnLineNum(ref nNum);
 
-            int[] radCenX = new int[nNum];
-            int[] radCenY = new int[nNum];
-            int[] radRadius = new int[nNum];
-            int[] radStartAngle = new int[nNum];
-            int[] radEndAngle = new int[nNum];
-            int[] radDir = new int[nNum];
-            Hi_ReadFromDwy.ReturnLine(radCenX, radCenY, radRadius, radStartAngle, radEndAngle, radDir);
+            int[] nStartX = new int[nNum];
+            int[] nStartY = new int[nNum];
+            int[] nEndX = new int[nNum];
+            int[] nEndY = new int[nNum];
+            int[] radDirX = new int[nNum];
+            int[] radDirY = new int[nNum];
+            Hi_ReadFromDwy.ReturnLine(nStartX, nStartY, nEndX, nEndY, radDirX, radDirY);
 
             UInt64[] arrID = new UInt64[nNum];
             // IDs are matched to the geometry arrays by position, so the i-th ID belongs to the
@@ -161,10 +161,10 @@ namespace RevitData
             {
                 Hi_DrawCurve dwStr = new Hi_DrawCurve();
                 //线条
-                if (radEndAngle[i] != -10000)
+                if (radDirX[i] != -10000)
                 {
                     dwStr.Cv = new Mi_Arc();
-                    ((Mi_Arc)dwStr.Cv).EndPointC = new Mi_XYZ(radEndAngle[i], radDir[i], 0);
+                    ((Mi_Arc)dwStr.Cv).EndPointC = new Mi_XYZ(radDirX[i], radDirY[i], 0);
                 }
                 else
                 {
@@ -172,8 +172,8 @@ namespace RevitData
                 }
                 // Both lines and arcs take their two end points from the same four arrays, in the
                 // order returned by ReturnLine.
-                dwStr.Cv.EndPoint1 = new Mi_XYZ(radCenX[i], radCenY[i], 0);
-                dwStr.Cv.EndPoint2 = new Mi_XYZ(radRadius[i], radStartAngle[i], 0);
+                dwStr.Cv.EndPoint1 = new Mi_XYZ(nStartX[i], nStartY[i], 0);
+                dwStr.Cv.EndPoint2 = new Mi_XYZ(nEndX[i], nEndY[i], 0);
                 dwStr.nObjID = arrID[i];
                 // The weight and type are looked up by the same index as the geometry.
                 dwStr.nWidth = Hi_ReadFromDwy.ReturnLineLnWeight(i);//线的快显宽度

@@ -95,8 +95,8 @@ namespace RevitData
             IEnumerator<Hi_DrawText> eTextEnumor = cstDwy.ReturnText().GetEnumerator();
             while (eTextEnumor.MoveNext())
             {
-                string tableName1 = Hi_ReadFromDwy.ReturnLayerNameByID(eTextEnumor.Current.nObjID);
-                if (tableName1 == "楼板正筋文字")
+                string strlayerName = Hi_ReadFromDwy.ReturnLayerNameByID(eTextEnumor.Current.nObjID);
+                if (strlayerName == "楼板正筋文字")
                 {
                     Hi_DrawText drawText = eTextEnumor.Current;
                     // Any "X" or "Y" anywhere in the string counts, not only the "LB" prefix, so
@@ -112,8 +112,8 @@ namespace RevitData
             // strMtValue.
             foreach (Hi_DrawText drawText in cstDwy.ReturnMText())
             {
-                string tableName1 = Hi_ReadFromDwy.ReturnLayerNameByID(drawText.nObjID);
-                if (tableName1 == "楼板正筋文字")
+                string strlayerName = Hi_ReadFromDwy.ReturnLayerNameByID(drawText.nObjID);
+                if (strlayerName == "楼板正筋文字")
                 {
                     for (int i = 0; i < drawText.strMtValue.Count; i++)
                     {
@@ -133,8 +133,8 @@ namespace RevitData
                 IEnumerator<Hi_DrawPolyCurve> ePolyCvrEnumor = cstDwy.ReturnPoly().GetEnumerator();
                 while (ePolyCvrEnumor.MoveNext())
                 {
-                    string tableName1 = Hi_ReadFromDwy.ReturnLayerNameByID(ePolyCvrEnumor.Current.nObjID);
-                    if (tableName1 == "楼板正筋钢筋")
+                    string strlayerName = Hi_ReadFromDwy.ReturnLayerNameByID(ePolyCvrEnumor.Current.nObjID);
+                    if (strlayerName == "楼板正筋钢筋")
                     {
                         int nXdataSlabDrawing = Hi_ReadFromDwy.ReturnXDataInt(ePolyCvrEnumor.Current.nObjID, "SlabDrawing", 0);
                         // Any tagged bar polyline on the bottom-bar layer is enough to also run
@@ -151,8 +151,8 @@ namespace RevitData
             IEnumerator<Hi_DrawCurve> eCurvEnumor = cstDwy.ReturnLine().GetEnumerator();
             while (eCurvEnumor.MoveNext())
             {
-                string tableName1 = Hi_ReadFromDwy.ReturnLayerNameByID(eCurvEnumor.Current.nObjID);
-                if (tableName1 == "楼板正筋文字")
+                string strlayerName = Hi_ReadFromDwy.ReturnLayerNameByID(eCurvEnumor.Current.nObjID);
+                if (strlayerName == "楼板正筋文字")
                 {
                     int nXdataSlabDrawing = Hi_ReadFromDwy.ReturnXDataInt(eCurvEnumor.Current.nObjID, "SlabDrawing", 0);
                     // Only an arc on the text layer counts here. A straight marker curve, an
@@ -187,8 +187,8 @@ namespace RevitData
             IEnumerator<Hi_DrawText> eTextEnumor = cstDwy.ReturnText().GetEnumerator();
             while (eTextEnumor.MoveNext())
             {
-                string tableName1 = Hi_ReadFromDwy.ReturnLayerNameByID(eTextEnumor.Current.nObjID);
-                if (tableName1 == "楼板负筋编号")
+                string strlayerName = Hi_ReadFromDwy.ReturnLayerNameByID(eTextEnumor.Current.nObjID);
+                if (strlayerName == "楼板负筋编号")
                 {
                     int nXdataSlabDrawing = Hi_ReadFromDwy.ReturnXDataInt(eTextEnumor.Current.nObjID, "SlabDrawing", 0);
                     if (nXdataSlabDrawing != -10000)
@@ -211,10 +211,10 @@ namespace RevitData
             IEnumerator<Hi_DrawCurve> eCurvEnumor = cstDwy.ReturnLine().GetEnumerator();
             while (eCurvEnumor.MoveNext())
             {
-                string tableName1 = Hi_ReadFromDwy.ReturnLayerNameByID(eCurvEnumor.Current.nObjID);
+                string strlayerName = Hi_ReadFromDwy.ReturnLayerNameByID(eCurvEnumor.Current.nObjID);
                 // Number circles or leaders sit on the same layer as the number text, so this
                 // reads lines from that layer, not from a layer of their own.
-                if (tableName1 == "楼板负筋编号")
+                if (strlayerName == "楼板负筋编号")
                 {
                     int nXdataSlabDrawing = Hi_ReadFromDwy.ReturnXDataInt(eCurvEnumor.Current.nObjID, "SlabDrawing", 0);
                     if (nXdataSlabDrawing != -10000)
@@ -235,8 +235,8 @@ namespace RevitData
             eTextEnumor = cstDwy.ReturnText().GetEnumerator();
             while (eTextEnumor.MoveNext())
             {
-                string tableName1 = Hi_ReadFromDwy.ReturnLayerNameByID(eTextEnumor.Current.nObjID);
-                if (tableName1 == "楼板负筋文字")
+                string strlayerName = Hi_ReadFromDwy.ReturnLayerNameByID(eTextEnumor.Current.nObjID);
+                if (strlayerName == "楼板负筋文字")
                 {
                     int nXdataSlabDrawing = Hi_ReadFromDwy.ReturnXDataInt(eTextEnumor.Current.nObjID, "SlabDrawing", 0);
                     if (nXdataSlabDrawing != -10000)
@@ -257,8 +257,8 @@ namespace RevitData
             IEnumerator<Hi_DrawPolyCurve> ePolyCvrEnumor = cstDwy.ReturnPoly().GetEnumerator();
             while (ePolyCvrEnumor.MoveNext())
             {
-                string tableName1 = Hi_ReadFromDwy.ReturnLayerNameByID(ePolyCvrEnumor.Current.nObjID);
-                if (tableName1 == "楼板负筋钢筋")
+                string strlayerName = Hi_ReadFromDwy.ReturnLayerNameByID(ePolyCvrEnumor.Current.nObjID);
+                if (strlayerName == "楼板负筋钢筋")
                 {
                     int nXdataSlabDrawing = Hi_ReadFromDwy.ReturnXDataInt(ePolyCvrEnumor.Current.nObjID, "SlabDrawing", 0);
                     if (nXdataSlabDrawing != -10000)
@@ -279,8 +279,8 @@ namespace RevitData
             IEnumerator<Hi_DrawDim> eDimEnumor = cstDwy.ReturnDim().GetEnumerator();
             while (eDimEnumor.MoveNext())
             {
-                string tableName1 = Hi_ReadFromDwy.ReturnLayerNameByID(eDimEnumor.Current.nObjID);
-                if (tableName1 == "楼板负筋标注")
+                string strlayerName = Hi_ReadFromDwy.ReturnLayerNameByID(eDimEnumor.Current.nObjID);
+                if (strlayerName == "楼板负筋标注")
                 {
                     int nXdataSlabDrawing = Hi_ReadFromDwy.ReturnXDataInt(eDimEnumor.Current.nObjID, "SlabDrawing", 0);
                     if (nXdataSlabDrawing != -10000)
@@ -315,8 +315,8 @@ namespace RevitData
             eTextEnumor = cstDwy.ReturnText().GetEnumerator();
             while (eTextEnumor.MoveNext())
             {
-                string tableName1 = Hi_ReadFromDwy.ReturnLayerNameByID(eTextEnumor.Current.nObjID);
-                if (tableName1 == "楼板负筋标注")
+                string strlayerName = Hi_ReadFromDwy.ReturnLayerNameByID(eTextEnumor.Current.nObjID);
+                if (strlayerName == "楼板负筋标注")
                 {
                     int nXdataSlabDrawing = Hi_ReadFromDwy.ReturnXDataInt(
                         eTextEnumor.Current.nObjID, "SlabDrawing", 0);
@@ -498,15 +498,15 @@ namespace RevitData
                 // plain ifs, but the layer names differ, so a curve lands in one list at most.
                 if (strlayerName == "柱上板带范围")
                 {
-                    Hi_SlabBoardingLine pt1 = new Hi_SlabBoardingLine();
-                    pt1.Curve = eCurvEnumor.Current;
-                    m_dSbColBoarding.Add(pt1);
+                    Hi_SlabBoardingLine colBoarding = new Hi_SlabBoardingLine();
+                    colBoarding.Curve = eCurvEnumor.Current;
+                    m_dSbColBoarding.Add(colBoarding);
                 }
                 if (strlayerName == "跨中板带范围")
                 {
-                    Hi_SlabBoardingLine pt2 = new Hi_SlabBoardingLine();
-                    pt2.Curve = eCurvEnumor.Current;
-                    m_dSbKmBoarding.Add(pt2);
+                    Hi_SlabBoardingLine kmBoarding = new Hi_SlabBoardingLine();
+                    kmBoarding.Curve = eCurvEnumor.Current;
+                    m_dSbKmBoarding.Add(kmBoarding);
                 }
 
             }
@@ -659,9 +659,9 @@ namespace RevitData
                 // Only column-strip outlines are collected in this pass, not middle-strip ones.
                 if (bStrips && strlayerName == "柱上板带范围")
                 {
-                    Hi_SlabBoardingLine pt1 = new Hi_SlabBoardingLine();
-                    pt1.Curve = eCurvEnumor.Current;
-                    m_dSbColBoarding.Add(pt1);
+                    Hi_SlabBoardingLine colBoarding = new Hi_SlabBoardingLine();
+                    colBoarding.Curve = eCurvEnumor.Current;
+                    m_dSbColBoarding.Add(colBoarding);
                 }
             }
 

@@ -74,7 +74,7 @@ namespace RevitData
 
             // Label and flag are read from the curve, not the texts. An id that has only texts
             // gets null RaftNo and IsJiZhong.
-            Dictionary<int, Hi_DrawCurve> dicTexts2 = new Dictionary<int, Hi_DrawCurve>();
+            Dictionary<int, Hi_DrawCurve> dicLines = new Dictionary<int, Hi_DrawCurve>();
             Dictionary<int, string> dicIsJz = new Dictionary<int, string>();
             Dictionary<int, string> dicLable = new Dictionary<int, string>();
             foreach (Hi_DrawCurve curve in cstDwy.ReturnLine())
@@ -96,9 +96,9 @@ namespace RevitData
                     continue;
                 }
 
-                if (!dicTexts2.ContainsKey(nID))
+                if (!dicLines.ContainsKey(nID))
                 {
-                    dicTexts2.Add(nID, curve);
+                    dicLines.Add(nID, curve);
                 }
 
                 if (!ids.Contains(nID))
@@ -125,25 +125,25 @@ namespace RevitData
             // stays null.
             foreach (int nID in ids)
             {
-                Hi_RaftTip ct = new Hi_RaftTip();
-                ct.nID = nID;
+                Hi_RaftTip tip = new Hi_RaftTip();
+                tip.nID = nID;
                 if (dicTexts.ContainsKey(nID))
                 {
-                    ct.SText = dicTexts[nID];
+                    tip.SText = dicTexts[nID];
                 }
-                if (dicTexts2.ContainsKey(nID))
+                if (dicLines.ContainsKey(nID))
                 {
-                    ct.TipLine = dicTexts2[nID];
+                    tip.TipLine = dicLines[nID];
                 }
                 if (dicLable.ContainsKey(nID))
                 {
-                    ct.RaftNo = dicLable[nID];
+                    tip.RaftNo = dicLable[nID];
                 }
                 if (dicIsJz.ContainsKey(nID))
                 {
-                    ct.IsJiZhong = dicIsJz[nID];
+                    tip.IsJiZhong = dicIsJz[nID];
                 }
-                m_RaftTips.Add(ct);
+                m_RaftTips.Add(tip);
             }
 
         }
@@ -217,7 +217,7 @@ namespace RevitData
                 }
             }
 
-            Dictionary<int, Hi_DrawCurve> dicTexts2 = new Dictionary<int, Hi_DrawCurve>();
+            Dictionary<int, Hi_DrawCurve> dicLines = new Dictionary<int, Hi_DrawCurve>();
             foreach (Hi_DrawCurve curve in cstDwy.ReturnLine())
             {
                 string layerName = Hi_ReadFromDwy.ReturnLayerNameByID(curve.nObjID);
@@ -237,9 +237,9 @@ namespace RevitData
                     continue;
                 }
 
-                if (!dicTexts2.ContainsKey(nID))
+                if (!dicLines.ContainsKey(nID))
                 {
-                    dicTexts2.Add(nID, curve);
+                    dicLines.Add(nID, curve);
                 }
 
                 if (!dicRoomID.ContainsKey(nID))
@@ -290,34 +290,34 @@ namespace RevitData
             // is absent.
             foreach (int nID in ids)
             {
-                Hi_RaftRoomPos ct = new Hi_RaftRoomPos();
-                ct.nID = nID;
+                Hi_RaftRoomPos roomPos = new Hi_RaftRoomPos();
+                roomPos.nID = nID;
                 if (dicTexts.ContainsKey(nID))
                 {
-                    ct.No = dicTexts[nID];
+                    roomPos.No = dicTexts[nID];
                 }
                 if (dicNos.ContainsKey(nID))
                 {
-                    ct.NoArc = dicNos[nID];
+                    roomPos.NoArc = dicNos[nID];
                 }
-                if (dicTexts2.ContainsKey(nID))
+                if (dicLines.ContainsKey(nID))
                 {
-                    ct.TipLine = dicTexts2[nID];
+                    roomPos.TipLine = dicLines[nID];
                 }
                 if (dicSTexts.ContainsKey(nID))
                 {
-                    ct.SText = dicSTexts[nID];
+                    roomPos.SText = dicSTexts[nID];
                 }
 
                 if (dicIsJz.ContainsKey(nID))
                 {
-                    ct.IsJiZhong = dicIsJz[nID];
+                    roomPos.IsJiZhong = dicIsJz[nID];
                 }
                 if (dicRoomID.ContainsKey(nID))
                 {
-                    ct.nRoomId = dicRoomID[nID];
+                    roomPos.nRoomId = dicRoomID[nID];
                 }
-                m_RaftRoomTips.Add(ct);
+                m_RaftRoomTips.Add(roomPos);
             }
 
         }
@@ -330,7 +330,7 @@ namespace RevitData
         private void CreateRaftOutlines(Hi_CstDwyInfo cstDwy)
         {
             List<int> ids = new List<int>();
-            Dictionary<int, Hi_DrawPolyCurve> dicTexts = new Dictionary<int, Hi_DrawPolyCurve>();
+            Dictionary<int, Hi_DrawPolyCurve> dicPoly = new Dictionary<int, Hi_DrawPolyCurve>();
             foreach (Hi_DrawPolyCurve curve in cstDwy.ReturnPoly())
             {
                 string layerName = Hi_ReadFromDwy.ReturnLayerNameByID(curve.nObjID);
@@ -350,9 +350,9 @@ namespace RevitData
                     continue;
                 }
 
-                if (!dicTexts.ContainsKey(nID))
+                if (!dicPoly.ContainsKey(nID))
                 {
-                    dicTexts.Add(nID, curve);
+                    dicPoly.Add(nID, curve);
                 }
 
                 if (!ids.Contains(nID))
@@ -365,9 +365,9 @@ namespace RevitData
             {
                 Hi_RaftPolyCurve pc = new Hi_RaftPolyCurve();
                 pc.nID = nID;
-                if (dicTexts.ContainsKey(nID))
+                if (dicPoly.ContainsKey(nID))
                 {
-                    pc.polyCurve = dicTexts[nID];
+                    pc.polyCurve = dicPoly[nID];
                 }
                 m_RaftPolyCurves.Add(pc);
             }

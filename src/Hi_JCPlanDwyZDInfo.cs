@@ -63,7 +63,7 @@ namespace RevitData
                 }
             }
 
-            Dictionary<int, Hi_DrawCurve> dicTexts2 = new Dictionary<int, Hi_DrawCurve>();
+            Dictionary<int, Hi_DrawCurve> dicLines = new Dictionary<int, Hi_DrawCurve>();
             Dictionary<int, string> dicLable = new Dictionary<int, string>();
             foreach (Hi_DrawCurve curve in cstDwy.ReturnLine())
             {
@@ -84,9 +84,9 @@ namespace RevitData
                     continue;
                 }
 
-                if (!dicTexts2.ContainsKey(nID))
+                if (!dicLines.ContainsKey(nID))
                 {
-                    dicTexts2.Add(nID, curve);
+                    dicLines.Add(nID, curve);
                 }
 
                 if (!ids.Contains(nID))
@@ -105,21 +105,21 @@ namespace RevitData
 
             foreach (int nID in ids)
             {
-                Hi_ZDTip ct = new Hi_ZDTip();
-                ct.nID = nID;
+                Hi_ZDTip tip = new Hi_ZDTip();
+                tip.nID = nID;
                 if (dicTexts.ContainsKey(nID))
                 {
-                    ct.SText = dicTexts[nID];
+                    tip.SText = dicTexts[nID];
                 }
-                if (dicTexts2.ContainsKey(nID))
+                if (dicLines.ContainsKey(nID))
                 {
-                    ct.TipLine = dicTexts2[nID];
+                    tip.TipLine = dicLines[nID];
                 }
                 if (dicLable.ContainsKey(nID))
                 {
-                    ct.ZDNo = dicLable[nID];
+                    tip.ZDNo = dicLable[nID];
                 }
-                m_ZDTips.Add(ct);
+                m_ZDTips.Add(tip);
             }
 
         }
@@ -132,7 +132,7 @@ namespace RevitData
             //柱墩
             m_ZDPolyCurves.Clear();
             List<int> ids = new List<int>();
-            Dictionary<int, List<Hi_DrawPolyCurve>> dicTexts = new Dictionary<int, List<Hi_DrawPolyCurve>>();
+            Dictionary<int, List<Hi_DrawPolyCurve>> dicPolys = new Dictionary<int, List<Hi_DrawPolyCurve>>();
             foreach (Hi_DrawPolyCurve curve in cstDwy.ReturnPoly())
             {
                 string layerName = Hi_ReadFromDwy.ReturnLayerNameByID(curve.nObjID);
@@ -152,13 +152,13 @@ namespace RevitData
                     continue;
                 }
 
-                if (!dicTexts.ContainsKey(nID))
+                if (!dicPolys.ContainsKey(nID))
                 {
                     List<Hi_DrawPolyCurve> curves = new List<Hi_DrawPolyCurve>();
-                    dicTexts.Add(nID, curves);
+                    dicPolys.Add(nID, curves);
                 }
 
-                dicTexts[nID].Add(curve);
+                dicPolys[nID].Add(curve);
 
                 if (!ids.Contains(nID))
                 {
@@ -170,9 +170,9 @@ namespace RevitData
             {
                 Hi_ZDPolyCurve pc = new Hi_ZDPolyCurve();
                 pc.nID = nID;
-                if (dicTexts.ContainsKey(nID))
+                if (dicPolys.ContainsKey(nID))
                 {
-                    pc.polyCurves = dicTexts[nID];
+                    pc.polyCurves = dicPolys[nID];
                 }
                 m_ZDPolyCurves.Add(pc);
             }
@@ -186,26 +186,26 @@ namespace RevitData
         {
             //柱墩
             m_ZDDims.Clear();
-            foreach (Hi_DrawDim curve in cstDwy.ReturnDim())
+            foreach (Hi_DrawDim dim in cstDwy.ReturnDim())
             {
-                string layerName = Hi_ReadFromDwy.ReturnLayerNameByID(curve.nObjID);
+                string layerName = Hi_ReadFromDwy.ReturnLayerNameByID(dim.nObjID);
                 if (layerName != "基础构件标注")
                 {
                     continue;
                 }
-                int nKind = Hi_ReadFromDwy.ReturnXDataInt(curve.nObjID, "JCPLAN", 0);
+                int nKind = Hi_ReadFromDwy.ReturnXDataInt(dim.nObjID, "JCPLAN", 0);
                 if (nKind != (int)JcDetail_XData_Name.kjdxColPierDimYuanWei)
                 {
                     continue;
                 }
 
-                int nID = Hi_ReadFromDwy.ReturnXDataInt(curve.nObjID, "JCPLAN", 2);
+                int nID = Hi_ReadFromDwy.ReturnXDataInt(dim.nObjID, "JCPLAN", 2);
                 if (nID == -10000)
                 {
                     continue;
                 }
                 
-                m_ZDDims.Add(curve);
+                m_ZDDims.Add(dim);
             }
         }
 
