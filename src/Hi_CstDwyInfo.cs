@@ -85,7 +85,7 @@ namespace RevitData
             int[] arrKind = new int[nCount];
             for (int i = 0; i < nCount; i++)
             {
-                arrKind[i] = (int)enumKind[i];
+                arrKind[i] = enumKind[i];
             }
             // All loaders below read the data this call prepares, so it must run before them. The
             // layer, app-name and kind filters therefore apply to every list.
