@@ -32,19 +32,19 @@ namespace RevitData
             // of 10 gives +5 or -5.
             switch(wdAlign)
             {
-                case 0:
-                case 16:
-                case 32:
-                case 48:
+                case (int)EnumTextAlign.ktaLeftBase:
+                case (int)EnumTextAlign.ktaLeftBottom:
+                case (int)EnumTextAlign.ktaLeftMid:
+                case (int)EnumTextAlign.ktaLeftTop:
                     {
                         dBiasX = 0.5 * dBdBoxWidth;
                         break;
                     }
 
-                case 2:
-                case 18:
-                case 34:
-                case 50:
+                case (int)EnumTextAlign.ktaRightBase:
+                case (int)EnumTextAlign.ktaRightBottom:
+                case (int)EnumTextAlign.ktaRightMid:
+                case (int)EnumTextAlign.ktaRightTop:
                     {
                         dBiasX = -0.5 * dBdBoxWidth;
                         break;
@@ -57,21 +57,21 @@ namespace RevitData
             // move down by half of it. Codes 16 to 18 stay where they are.
             switch (wdAlign)
             {
-                case 0:
-                case 1:
-                case 2:
-                case 4:
-                case 5:
-                case 32:
-                case 33:
-                case 34:
+                case (int)EnumTextAlign.ktaLeftBase:
+                case (int)EnumTextAlign.ktaMidBase:
+                case (int)EnumTextAlign.ktaRightBase:
+                case (int)EnumTextAlign.ktaCenter:
+                case (int)EnumTextAlign.ktaFit:
+                case (int)EnumTextAlign.ktaLeftMid:
+                case (int)EnumTextAlign.ktaMidMid:
+                case (int)EnumTextAlign.ktaRightMid:
                     {
                         dBiasY = -0.5 * dBdBoxHeight;
                         break;
                     }
-                case 48:
-                case 49:
-                case 50:
+                case (int)EnumTextAlign.ktaLeftTop:
+                case (int)EnumTextAlign.ktaMidTop:
+                case (int)EnumTextAlign.ktaRightTop:
                     {
                         dBiasY = -1.0 * dBdBoxHeight;
                         break;
@@ -100,19 +100,19 @@ namespace RevitData
 
             switch (wdAlign)
             {
-                case 0:
-                case 16:
-                case 32:
-                case 48:
+                case (int)EnumTextAlign.ktaLeftBase:
+                case (int)EnumTextAlign.ktaLeftBottom:
+                case (int)EnumTextAlign.ktaLeftMid:
+                case (int)EnumTextAlign.ktaLeftTop:
                     {
                         dBiasX = 0.5 * dBdBoxWidth;
                         break;
                     }
 
-                case 2:
-                case 18:
-                case 34:
-                case 50:
+                case (int)EnumTextAlign.ktaRightBase:
+                case (int)EnumTextAlign.ktaRightBottom:
+                case (int)EnumTextAlign.ktaRightMid:
+                case (int)EnumTextAlign.ktaRightTop:
                     {
                         dBiasX = -0.5 * dBdBoxWidth;
                         break;
@@ -125,9 +125,9 @@ namespace RevitData
             // dBiasY at 0.
             switch (wdAlign)
             {
-                case 16:
-                case 17:
-                case 18:
+                case (int)EnumTextAlign.ktaLeftBottom:
+                case (int)EnumTextAlign.ktaMidBottom:
+                case (int)EnumTextAlign.ktaRightBottom:
                     {
                         if(nCount == 0)
                         {
@@ -139,9 +139,9 @@ namespace RevitData
                         }
                         break;
                     }
-                case 48:
-                case 49:
-                case 50:
+                case (int)EnumTextAlign.ktaLeftTop:
+                case (int)EnumTextAlign.ktaMidTop:
+                case (int)EnumTextAlign.ktaRightTop:
                     {
                         if (nCount == 0)
                         {
