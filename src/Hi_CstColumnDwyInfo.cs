@@ -121,14 +121,14 @@ namespace RevitData
 
                     // Only the first text found per column is kept for each of the B and H
                     // in-place annotations; later duplicates are dropped.
-                    if (l_SubType == 8204) //第一层按X/B方向配筋,   第二层按Y/H方向配筋
+                    if (l_SubType == (int)EnumRcXDataKind.kxkcIPLabelB) //第一层按X/B方向配筋,   第二层按Y/H方向配筋
                     {
                         if (!dtMbB.ContainsKey(l_CntID))
                         {
                             dtMbB.Add(l_CntID, dText);
                         }
                     }
-                    else if (l_SubType == 8205)
+                    else if (l_SubType == (int)EnumRcXDataKind.kxkcIPLabelH)
                     {
                         if (!dtMbH.ContainsKey(l_CntID))
                         {
@@ -193,38 +193,38 @@ namespace RevitData
 
         private void ReadPolyCurveInfo(Hi_CstDwyInfo cstInfo)
         {
-            foreach (Hi_DrawPolyCurve dText in cstInfo.ReturnPoly())
+            foreach (Hi_DrawPolyCurve dPoly in cstInfo.ReturnPoly())
             {
-                int l_CntID = Hi_ReadFromDwy.ReturnXDataInt(dText.nObjID, "RcPlan", 4); //ID
+                int l_CntID = Hi_ReadFromDwy.ReturnXDataInt(dPoly.nObjID, "RcPlan", 4); //ID
                 if (l_CntID == -10000)
                 {
 
                     continue;
                 }
-                string lName = Hi_ReadFromDwy.ReturnLayerNameByID(dText.nObjID);
-                int l_SubType = Hi_ReadFromDwy.ReturnXDataInt(dText.nObjID, "RcPlan", 3); //Subtype
+                string lName = Hi_ReadFromDwy.ReturnLayerNameByID(dPoly.nObjID);
+                int l_SubType = Hi_ReadFromDwy.ReturnXDataInt(dPoly.nObjID, "RcPlan", 3); //Subtype
                 // Both layer name and subtype must match; a polyline on the right layer with
                 // another subtype is ignored.
                 if (lName == "柱纵筋")
                 {
-                    if (l_SubType == 8201)//柱纵筋
+                    if (l_SubType == (int)EnumRcXDataKind.kxkcMainBar)//柱纵筋
                     {
                         if (!dtColMainBar.ContainsKey(l_CntID))
                         {
                             dtColMainBar.Add(l_CntID, new List<Hi_DrawPolyCurve>());
                         }
-                        dtColMainBar[l_CntID].Add(dText);
+                        dtColMainBar[l_CntID].Add(dPoly);
                     }
                 }
                 else if (lName == "柱箍筋")
                 {
-                    if (l_SubType == 8202)//箍筋
+                    if (l_SubType == (int)EnumRcXDataKind.kxkcHoopBar)//箍筋
                     {
                         if (!dtColHoopBar.ContainsKey(l_CntID))
                         {
                             dtColHoopBar.Add(l_CntID, new List<Hi_DrawPolyCurve>());
                         }
-                        dtColHoopBar[l_CntID].Add(dText);
+                        dtColHoopBar[l_CntID].Add(dPoly);
                     }
                 }
             }
@@ -300,9 +300,9 @@ namespace RevitData
                 {
                     // Main bars are kept only when the first segment is an arc; polylines starting
                     // with a line segment or with no segments are skipped.
-                    List<Hi_DrawPolyCurve> iColHoop = dtColMainBar[l_CntID];
+                    List<Hi_DrawPolyCurve> iColMainBar = dtColMainBar[l_CntID];
                     iCstLab.DwMainBar = new List<Hi_DrawXYZ>();
-                    foreach (Hi_DrawPolyCurve lin in iColHoop)
+                    foreach (Hi_DrawPolyCurve lin in iColMainBar)
                     {
                         Mi_PolyCurve iPc = lin.Pc;
                         if (iPc.SegNum > 0)
