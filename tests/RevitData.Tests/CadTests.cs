@@ -7,7 +7,7 @@ using Xunit;
 namespace RevitData.Tests
 {
     /// <summary>
-    /// J18-J23: the host CAD layer (Hi_Cad*) read from and written to the host-project JSON.
+    /// The host CAD layer (Hi_Cad*) read from and written to the host-project JSON.
     /// </summary>
     [Collection("HostStore")]
     public class CadTests
@@ -54,7 +54,7 @@ namespace RevitData.Tests
         }
 
         [Fact]
-        public void J18_ReadsStoreysDefinitionsAndMembers()
+        public void ReadsStoreysDefinitionsAndMembers()
         {
             Hi_CadProject prj = Open();
             Assert.Equal(2, prj.StandardFlrNum());
@@ -130,7 +130,7 @@ namespace RevitData.Tests
         }
 
         [Fact]
-        public void J20_AddedLoadsReadBackAsBeamLoads()
+        public void AddedLoadsReadBackAsBeamLoads()
         {
             string path;
             Hi_CadProject prj = OpenCopy(out path);
@@ -153,7 +153,7 @@ namespace RevitData.Tests
         }
 
         [Fact]
-        public void J21_PkpmModelBecomesAHostProject()
+        public void PkpmModelBecomesAHostProject()
         {
             string jws = Copy("a.JWS");
             new Hi_EDPkpmTrans(jws).TransJWS();
@@ -164,7 +164,7 @@ namespace RevitData.Tests
         }
 
         [Fact]
-        public void J22_HostCommandsRunInTheProjectFolder()
+        public void HostCommandsRunInTheProjectFolder()
         {
             string path = Copy("p.yjk");
             string cwd = Directory.GetCurrentDirectory();
@@ -178,7 +178,7 @@ namespace RevitData.Tests
         }
 
         [Fact]
-        public void J23_SectionShapeFromItsBlock()
+        public void SectionShapeFromItsBlock()
         {
             Hi_CadProject prj = new Hi_CadProject();
             prj.OpenProject(Data("project.json"), true);
@@ -194,7 +194,7 @@ namespace RevitData.Tests
         }
 
         [Fact]
-        public void J19_BuildsSavesAndReadsBackAProject()
+        public void BuildsSavesAndReadsBackAProject()
         {
             string path = TempFile("new.yjk");
             Hi_CadProject prj = new Hi_CadProject();

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace RevitData.Tests
 {
-    /// <summary>bar texts (J33)</summary>
+    /// <summary>bar texts</summary>
     public class DetailingBarTextTests
     {
         [Fact]

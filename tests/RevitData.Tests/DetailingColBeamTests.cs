@@ -7,15 +7,15 @@ using Xunit;
 
 namespace RevitData.Tests
 {
-    /// <summary>column and beam detailing (J24, J25, J29-J32) on data/detailing/dtl1_project.json</summary>
+    /// <summary>column and beam detailing, 3D bars, steel labels, label writes and audits on data/detailing/colbeam_project.json</summary>
     [Collection("HostStore")]
     public class DetailingColBeamTests
     {
         /// <summary>a fresh copy of the project (writes go to the copy)</summary>
         private static string Copy()
         {
-            string strPath = Path.Combine(Path.GetTempPath(), "dtl1_" + Guid.NewGuid().ToString("N") + ".json");
-            File.Copy(Path.Combine(AppContext.BaseDirectory, "data", "detailing", "dtl1_project.json"), strPath);
+            string strPath = Path.Combine(Path.GetTempPath(), "colbeam_" + Guid.NewGuid().ToString("N") + ".json");
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "data", "detailing", "colbeam_project.json"), strPath);
             return strPath;
         }
 
@@ -114,7 +114,7 @@ namespace RevitData.Tests
         public void BeamGroup_NameMapRenamesByBeamType()
         {
             Open();
-            string strMap = Path.Combine(Path.GetTempPath(), "dtl1_names_" + Guid.NewGuid().ToString("N") + ".txt");
+            string strMap = Path.Combine(Path.GetTempPath(), "colbeam_names_" + Guid.NewGuid().ToString("N") + ".txt");
             File.WriteAllText(strMap, "4209 WKL\n\nnot a pair\n");
             Hi_RcCntBeam.SetPath(strMap);
             try

@@ -10,8 +10,8 @@ using Xunit;
 namespace RevitData.Tests
 {
     /// <summary>
-    /// Detailing part 2: a project's walls and precast members floor by floor through Hi_LoadRcData, the precast
-    /// slabs from the slab database, and Hi_PcToModel. Data: data/detailing/dtl2_*.
+    /// Wall and precast detailing: a project's walls and precast members floor by floor through Hi_LoadRcData, the precast
+    /// slabs from the slab database, and Hi_PcToModel. Data: data/detailing/wallpc_*.
     /// </summary>
     [Collection("HostStore")]
     public class DetailingWallPcTests
@@ -19,11 +19,11 @@ namespace RevitData.Tests
         /// <summary>a fresh copy of the test project with its model and precast-slab databases and marker files</summary>
         private static string NewProject()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "dtl2_" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Path.GetTempPath(), "wallpc_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string data = Path.Combine(AppContext.BaseDirectory, "data", "detailing");
-            string prj = Path.Combine(dir, "dtl2.json");
-            File.Copy(Path.Combine(data, "dtl2_project.json"), prj);
+            string prj = Path.Combine(dir, "wallpc.json");
+            File.Copy(Path.Combine(data, "wallpc_project.json"), prj);
             foreach (string db in new[] { "model", "pcslab" })
             {
                 string file = Path.Combine(dir, db == "model" ? "model.db" : "pc_slab.db");
@@ -32,7 +32,7 @@ namespace RevitData.Tests
                     conn.Open();
                     using (SQLiteCommand cmd = conn.CreateCommand())
                     {
-                        cmd.CommandText = File.ReadAllText(Path.Combine(data, "dtl2_" + db + ".sql"));
+                        cmd.CommandText = File.ReadAllText(Path.Combine(data, "wallpc_" + db + ".sql"));
                         cmd.ExecuteNonQuery();
                     }
                 }

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace RevitData.Tests
 {
-    /// <summary>J37-J42: construction drawings (data/dwy/*.json stand in for .dwy files)</summary>
+    /// <summary>construction drawings (data/dwy/*.json stand in for .dwy files)</summary>
     [Collection("HostStore")]
     public class DrawingTests
     {
@@ -17,7 +17,7 @@ namespace RevitData.Tests
         }
 
         [Fact]
-        public void J37_OpenDrawing_ReadsEntitiesLayersColoursAndBaseMap()
+        public void OpenDrawing_ReadsEntitiesLayersColoursAndBaseMap()
         {
             Assert.False(Hi_CstDwyInfo.OpenCstDwy(Path.Combine(AppContext.BaseDirectory, "data", "dwy", "none.json")));
             Open("beam.json");
@@ -61,7 +61,7 @@ namespace RevitData.Tests
         }
 
         [Fact]
-        public void J38_BeamDrawing_MergesConcentratedAndInPlaceLabels()
+        public void BeamDrawing_MergesConcentratedAndInPlaceLabels()
         {
             Open("beam.json");
             Hi_CstBeamDwyInfo info = Hi_CstBeamDwyInfo.LoadBeamDwyInfo();
@@ -99,7 +99,7 @@ namespace RevitData.Tests
         }
 
         [Fact]
-        public void J39_ColumnDrawing_GivesOneLabelPerTaggedColumn()
+        public void ColumnDrawing_GivesOneLabelPerTaggedColumn()
         {
             Open("column.json");
             Hi_CstColumnDwyInfo info = Hi_CstColumnDwyInfo.LoadColumnDwyInfo();
@@ -125,7 +125,7 @@ namespace RevitData.Tests
         }
 
         [Fact]
-        public void J40_SlabDrawing_ReadsTopBarsLabelsAndLineBars()
+        public void SlabDrawing_ReadsTopBarsLabelsAndLineBars()
         {
             Open("slab.json");
             Hi_CstSlabDwyInfo info = Hi_CstSlabDwyInfo.LoadSlabDwyInfo();
@@ -176,7 +176,7 @@ namespace RevitData.Tests
         }
 
         [Fact]
-        public void J41_WallDrawing_ReadsEdgeMembersWallsWallBeamsAndTables()
+        public void WallDrawing_ReadsEdgeMembersWallsWallBeamsAndTables()
         {
             Open("wall.json");
             Hi_CstWallDwyInfo info = Hi_CstWallDwyInfo.LoadCstWallDwyInfo();
@@ -212,7 +212,7 @@ namespace RevitData.Tests
         }
 
         [Fact]
-        public void J42_FoundationPlan_CapsFootingsBeamsAndPiers()
+        public void FoundationPlan_CapsFootingsBeamsAndPiers()
         {
             Open("jc.json");
             Hi_JCPlanDwyCTInfo ctInfo = Hi_JCPlanDwyCTInfo.LoadInfo();
@@ -245,7 +245,7 @@ namespace RevitData.Tests
         }
 
         [Fact]
-        public void J42_FoundationPlan_RaftPilesAndNotes()
+        public void FoundationPlan_RaftPilesAndNotes()
         {
             Open("jc.json");
             Hi_JCPlanDwyRaftInfo raft = Hi_JCPlanDwyRaftInfo.LoadInfo();

@@ -7,8 +7,8 @@ using Xunit;
 namespace RevitData.Tests
 {
     /// <summary>
-    /// The model layer: a host project read as a model (J15), members matched by geometry (J16) and the
-    /// project-open cache (J17), on data/model/project.json.
+    /// The model layer: a host project read as a model, members matched by geometry and the
+    /// project-open cache, on data/model/project.json.
     /// </summary>
     [Collection("HostStore")]
     public class ModelLayerTests

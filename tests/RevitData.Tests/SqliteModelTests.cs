@@ -11,7 +11,7 @@ using Xunit;
 namespace RevitData.Tests
 {
     /// <summary>
-    /// SQLite 读取类 (J5-J12), 模型库写读 (J13), 轴网生成 (J14)
+    /// SQLite 读取类, 模型库写读, 轴网生成
     /// </summary>
     [Collection("HostStore")]
     public class SqliteModelTests

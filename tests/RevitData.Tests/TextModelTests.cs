@@ -8,7 +8,7 @@ using Xunit;
 namespace RevitData.Tests
 {
     /// <summary>
-    /// J1-J4: the ETABS, SAP2000, Midas and JSON readers on the example samples.
+    /// The ETABS, SAP2000, Midas and JSON readers on the example samples.
     /// </summary>
     public class TextModelTests
     {

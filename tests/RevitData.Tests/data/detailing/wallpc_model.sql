@@ -1,4 +1,4 @@
--- model database (model.db) of the dtl2 test project: floors and slabs; the other tables the reader reads are empty
+-- model database (model.db) of the wall and precast test project: floors and slabs; the other tables the reader reads are empty
 CREATE TABLE tblFloor(ID INTEGER, No_ INTEGER, StdFlrID INTEGER);
 INSERT INTO tblFloor VALUES (10, 1, 1), (20, 2, 2);
 CREATE TABLE tblSlab(ID INTEGER, StdFlrID INTEGER, xc REAL, yc REAL);

@@ -1,4 +1,4 @@
--- precast slab database (pc_slab.db) of the dtl2 test project; FlrNo is the model floor ID (10 = floor 1)
+-- precast slab database (pc_slab.db) of the wall and precast test project; FlrNo is the model floor ID (10 = floor 1)
 CREATE TABLE tblRevitPrecastSlabDef(ID, FlrNo, bIsDoublt, strName, strJFName, nMarkLen, nRealLen, nRealWeight, nBanOff,
   nJFWidth, nPcThick, nStThick, strBarX, strBarY);
 INSERT INTO tblRevitPrecastSlabDef VALUES (1, 10, 0, 'DBS1', 'JF1', 3000, 2980, 1200, 10, 300, 60, 70, 'C8@200', 'C6@200'),
