@@ -2,7 +2,7 @@
 // (BKZ) parts. Two slots: the current group and the current continuous column ("detailing" section, Columns).
 namespace RevitMiddle
 {
-    public static partial class Hi_DtlRcCntCol
+    public static class Hi_DtlRcCntCol
     {
         private static Hi_DtlColGroup m_Group = new Hi_DtlColGroup();
         private static Hi_DtlCntColRec m_CntCol = new Hi_DtlCntColRec();

@@ -2,7 +2,7 @@
 // record ("detailing" section, Columns or Bkz[flr], CntCols[].Spans[]); the label setters change the record.
 namespace RevitMiddle
 {
-    public static partial class Hi_DtlRcColSpan
+    public static class Hi_DtlRcColSpan
     {
         private static Hi_DtlColSpanRec m_Span = new Hi_DtlColSpanRec();
 
