@@ -6,7 +6,7 @@ using Newtonsoft.Json.Linq;
 namespace RevitMiddle
 {
     /// <summary>precast beam group; RcPcBeamNum selects the floor (the beam floor shared with the beam groups)</summary>
-    public class Hi_DtlRcPcBeam : Dtl2Rec<Hi_DtlRcPcBeam>
+    public class Hi_DtlRcPcBeam : Hi_DtlCurRec<Hi_DtlRcPcBeam>
     {
         public static int RcPcBeamNum(int nFlr)
         {
@@ -24,7 +24,7 @@ namespace RevitMiddle
     }
 
     /// <summary>precast beam, by (floor, id); the per-end values are [start, end] pairs</summary>
-    public class Hi_DtlPcBeam : Dtl2Rec<Hi_DtlPcBeam>
+    public class Hi_DtlPcBeam : Hi_DtlCurRec<Hi_DtlPcBeam>
     {
         public static void LoadPcBeam(int nFlr, int nID) { m_Cur = ById(PcFlr(nFlr).PcBeams, nID); }
         public static int BeamSpanIdx() { return I(); }
@@ -64,9 +64,9 @@ namespace RevitMiddle
     }
 
     /// <summary>precast column group; NumRcPcCol selects the floor</summary>
-    public class Hi_DtlRcPcColumn : Dtl2Rec<Hi_DtlRcPcColumn>
+    public class Hi_DtlRcPcColumn : Hi_DtlCurRec<Hi_DtlRcPcColumn>
     {
-        private static Dtl2PcFloor m_Flr = new Dtl2PcFloor();
+        private static Hi_DtlPcFloor m_Flr = new Hi_DtlPcFloor();
 
         public static int NumRcPcCol(int nFlr)
         {
@@ -88,7 +88,7 @@ namespace RevitMiddle
     }
 
     /// <summary>precast column, by (floor, id)</summary>
-    public class Hi_DtlPcColumn : Dtl2Rec<Hi_DtlPcColumn>
+    public class Hi_DtlPcColumn : Hi_DtlCurRec<Hi_DtlPcColumn>
     {
         public static void LoadPcColumn(int nFlr, int nID) { m_Cur = ById(PcFlr(nFlr).PcCols, nID); }
         public static int ColSpanIdx() { return I(); }
@@ -103,9 +103,9 @@ namespace RevitMiddle
     }
 
     /// <summary>precast wall group; RcPcWallNum selects the floor</summary>
-    public class Hi_DtlRcPcWall : Dtl2Rec<Hi_DtlRcPcWall>
+    public class Hi_DtlRcPcWall : Hi_DtlCurRec<Hi_DtlRcPcWall>
     {
-        private static Dtl2PcFloor m_Flr = new Dtl2PcFloor();
+        private static Hi_DtlPcFloor m_Flr = new Hi_DtlPcFloor();
 
         public static int RcPcWallNum(int nFlr)
         {
@@ -154,7 +154,7 @@ namespace RevitMiddle
     }
 
     /// <summary>precast wall, by (floor, id)</summary>
-    public class Hi_DtlPcWall : Dtl2Rec<Hi_DtlPcWall>
+    public class Hi_DtlPcWall : Hi_DtlCurRec<Hi_DtlPcWall>
     {
         public static void LoadPcWall(int nFlr, int nID) { m_Cur = ById(PcFlr(nFlr).PcWalls, nID); }
         /// <summary>Curve: [sx, sy, tx, ty, cx, cy]; cx = cy = -10000 for a line</summary>
@@ -207,7 +207,7 @@ namespace RevitMiddle
     /// An item list of one precast wall group (key BandE, LL or Cxq): the count call selects (floor, group) and
     /// Load picks an item of that list.
     /// </summary>
-    public class Dtl2PcWallItem<T> : Dtl2Rec<T>
+    public class Hi_DtlPcWallItem<T> : Hi_DtlCurRec<T>
     {
         private static JArray m_Items = new JArray();
 
@@ -227,7 +227,7 @@ namespace RevitMiddle
     }
 
     /// <summary>coupling beam (LL) or sill wall (Cxq) item: bars and the bottom-bar positions</summary>
-    public class Dtl2PcWallBar<T> : Dtl2PcWallItem<T>
+    public class Hi_DtlPcWallBar<T> : Hi_DtlPcWallItem<T>
     {
         public static string BRein() { return S(); }
         public static string TRein() { return S(); }
@@ -246,7 +246,7 @@ namespace RevitMiddle
     }
 
     /// <summary>band / edge item of a precast wall group</summary>
-    public class Hi_DtlPcWallBandE : Dtl2PcWallItem<Hi_DtlPcWallBandE>
+    public class Hi_DtlPcWallBandE : Hi_DtlPcWallItem<Hi_DtlPcWallBandE>
     {
         public static int BENum(int nFlr, int nWallIdx) { return Select(nFlr, nWallIdx, "BandE"); }
         public static void LoadBE(int i) { Load(i); }
@@ -291,7 +291,7 @@ namespace RevitMiddle
     }
 
     /// <summary>coupling-beam item of a precast wall group</summary>
-    public class Hi_DtlPcWallLL : Dtl2PcWallBar<Hi_DtlPcWallLL>
+    public class Hi_DtlPcWallLL : Hi_DtlPcWallBar<Hi_DtlPcWallLL>
     {
         public static int LLNum(int nFlr, int nWallIdx) { return Select(nFlr, nWallIdx, "LL"); }
         public static void LoadLL(int i) { Load(i); }
@@ -300,7 +300,7 @@ namespace RevitMiddle
     }
 
     /// <summary>sill-wall item of a precast wall group</summary>
-    public class Hi_DtlPcWallCxq : Dtl2PcWallBar<Hi_DtlPcWallCxq>
+    public class Hi_DtlPcWallCxq : Hi_DtlPcWallBar<Hi_DtlPcWallCxq>
     {
         public static int CXQNum(int nFlr, int nWallIdx) { return Select(nFlr, nWallIdx, "Cxq"); }
         public static void LoadCXQ(int i) { Load(i); }

@@ -12,13 +12,13 @@ namespace RevitMiddle
     public partial class Hi_DtlSection
     {
         /// <summary>wall detailing per zero-based floor</summary>
-        public List<Dtl2WallFloor> Walls = new List<Dtl2WallFloor>();
+        public List<Hi_DtlWallFloor> Walls = new List<Hi_DtlWallFloor>();
         /// <summary>precast detailing per zero-based floor</summary>
-        public List<Dtl2PcFloor> Precast = new List<Dtl2PcFloor>();
+        public List<Hi_DtlPcFloor> Precast = new List<Hi_DtlPcFloor>();
     }
 
     /// <summary>one floor's wall detailing: edge-member, wall-body and wall-beam groups and members</summary>
-    public class Dtl2WallFloor
+    public class Hi_DtlWallFloor
     {
         public List<JObject> EdgeGroups = new List<JObject>(), EdgeMembers = new List<JObject>();
         public List<JObject> BodyGroups = new List<JObject>(), Bodies = new List<JObject>();
@@ -26,7 +26,7 @@ namespace RevitMiddle
     }
 
     /// <summary>one floor's precast detailing; a wall group holds its BandE, LL and Cxq items</summary>
-    public class Dtl2PcFloor
+    public class Hi_DtlPcFloor
     {
         public List<JObject> BeamGroups = new List<JObject>(), PcBeams = new List<JObject>();
         public List<JObject> ColGroups = new List<JObject>(), PcCols = new List<JObject>();
@@ -34,15 +34,15 @@ namespace RevitMiddle
     }
 
     /// <summary>the wall and precast floors and the lookups in their records</summary>
-    public class Dtl2Data
+    public class Hi_DtlWallPcData
     {
-        internal static Dtl2WallFloor WallFlr(int nFlr) { return Hi_DtlSection.At(Hi_DtlSection.Get().Walls, nFlr); }
-        internal static Dtl2PcFloor PcFlr(int nFlr) { return Hi_DtlSection.At(Hi_DtlSection.Get().Precast, nFlr); }
+        internal static Hi_DtlWallFloor WallFlr(int nFlr) { return Hi_DtlSection.At(Hi_DtlSection.Get().Walls, nFlr); }
+        internal static Hi_DtlPcFloor PcFlr(int nFlr) { return Hi_DtlSection.At(Hi_DtlSection.Get().Precast, nFlr); }
         /// <summary>the wall floor selected last by any wall class</summary>
-        internal static Dtl2WallFloor CurWallFlr() { return WallFlr(Hi_DtlSection.Get().WallFlr); }
+        internal static Hi_DtlWallFloor CurWallFlr() { return WallFlr(Hi_DtlSection.Get().WallFlr); }
 
         /// <summary>makes nFlr the current wall floor</summary>
-        internal static Dtl2WallFloor SelectWallFlr(int nFlr)
+        internal static Hi_DtlWallFloor SelectWallFlr(int nFlr)
         {
             Hi_DtlSection.Get().WallFlr = nFlr;
             return CurWallFlr();
@@ -68,7 +68,7 @@ namespace RevitMiddle
     /// <summary>
     /// The current record of one host class (T) and its getters: I/D/S read the key named as the calling getter.
     /// </summary>
-    public class Dtl2Rec<T> : Dtl2Data
+    public class Hi_DtlCurRec<T> : Hi_DtlWallPcData
     {
         protected static JObject m_Cur = new JObject();
 

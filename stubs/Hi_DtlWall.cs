@@ -8,7 +8,7 @@ using Newtonsoft.Json.Linq;
 namespace RevitMiddle
 {
     /// <summary>edge-member group</summary>
-    public class Hi_DtlRcCntEdgeM : Dtl2Rec<Hi_DtlRcCntEdgeM>
+    public class Hi_DtlRcCntEdgeM : Hi_DtlCurRec<Hi_DtlRcCntEdgeM>
     {
         public static int RcCntEdgeMNum(int nFlr) { return SelectWallFlr(nFlr).EdgeGroups.Count; }
         public static void LoadRcCntEdgeM(int nIdx) { Pick(CurWallFlr().EdgeGroups, nIdx); }
@@ -30,7 +30,7 @@ namespace RevitMiddle
     }
 
     /// <summary>edge member, by (floor, id)</summary>
-    public class Hi_DtlRcEdgeM : Dtl2Rec<Hi_DtlRcEdgeM>
+    public class Hi_DtlRcEdgeM : Hi_DtlCurRec<Hi_DtlRcEdgeM>
     {
         public static void LoadEdgeMember(int nFlr, int nID) { m_Cur = ById(WallFlr(nFlr).EdgeMembers, nID); }
         public static string Name() { return S(); }
@@ -86,7 +86,7 @@ namespace RevitMiddle
     }
 
     /// <summary>wall-body group</summary>
-    public class Hi_DtlRcWallBody : Dtl2Rec<Hi_DtlRcWallBody>
+    public class Hi_DtlRcWallBody : Hi_DtlCurRec<Hi_DtlRcWallBody>
     {
         public static int RcWallBodyNum(int nFlr) { return SelectWallFlr(nFlr).BodyGroups.Count; }
         public static void LoadRcWallBody(int nIdx) { Pick(CurWallFlr().BodyGroups, nIdx); }
@@ -121,7 +121,7 @@ namespace RevitMiddle
     }
 
     /// <summary>wall-beam group</summary>
-    public class Hi_DtlRcWallBeam : Dtl2Rec<Hi_DtlRcWallBeam>
+    public class Hi_DtlRcWallBeam : Hi_DtlCurRec<Hi_DtlRcWallBeam>
     {
         public static int RcWallBeamNum(int nFlr) { return SelectWallFlr(nFlr).BeamGroups.Count; }
         public static void LoadRcWallBeam(int nIdx) { Pick(CurWallFlr().BeamGroups, nIdx); }
@@ -138,7 +138,7 @@ namespace RevitMiddle
     }
 
     /// <summary>wall beam or body member: its line (Point1, Point2; PointC = centre when IsArc is 1)</summary>
-    public class Dtl2WallSeg<T> : Dtl2Rec<T>
+    public class Hi_DtlWallSeg<T> : Hi_DtlCurRec<T>
     {
         public static int IsArc() { return I(); }
         public static double B() { return D(); }
@@ -149,7 +149,7 @@ namespace RevitMiddle
     }
 
     /// <summary>wall beam member, by (floor, id)</summary>
-    public class Hi_DtlRcCntWallBeam : Dtl2WallSeg<Hi_DtlRcCntWallBeam>
+    public class Hi_DtlRcCntWallBeam : Hi_DtlWallSeg<Hi_DtlRcCntWallBeam>
     {
         public static void LoadWallBeam(int nFlr, int nID) { m_Cur = ById(WallFlr(nFlr).Beams, nID); }
         public static int IsDelegateBeam() { return I(); }
@@ -162,7 +162,7 @@ namespace RevitMiddle
     }
 
     /// <summary>wall body member, by (floor, id)</summary>
-    public class Hi_DtlRcCntWallBody : Dtl2WallSeg<Hi_DtlRcCntWallBody>
+    public class Hi_DtlRcCntWallBody : Hi_DtlWallSeg<Hi_DtlRcCntWallBody>
     {
         public static void LoadWallBody(int nFlr, int nID) { m_Cur = ById(WallFlr(nFlr).Bodies, nID); }
         public static int SegDelegate() { return I(); }
@@ -188,14 +188,14 @@ namespace RevitMiddle
     /// <summary>wall audits: a check makes the member's "Audit" findings under the check's name current</summary>
     public class rMid_AudiWall : Hi_DtlFindings<rMid_AudiWall>
     {
-        public static void WBe_LoadData(int nFlr, int nID) { Load(Dtl2Data.WallFlr(nFlr).Beams, nID); }
-        public static void WBdy_LoadData(int nFlr, int nID) { Load(Dtl2Data.WallFlr(nFlr).Bodies, nID); }
-        public static void WEdgeM_LoadData(int nFlr, int nID) { Load(Dtl2Data.WallFlr(nFlr).EdgeMembers, nID); }
+        public static void WBe_LoadData(int nFlr, int nID) { Load(Hi_DtlWallPcData.WallFlr(nFlr).Beams, nID); }
+        public static void WBdy_LoadData(int nFlr, int nID) { Load(Hi_DtlWallPcData.WallFlr(nFlr).Bodies, nID); }
+        public static void WEdgeM_LoadData(int nFlr, int nID) { Load(Hi_DtlWallPcData.WallFlr(nFlr).EdgeMembers, nID); }
         public static string DetailInfo(int i) { return Detail(i); }
 
         private static void Load(List<JObject> members, int nID)
         {
-            Load(Dtl2Data.Part<Dictionary<string, List<Hi_DtlFinding>>>(Dtl2Data.ById(members, nID), "Audit"));
+            Load(Hi_DtlWallPcData.Part<Dictionary<string, List<Hi_DtlFinding>>>(Hi_DtlWallPcData.ById(members, nID), "Audit"));
         }
 
         public static void WBdy_VerDia() { Run(); }

@@ -10,14 +10,14 @@ namespace RevitMiddle
     {
         private static JArray m_Sleeves = new JArray();
 
-        public static void EdgeMember3DReBarData(int flrNo, int id) { SelectMember(Dtl2Data.WallFlr(flrNo - 1).EdgeMembers, id, 2); }
-        public static void WallBeam3DReBarData(int flrNo, int id) { SelectMember(Dtl2Data.WallFlr(flrNo - 1).Beams, id, 8); }
-        public static void WallBody3DReBarData(int flrNo, int id) { SelectMember(Dtl2Data.WallFlr(flrNo - 1).Bodies, id, 7); }
-        public static void PcBeam3DReBarData(int flrNo, int id) { SelectMember(Dtl2Data.PcFlr(flrNo - 1).PcBeams, id, 12); }
+        public static void EdgeMember3DReBarData(int flrNo, int id) { SelectMember(Hi_DtlWallPcData.WallFlr(flrNo - 1).EdgeMembers, id, 2); }
+        public static void WallBeam3DReBarData(int flrNo, int id) { SelectMember(Hi_DtlWallPcData.WallFlr(flrNo - 1).Beams, id, 8); }
+        public static void WallBody3DReBarData(int flrNo, int id) { SelectMember(Hi_DtlWallPcData.WallFlr(flrNo - 1).Bodies, id, 7); }
+        public static void PcBeam3DReBarData(int flrNo, int id) { SelectMember(Hi_DtlWallPcData.PcFlr(flrNo - 1).PcBeams, id, 12); }
 
         public static void PcCol3DReBarData(int flrNo, int id)
         {
-            m_Sleeves = Dtl2Data.Key(SelectMember(Dtl2Data.PcFlr(flrNo - 1).PcCols, id, 3), "Sleeves") as JArray ?? new JArray();
+            m_Sleeves = Hi_DtlWallPcData.Key(SelectMember(Hi_DtlWallPcData.PcFlr(flrNo - 1).PcCols, id, 3), "Sleeves") as JArray ?? new JArray();
         }
 
         /// <summary>a precast wall's bar sets: Rebar3d {Wq: bars, BandE / ExtBandE / LL / Cxq: bars per item}</summary>
@@ -46,16 +46,16 @@ namespace RevitMiddle
         /// <summary>makes the bar set of member id current and returns the member</summary>
         private static JObject SelectMember(List<JObject> members, int id, int nType)
         {
-            JObject member = Dtl2Data.ById(members, id);
-            Select(Dtl2Data.Part<List<Hi_DtlBar3D>>(member, "Rebar3d"), nType, false);
+            JObject member = Hi_DtlWallPcData.ById(members, id);
+            Select(Hi_DtlWallPcData.Part<List<Hi_DtlBar3D>>(member, "Rebar3d"), nType, false);
             return member;
         }
 
         /// <summary>one set of a precast wall, per-bar layout; i is the item index (-1: the set is not per item)</summary>
         private static void SelectPcWall(int flrNo, int id, string strSet, int i, int nType)
         {
-            JObject wall = Dtl2Data.ById(Dtl2Data.PcFlr(flrNo - 1).PcWalls, id);
-            JToken set = Dtl2Data.Key(Dtl2Data.Part<JObject>(wall, "Rebar3d"), strSet);
+            JObject wall = Hi_DtlWallPcData.ById(Hi_DtlWallPcData.PcFlr(flrNo - 1).PcWalls, id);
+            JToken set = Hi_DtlWallPcData.Key(Hi_DtlWallPcData.Part<JObject>(wall, "Rebar3d"), strSet);
             if (i >= 0)
                 set = set is JArray a && i < a.Count ? a[i] : null;
             Select(set?.ToObject<List<Hi_DtlBar3D>>() ?? new List<Hi_DtlBar3D>(), nType, true);

@@ -7,7 +7,7 @@ namespace RevitMiddle
         /// <summary>0 when floor flr (zero-based) has wall detailing; the floor becomes the current wall floor</summary>
         public static int LoadWallCstData(int flr)
         {
-            Dtl2Data.SelectWallFlr(flr);
+            Hi_DtlWallPcData.SelectWallFlr(flr);
             return flr >= 0 && flr < Hi_DtlSection.Get().Walls.Count ? 0 : 1;
         }
 

@@ -7,9 +7,9 @@ namespace RevitMiddle
 {
     public static partial class Hi_MidWallCalcLabel
     {
-        public static void LoadEdgeMember(int flr, int id) { SelectMember(Dtl2Data.WallFlr(flr).EdgeMembers, id); }
-        public static void LoadWallBeam(int flr, int id) { SelectMember(Dtl2Data.WallFlr(flr).Beams, id); }
-        public static void LoadWallBody(int flr, int id) { SelectMember(Dtl2Data.WallFlr(flr).Bodies, id); }
+        public static void LoadEdgeMember(int flr, int id) { SelectMember(Hi_DtlWallPcData.WallFlr(flr).EdgeMembers, id); }
+        public static void LoadWallBeam(int flr, int id) { SelectMember(Hi_DtlWallPcData.WallFlr(flr).Beams, id); }
+        public static void LoadWallBody(int flr, int id) { SelectMember(Hi_DtlWallPcData.WallFlr(flr).Bodies, id); }
 
         public static void GetCalcInfoEM(int kind) { SelectCalc(kind); }
         public static void GetCalcInfoWB(int kind) { SelectCalc(kind); }
@@ -17,7 +17,7 @@ namespace RevitMiddle
 
         private static void SelectMember(List<JObject> members, int id)
         {
-            m_Calc = Dtl2Data.Part<Dictionary<int, Hi_DtlCalcText>>(Dtl2Data.ById(members, id), "Calc");
+            m_Calc = Hi_DtlWallPcData.Part<Dictionary<int, Hi_DtlCalcText>>(Hi_DtlWallPcData.ById(members, id), "Calc");
         }
     }
 }
