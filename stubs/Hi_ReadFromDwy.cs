@@ -125,24 +125,24 @@ namespace RevitMiddle
         // lines and arcs
         public static void ReturnLineNum(ref int n)
         {
-            n = m_Sel[0].Count;
+            n = Selection(EM_DrawKind.enim_line).Count;
         }
 
         /// <summary>start, end, then the arc centre (cx = -10000 for a straight line)</summary>
         public static void ReturnLine(int[] x1, int[] y1, int[] x2, int[] y2, int[] cx, int[] cy)
         {
-            for (int i = 0; i < m_Sel[0].Count && i < x1.Length; i++)
-                PutSeg(m_Sel[0][i], i, x1, y1, x2, y2, cx, cy);
+            for (int i = 0; i < Selection(EM_DrawKind.enim_line).Count && i < x1.Length; i++)
+                PutSeg(Selection(EM_DrawKind.enim_line)[i], i, x1, y1, x2, y2, cx, cy);
         }
 
         public static int ReturnLineLnWeight(int i)
         {
-            return m_Sel[0][i].lineWeight;
+            return Selection(EM_DrawKind.enim_line)[i].lineWeight;
         }
 
         public static string ReturnLineLnType(int i)
         {
-            return m_Sel[0][i].lineType;
+            return Selection(EM_DrawKind.enim_line)[i].lineType;
         }
 
         private static void PutSeg(Hi_DwySeg s, int k, int[] x1, int[] y1, int[] x2, int[] y2, int[] cx, int[] cy)
@@ -173,29 +173,29 @@ namespace RevitMiddle
 
         public static void ReturnPolyCurveNum(ref int n)
         {
-            n = m_Sel[1].Count;
+            n = Selection(EM_DrawKind.enim_polyline).Count;
         }
 
         public static void ReturnPolyCurve(int[] segCount, int[] sx, int[] sy, int[] ex, int[] ey, int[] cx, int[] cy)
         {
-            Outlines(m_Sel[1], segCount, sx, sy, ex, ey, cx, cy);
+            Outlines(Selection(EM_DrawKind.enim_polyline), segCount, sx, sy, ex, ey, cx, cy);
         }
 
         public static void ReturnPolyCurveLnWeight(int iPoly, int jSeg, ref double w1, ref double w2)
         {
-            Hi_DwySeg s = m_Sel[1][iPoly].segs[jSeg];
+            Hi_DwySeg s = Selection(EM_DrawKind.enim_polyline)[iPoly].segs[jSeg];
             w1 = s.w1;
             w2 = s.w2;
         }
 
         public static void ReturnHatchNum(ref int n)
         {
-            n = m_Sel[2].Count;
+            n = Selection(EM_DrawKind.enim_hatch).Count;
         }
 
         public static void ReturnHatch(int[] segCount, int[] sx, int[] sy, int[] ex, int[] ey, int[] cx, int[] cy)
         {
-            Outlines(m_Sel[2], segCount, sx, sy, ex, ey, cx, cy);
+            Outlines(Selection(EM_DrawKind.enim_hatch), segCount, sx, sy, ex, ey, cx, cy);
         }
 
         // texts and multi-line texts
@@ -223,43 +223,43 @@ namespace RevitMiddle
 
         public static void ReturnTextNum(ref int n)
         {
-            n = m_Sel[3].Count;
+            n = Selection(EM_DrawKind.enim_text).Count;
         }
 
         public static void ReturnTextAtt(int[] x, int[] y, int[] align, double[] h, double[] w, double[] ang)
         {
-            TextAtt(m_Sel[3], x, y, align, h, w, ang);
+            TextAtt(Selection(EM_DrawKind.enim_text), x, y, align, h, w, ang);
         }
 
         public static void ReturnTextBoundingBox(double[] boxH, double[] boxW)
         {
-            TextBox(m_Sel[3], boxH, boxW);
+            TextBox(Selection(EM_DrawKind.enim_text), boxH, boxW);
         }
 
         public static string ReturnText(int i)
         {
-            return m_Sel[3][i].text ?? "";
+            return Selection(EM_DrawKind.enim_text)[i].text ?? "";
         }
 
         public static void ReturnMTextNum(ref int n)
         {
-            n = m_Sel[4].Count;
+            n = Selection(EM_DrawKind.enim_mtext).Count;
         }
 
         public static void ReturnMTextAtt(int[] x, int[] y, int[] align, double[] h, double[] w, double[] ang)
         {
-            TextAtt(m_Sel[4], x, y, align, h, w, ang);
+            TextAtt(Selection(EM_DrawKind.enim_mtext), x, y, align, h, w, ang);
         }
 
         public static void ReturnMTextBoundingBox(double[] boxH, double[] boxW)
         {
-            TextBox(m_Sel[4], boxH, boxW);
+            TextBox(Selection(EM_DrawKind.enim_mtext), boxH, boxW);
         }
 
         /// <summary>selects multi-line text i for ReturnMTextValueByRows and returns its row count</summary>
         public static int ReturnMTextRowNum(int i)
         {
-            m_MText = m_Sel[4][i];
+            m_MText = Selection(EM_DrawKind.enim_mtext)[i];
             return m_MText.rows.Count;
         }
 
@@ -271,12 +271,12 @@ namespace RevitMiddle
         // dimensions
         public static void ReturnDimNum(ref int n)
         {
-            n = m_Sel[5].Count;
+            n = Selection(EM_DrawKind.enim_dim).Count;
         }
 
         public static void ReturnDim(double[] x1, double[] y1, double[] x2, double[] y2, double[] tx, double[] ty, double[] module)
         {
-            List<Hi_DwyEntity> sel = m_Sel[5];
+            List<Hi_DwyEntity> sel = Selection(EM_DrawKind.enim_dim);
             for (int i = 0; i < sel.Count && i < x1.Length; i++)
             {
                 x1[i] = sel[i].x1;
@@ -291,22 +291,22 @@ namespace RevitMiddle
 
         public static double ReturnDimScale(int i)
         {
-            return m_Sel[5][i].scale;
+            return Selection(EM_DrawKind.enim_dim)[i].scale;
         }
 
         public static string ReturnDimText(int i)
         {
-            return m_Sel[5][i].text ?? "";
+            return Selection(EM_DrawKind.enim_dim)[i].text ?? "";
         }
 
         public static double ReturnDimOffset(int i)
         {
-            return m_Sel[5][i].offset;
+            return Selection(EM_DrawKind.enim_dim)[i].offset;
         }
 
         public static double ReturnDimModule(int i)
         {
-            return m_Sel[5][i].module;
+            return Selection(EM_DrawKind.enim_dim)[i].module;
         }
 
         // extended data of an entity of the whole drawing: -10000 (numbers) or null (text) when missing
