@@ -1,4 +1,4 @@
-// STAND-IN for the host program's column-span detailing (Hi_DtlRcColSpan), column and BKZ part: one current span
+// STAND-IN for the host program's column-span detailing (Hi_DtlRcColSpan), column and BKZ spans: one current span
 // record ("detailing" section, Columns or Bkz[flr], CntCols[].Spans[]); the label setters change the record.
 namespace RevitMiddle
 {
