@@ -1,8 +1,8 @@
-// STAND-IN for the host program's column-span detailing (Hi_DtlRcColSpan), column and BKZ part: one current span
+// STAND-IN for the host program's column-span detailing (Hi_DtlRcColSpan), column and BKZ spans: one current span
 // record ("detailing" section, Columns or Bkz[flr], CntCols[].Spans[]); the label setters change the record.
 namespace RevitMiddle
 {
-    public static partial class Hi_DtlRcColSpan
+    public static class Hi_DtlRcColSpan
     {
         private static Hi_DtlColSpanRec m_Span = new Hi_DtlColSpanRec();
 
